@@ -7,12 +7,9 @@ using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using POS.Class;
-using POS.Reports;
 using DGVPrinterHelper;
 using System.Media;
 
-using POS.Global;
-using POS.Master;
 using System.Speech.Synthesis;
 using ClosedXML.Excel;
 using System.Linq;

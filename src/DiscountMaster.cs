@@ -1,7 +1,4 @@
 using CrystalDecisions.Shared;
-using POS.Classes;
-using POS.DAL;
-using POS.SupportForms;
 using QRCoder;
 using System;
 using System.Data.SqlClient;

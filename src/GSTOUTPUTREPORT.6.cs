@@ -3,7 +3,6 @@ using CsvHelper.Configuration;
 using FontAwesome.Sharp;
 using Newtonsoft.Json;
 using POS.Class;
-using POS.VIEW;
 using System;
 using System.Collections.Generic;
 using System.Data;

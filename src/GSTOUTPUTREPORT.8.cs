@@ -4,8 +4,6 @@ using Newtonsoft.Json;
 using OfficeOpenXml;
 using OfficeOpenXml.Style;
 using POS.Class;
-using POS.Model.Bririnex.Repository;
-using POS.View;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using POS.APIRESTAURANT;
 using POS.Class;
 using System;
 using System.Data.SqlClient;
@@ -8,11 +7,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using POS.Transaction;
-using Sale;
 using POS.Report;
 using static POS.FormMaxDimensions;
-using POS.Discount;
 using Newtonsoft.Json;
 using QRCoder;
 

@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using Newtonsoft.Json;
 using POS.Properties;
-using POS.Ixtevia_DL;
 
 namespace POS
 {

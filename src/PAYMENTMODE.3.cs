@@ -13,7 +13,6 @@ using System.Web;
 using Gma.QrCodeNet.Encoding;
 using Gma.QrCodeNet.Encoding.Windows.Forms;
 using Gma.QrCodeNet.Encoding.Windows;
-using Utilities;
 using System.Security.Cryptography;
 using QRCoder;
 

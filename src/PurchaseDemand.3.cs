@@ -1,5 +1,3 @@
-using POS.Classes;
-using POS.Configuration;
 using FontAwesome.Sharp;
 using System;
 using System.Windows.Forms;

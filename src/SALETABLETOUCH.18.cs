@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Net.Sockets;
 using Page = System.Web.UI.Page;
-using PosLib;
 using System.Net.Mail;
 using System.Web;
 using System.Data.OleDb;

@@ -39,7 +39,6 @@ using OpenQA.Selenium.Chrome;
 
 using OpenQA.Selenium;
 
-using SeleniumExtras.WaitHelpers;
 
 namespace POS
 

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data;
 using System.IO;
 using System.IO.Ports;
-using PosPrinter;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Diagnostics;
