@@ -72,9 +72,14 @@ namespace POS
             menuname = mnuname;
         }
 
+        public void ULSBCode(string userid, string userlevel, string cmpcode, string mnuname, string sdt, string fm, ComboBox cmbssn)
+        {
+            ULCode(userid, userlevel, cmpcode, mnuname);
+        }
+
         private void AdminLogin_Load(object sender, EventArgs e)
         {
-            frm = (Login)MdiParent;
+            frm = (Login)(MdiParent ?? Owner);
             KEYNONE();
             txtUserID.Focus();
         }
@@ -84,7 +89,7 @@ namespace POS
             // access control
 
             frm.toolStrip1.Enabled = false;
-            MdiParent.MainMenuStrip.Enabled = false;
+            frm.MainMenuStrip.Enabled = false;
 
             // access control
 
@@ -139,7 +144,7 @@ namespace POS
                             ItemMaster itemnew = new ItemMaster();
                             delSNameUID del = new delSNameUID(itemnew.SNMDATA);
                             del.Invoke(sname, uid);
-                            itemnew.MdiParent = this.MdiParent;
+                            itemnew.MdiParent = frm;
                             itemnew.Show();
 
                             KEYADD();
@@ -180,7 +185,7 @@ namespace POS
                             CustomerProfile prf = new CustomerProfile();
                             delSNameUID del = new delSNameUID(prf.SNMDATA);
                             del.Invoke(sname, uid);
-                            prf.MdiParent = this.MdiParent;
+                            prf.MdiParent = frm;
                             prf.Show();
 
                             KEYADD();
@@ -221,7 +226,7 @@ namespace POS
                             del.Invoke(sname);
                             delULEVEL delev = new delULEVEL(pos.SNMLEVEL);
                             delev.Invoke(ulevel);
-                            pos.MdiParent = this.MdiParent;
+                            pos.MdiParent = frm;
                             pos.Show();
 
                             KEYADD();
@@ -259,7 +264,7 @@ namespace POS
                         if (txtPassword.Text.Trim().Equals(password))
                         {
                             QuotationEstimate pos = new QuotationEstimate();
-                            pos.MdiParent = this.MdiParent;
+                            pos.MdiParent = frm;
                             pos.Show();
 
                             KEYADD();
@@ -296,7 +301,7 @@ namespace POS
                         if (txtPassword.Text.Trim().Equals(password))
                         {
                             BillOperation bill = new BillOperation();
-                            bill.MdiParent = this.MdiParent;
+                            bill.MdiParent = frm;
                             bill.Show();
 
                             KEYADD();
@@ -336,7 +341,7 @@ namespace POS
                             BillModify bill = new BillModify();
                             delSName del = new delSName(bill.SNMDATA);
                             del.Invoke(sname);
-                            bill.MdiParent = this.MdiParent;
+                            bill.MdiParent = frm;
                             bill.Show();
 
                             KEYADD();
@@ -375,7 +380,7 @@ namespace POS
                             SALERETURN rtn = new SALERETURN();
                             delSName del = new delSName(rtn.SNMDATA);
                             del.Invoke(sname);
-                            rtn.MdiParent = this.MdiParent;
+                            rtn.MdiParent = frm;
                             rtn.Show();
 
                             KEYADD();
@@ -414,7 +419,7 @@ namespace POS
                             Bill_Refund bll = new Bill_Refund();
                             delSName del = new delSName(bll.SNMDATA);
                             del.Invoke(sname);
-                            bll.MdiParent = this.MdiParent;
+                            bll.MdiParent = frm;
                             bll.Show();
 
                             KEYADD();
@@ -451,7 +456,7 @@ namespace POS
                         if (txtPassword.Text.Trim().Equals(password))
                         {
                             BillSplit split = new BillSplit();
-                            split.MdiParent = this.MdiParent;
+                            split.MdiParent = frm;
                             split.Show();
 
                             KEYADD();
@@ -492,7 +497,7 @@ namespace POS
                             PurchaseEntry pe = new PurchaseEntry();
                             delPassLevel del = new delPassLevel(pe.LevelDATA);
                             del.Invoke(ulevel, uid);
-                            pe.MdiParent = this.MdiParent;
+                            pe.MdiParent = frm;
                             pe.Show();
                             KEYADD();
                             this.Hide();
@@ -530,7 +535,7 @@ namespace POS
                             TransferIssue ti = new TransferIssue();
                             delPassLevel del = new delPassLevel(ti.LevelDATA);
                             del.Invoke(ulevel, uid);
-                            ti.MdiParent = this.MdiParent;
+                            ti.MdiParent = frm;
                             ti.Show();
                             KEYADD();
                             this.Hide();
@@ -569,7 +574,7 @@ namespace POS
                             Transfer_Receipt tr = new Transfer_Receipt();
                             delPassLevel del = new delPassLevel(tr.LevelDATA);
                             del.Invoke(ulevel, uid);
-                            tr.MdiParent = this.MdiParent;
+                            tr.MdiParent = frm;
                             tr.Show();
                             KEYADD();
                             this.Hide();
@@ -608,7 +613,7 @@ namespace POS
                             Transfer_Internal ti = new Transfer_Internal();
                             delPassLevel del = new delPassLevel(ti.LevelDATA);
                             del.Invoke(ulevel, uid);
-                            ti.MdiParent = this.MdiParent;
+                            ti.MdiParent = frm;
                             ti.Show();
                             KEYADD();
                             this.Hide();
@@ -689,7 +694,7 @@ namespace POS
         {
             // access control
             frm.toolStrip1.Enabled = true;
-            MdiParent.MainMenuStrip.Enabled = true;
+            frm.MainMenuStrip.Enabled = true;
 
             if (ulevel == "Admin")
             {

@@ -355,9 +355,19 @@ namespace POS
                             cmdupdt.Parameters.AddWithValue("@Firm", firm);
                             cmdupdt.Parameters.AddWithValue("@SoftwareType", "Restaurant");
 
-                            oconn.Open();
-                            cmdupdt.ExecuteNonQuery();
-                            oconn.Close();
+                            // The central licence server may be out of reach; the local enrolment stands.
+                            try
+                            {
+                                oconn.Open();
+                                cmdupdt.ExecuteNonQuery();
+                            }
+                            catch (SqlException)
+                            {
+                            }
+                            finally
+                            {
+                                oconn.Close();
+                            }
                         }
                         else
                         {
@@ -435,9 +445,19 @@ namespace POS
                             cmdL.Parameters.AddWithValue("@AccessForm", "ReConnect");
                             cmdL.Parameters.AddWithValue("@DBName", txtDBName.Text.Trim());
                             cmdL.Parameters.AddWithValue("@DBDrive", cmbDrive.Text.Trim());
-                            oconn.Open();
-                            cmdL.ExecuteNonQuery();
-                            oconn.Close();
+                            // The central licence server may be out of reach; the local enrolment stands.
+                            try
+                            {
+                                oconn.Open();
+                                cmdL.ExecuteNonQuery();
+                            }
+                            catch (SqlException)
+                            {
+                            }
+                            finally
+                            {
+                                oconn.Close();
+                            }
                         }
 
                         string sTo = "admin@registration.example";

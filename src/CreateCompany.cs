@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
@@ -6,6 +8,155 @@ namespace POS
 {
     public partial class CreateCompany : Form
     {
+        SqlConnection con = new SqlConnection();
+        DataLAccess dlac = new DataLAccess();
+        ToolTip tooltip = new ToolTip();
+
+        string drive;
+        string installationtype;
+        string mscheck;
+        string filetext;
+
+        public CreateCompany()
+        {
+            InitializeComponent();
+            // TerminalInfo.txt has just been written by the set-up form, so the connection names
+            // the new database, which does not exist yet.
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
+        }
+
+        public void GETDRIVE(ComboBox drive, ComboBox installationtype, string MS, string fnm)
+        {
+            this.drive = drive.Text.Trim();
+            this.installationtype = installationtype.Text.Trim();
+            this.mscheck = MS;
+            this.filetext = fnm;
+        }
+
+        private void btnCreate_Click(object sender, EventArgs e)
+        {
+            foreach (TextBox txt in new TextBox[] { txtCompanyCode, txtCompanyName, txtLocation, txtPOSCode, txtUserId, txtPassword })
+            {
+                if (string.IsNullOrEmpty(txt.Text.Trim()))
+                {
+                    tooltip.ToolTipTitle = "Empty";
+                    tooltip.Show("Please Enter Value", txt);
+                    txt.Focus();
+                    return;
+                }
+            }
+            try
+            {
+                CREATEDATABASE();
+                COMPANYDETAIL();
+                TAXSTRUCTUREDETAIL();
+                PERMISSIONFORM();
+                MessageBox.Show("Company Created Successfully. Please Restart the Software.", "Create Company", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                Application.Exit();
+            }
+            catch (SqlException err)
+            {
+                MessageBox.Show(err.Message, "ERROR 2101", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message, "ERROR 2102", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        /// <summary>
+        /// Creates the database named in TerminalInfo.txt on the server's master database, then runs
+        /// Database\POS.sql (tables, procedures, seed rows) in it, one batch per GO line.
+        /// </summary>
+        private void CREATEDATABASE()
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(dlac.SqlCon.ConnectionString);
+            string dbname = builder.InitialCatalog;
+            builder.InitialCatalog = "master";
+            using (SqlConnection mcon = new SqlConnection(builder.ConnectionString))
+            {
+                mcon.Open();
+                new SqlCommand("CREATE DATABASE [" + dbname.Replace("]", "]]") + "]", mcon).ExecuteNonQuery();
+            }
+            SqlConnection.ClearAllPools();
+
+            string script = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", "POS.sql"));
+            con.Open();
+            foreach (string batch in Regex.Split(script, @"^\s*GO\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase))
+            {
+                if (batch.Trim().Length > 0)
+                {
+                    new SqlCommand(batch, con).ExecuteNonQuery();
+                }
+            }
+            con.Close();
+        }
+
+        /// <summary>
+        /// Writes the company: PCS_INFO 'T' and 'Admin' rows, the admin user, the running session
+        /// (April to March), its number series, and the default location, POS and backup drive.
+        /// </summary>
+        private void COMPANYDETAIL()
+        {
+            string firm = txtCompanyName.Text.Trim();
+            string location = txtLocation.Text.Trim();
+            string pos = txtPOSCode.Text.Trim();
+            string today = DateTime.Now.ToString("dd/MM/yyyy");
+            int fy = DateTime.Now.Month >= 4 ? DateTime.Now.Year : DateTime.Now.Year - 1;
+            string session = fy + "-" + (fy + 1);
+
+            con.Open();
+            foreach (string level in new string[] { "T", "Admin" })
+            {
+                INSERTROW("PCS_INFO", "Company_Code,Company_Name,Contact_Person,Address,Address1,City,State,Country,PinCode,Office_PhoneNo,Residence_PhoneNo,Email_Id,TIN_No,Location,Expiry_Date,CPrintText,Supervisor_Password,User_Level",
+                    txtCompanyCode.Text.Trim(), firm, txtContactPerson.Text.Trim(), txtAddress.Text.Trim(), txtAddress1.Text.Trim(), txtCity.Text.Trim(), txtState.Text.Trim(), txtCountry.Text.Trim(), txtPinCode.Text.Trim(),
+                    txtOfficePhone.Text.Trim(), txtResidencePhone.Text.Trim(), txtEmail.Text.Trim(), txtTIN.Text.Trim(), location,
+                    POS.Class.EDDate.Encrypt(DateTime.Now.AddDays(30).ToString("dd/MM/yyyy")), "", POS.Class.EDPassword.Encrypt(txtPassword.Text.Trim()), level);
+            }
+            INSERTROW("AUTO_Login", "Company_Code,User_Id,User_Level,User_Password", txtCompanyCode.Text.Trim(), txtUserId.Text.Trim(), "Admin", POS.Class.EDPassword.Encrypt(txtPassword.Text.Trim()));
+            INSERTROW("AUTO_Firm", "Company_Name,Address,Address1,City,State,Country,PinCode,Office_PhoneNo,Email,TIN_No",
+                firm, txtAddress.Text.Trim(), txtAddress1.Text.Trim(), txtCity.Text.Trim(), txtState.Text.Trim(), txtCountry.Text.Trim(), txtPinCode.Text.Trim(), txtOfficePhone.Text.Trim(), txtEmail.Text.Trim(), txtTIN.Text.Trim());
+            INSERTROW("AUTO_Session", "Session,Firm,Running_Date,StartDate,EndDate,Status", session, firm, today, "01/04/" + fy, "31/03/" + (fy + 1), "True");
+            INSERTROW("AUTO_RunningDate", "SW_RunDate", today);
+            INSERTROW("AUTO_Location", "Locality_Name", location);
+            INSERTROW("APOS_DefaultLocation", "Location,Firm,Default_Set", location, firm, "Y");
+            INSERTROW("APOS_DefaultPOS", "POS_Code,Firm", pos, firm);
+            INSERTROW("AUTO_Drive", "Drive", string.IsNullOrEmpty(drive) ? "D:\\" : drive);
+            INSERTROW("APOS_SaleInfo", "POS_Code,Firm,Company_Code,Company_Name,SBS,Bill_Type,Copies,Order_Type,Order_Copies,Coupon_Type,Coupon_Copies,DayEnd_Type,DayEnd_Copies",
+                pos, firm, txtCompanyCode.Text.Trim(), firm, "Y", "GT3-B7", "1", "GT3-K1", "1", "GT3-TOKEN1", "1", "GT3-B7", "1");
+            foreach (string[] ser in new string[][] { new string[] { "B-Bill", "B" }, new string[] { "O-Order", "O" } })
+            {
+                INSERTROW("APOS_Series_Master", "OrderBill,POS_Code,Session,Firm,Prefix,Current_No,Manual,Reset_Daily,Create_Date", ser[0], pos, session, firm, ser[1], "1", "N", "N", today);
+            }
+            foreach (string[] tt in new string[][] { new string[] { "Customer Code", "C", "00001" }, new string[] { "Item Code", "I", "00001" }, new string[] { "KOT", "K", "1" },
+                new string[] { "Voucher", "V", "1" }, new string[] { "Receipt", "R", "1" }, new string[] { "Demand Order", "DM", "1" }, new string[] { "DM Reference", "DR", "1" } })
+            {
+                INSERTROW("APOS_Transaction_Type", "Transaction_Description,Transaction_Location,Prefix,Ref_Auto,Reference_No,Session,Firm", tt[0], pos, tt[1], "1", tt[2], session, firm);
+            }
+            con.Close();
+        }
+
+        private void INSERTROW(string table, string columns, params string[] values)
+        {
+            string[] cols = columns.Split(',');
+            SqlCommand cmd = new SqlCommand("insert into " + table + "(" + columns + ") values(@" + string.Join(",@", cols) + ")", con);
+            for (int i = 0; i < cols.Length; i++)
+            {
+                cmd.Parameters.AddWithValue("@" + cols[i], values[i]);
+            }
+            cmd.ExecuteNonQuery();
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
         /// <summary>
         /// Seeds the tax-structure table with thirteen rows: one non-taxable row, four
         /// state/central pairs, and four inter-state rows. Each row gets a fixed S_No from 1 to 13.

@@ -11,6 +11,10 @@ namespace POS
 {
     public partial class DiscountMaster : Form
     {
+        public DiscountMaster()
+        {
+            InitializeComponent();
+        }
         #region FUNCTIONS 
         private void rbtnFixed_CheckedChanged(object sender, EventArgs e)
         {

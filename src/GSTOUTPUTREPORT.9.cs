@@ -99,6 +99,48 @@ namespace POS
             // Runs only after the writer is disposed, so the cleaned file is complete and closed.
             GENERATEJSONHSNTYPE(hsntype);
         }
+        // HSN<type>_Cleaned.csv -> JSON: "B2B" rows go to hsn_b2b, "B2C" rows to hsn_b2c; ALLTYPE splits by each row's type.
+        private void GENERATEJSONHSNTYPE(string hsntype)
+        {
+            try
+            {
+                string filepath = $@"{getpath}HSN{hsntype}_Cleaned.csv";
+                string jsonfilepath = getpath + TIN + "_GSTR1_HSN" + hsntype + "_" + finperiod + ".json";
+                var csvConfig = new CsvHelper.Configuration.CsvConfiguration(CultureInfo.InvariantCulture)
+                {
+                    HeaderValidated = null,
+                    MissingFieldFound = null,
+                    PrepareHeaderForMatch = (args) => args.Header.ToLower().Trim()
+                };
+                var b2b = new List<HSNEntry>();
+                var b2c = new List<HSNEntry>();
+                using (var reader = new StreamReader(filepath))
+                using (var csv = new CsvHelper.CsvReader(reader, csvConfig))
+                {
+                    csv.Read();
+                    csv.ReadHeader();
+                    while (csv.Read())
+                    {
+                        string t = hsntype == "ALLTYPE" ? (csv.GetField("hsn_type") ?? "").Trim().ToUpper() : hsntype;
+                        (t.StartsWith("B2B") ? b2b : b2c).Add(csv.GetRecord<HSNEntry>());
+                    }
+                }
+                Func<List<HSNEntry>, List<Class.HsnEntryFormatted>> fmt = l => l.Select((x, i) => new Class.HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = (Int32)(x.qty), rt = (Int32)(x.rt) }).OrderBy(x => x.rt).ToList();
+                var data = new Dictionary<string, object>();
+                if (b2b.Count > 0) data["hsn_b2b"] = fmt(b2b);
+                if (b2c.Count > 0) data["hsn_b2c"] = fmt(b2c);
+                var jsonData = new { supplierGstin = TIN, returnPeriod = finperiod, data = data };
+                File.WriteAllText(jsonfilepath, Newtonsoft.Json.JsonConvert.SerializeObject(jsonData, Newtonsoft.Json.Formatting.Indented));
+                if (File.Exists(filepath))
+                {
+                    File.Delete(filepath);
+                }
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("EITHER DATA NOT FOUND OR WRONG VALUE IS PRESENT", "ERROR - HSN" + hsntype, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
 
     }
 }

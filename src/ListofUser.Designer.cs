@@ -5,68 +5,6 @@ namespace POS
 {
 	public partial class ListofUser : Form
 	{
-		public string cell1, cell2, nm, id, pos;
-        public new string Text;
-
-        private CustomerProfile ownerForm;
-        private POSBilling ownerForm1;
-        private OrderBooking ownerForm2;
-        private ItemMaster ownerForm3;
-        private ComboItem ownerForm4;
-        private SettlementCodeMaster ownerForm5;
-        private ItemCategoryMaster ownerForm6;
-        private UnitofMeasurement ownerForm7;
-        private SupplierMaster ownerForm8;
-        private BillModify ownerForm9;
-        private BillOperation ownerForm10;
-        private Bill_Refund ownerForm11;
-        private ChangeItemCode ownerForm12;
-        private DayBookMngt ownerForm13;
-        private ARSettlement ownerForm14;
-        private PhysicalStock ownerForm15;
-        private Wastage ownerForm18;
-        private ReturnForm ownerForm19;
-        private ItemSale ownerForm20;
-        private BarCodePrinting ownerForm21;
-        private Transfer_Internal ownerForm22;
-        private Transfer_Receipt ownerForm23;
-        private TransferIssue ownerForm24;
-        private CustomerWiseSale ownerForm25;
-        private CustomerLedger ownerForm26;
-        private PurchaseOrder ownerForm27;
-        private PurchaseEntry ownerForm28;
-        private StockStatus ownerForm29;
-        private QuantityonHand ownerForm30;
-        private StockItemCheckList ownerForm31;
-        private StockRegister ownerForm32;
-        private SalePurchaseConsolidate ownerForm33;
-        private TransactionChecklist ownerForm34;
-        private PurchaseSupplier ownerForm35;
-        private ItemWiseLedger ownerForm36;
-        private StockStatusOnDate ownerForm37;
-        private CustomerGC ownerForm38;
-        private ItemQuantity ownerForm39;
-        private CustomerAmount ownerForm40;
-        private SupplierWiseItems ownerForm42;
-        private StockStatusSaleRate ownerForm43;
-        private ITEMPURCHASE ownerForm44;
-        private ReceiptIssueSummary ownerForm45;
-        private PAYMENTMODE ownerForm46;
-        private CREATEMENU ownerForm47;
-        private PARTYLEDGER ownerForm48;
-        private SALERETURN ownerForm49;
-        private PurchaseEntryReport ownerForm50;
-        private PurchaseDemand ownerForm52;
-        private BARCODEPRINTFORM ownerForm53;
-        private EMPATTENDANCE ownerForm54;
-        private EMPSALARY ownerForm55;
-        private ATTENDANCEREPORT ownerForm56;
-        private OrderTypeWiseItemSale ownerForm57;
-        private SALENC ownerForm58;
-        private QuotationEstimate quotationEstimate;
-        private GoodsReturnSupplierWise goodsReturnSupplierWise;
-        private ItemWisePurchaseEntry itemWisePurchaseEntry;
-
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
         {
             try
@@ -949,7 +887,5 @@ namespace POS
                 ex.ToString();
             }
         }
-
-        private DataGridViewTextBoxColumn Code;
     }
 }

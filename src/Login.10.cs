@@ -55,7 +55,7 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           // ULCode receives the user id, level, password text and menu name before the supervisor
           // screen is shown. That screen then knows which user and which menu it is approving.
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
@@ -64,7 +64,7 @@ namespace POS
           // lost.
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -115,13 +115,13 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           // The menu name passed here is the value read back from the table, not the literal used
           // in the query.
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -166,11 +166,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -215,11 +215,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -264,11 +264,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -322,11 +322,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -371,11 +371,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -422,11 +422,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -511,11 +511,11 @@ namespace POS
             }
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -591,11 +591,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -640,11 +640,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -690,11 +690,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -739,11 +739,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {
@@ -788,11 +788,11 @@ namespace POS
             form.Focus();
           }
         } else {
-          ADMINSUPERLOGIN adminsuperlogin = new ADMINSUPERLOGIN();
+          AdminLogin adminsuperlogin = new AdminLogin();
           new Login.delPassData4(adminsuperlogin.ULCode).Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
           this.closeAllActiveForm();
           this.KEYNONE();
-          if (Login.IsFormAlreadyOpen(typeof (ADMINSUPERLOGIN)) == null) {
+          if (Login.IsFormAlreadyOpen(typeof (AdminLogin)) == null) {
             adminsuperlogin.Owner = (Form) this;
             adminsuperlogin.Show();
           } else {

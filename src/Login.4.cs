@@ -31,7 +31,6 @@ using ListBox = System.Windows.Forms.ListBox;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Button = System.Windows.Forms.Button;
 using ComboBox = System.Windows.Forms.ComboBox;
-using Message = Sutra_POS.Message;
 using OpenQA.Selenium.Firefox;
 
 namespace POS

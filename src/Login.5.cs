@@ -86,7 +86,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         // The caller's id, level, password text and requested menu are handed to
                         // the supervisor login form before it is shown, so it can check them when
@@ -100,7 +100,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -171,7 +171,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -179,7 +179,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -288,7 +288,7 @@ namespace POS
                         // the row-count check, so it runs when the user has no permission row for
                         // "AV-Add Value" at all. When a row exists but Active is not "Y", this
                         // handler opens nothing.
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassSB delpass = new delPassSB(adsup.ULSBCode);
                         // This handler uses the longer delPassSB/ULSBCode pair, which also passes
@@ -299,7 +299,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -384,7 +384,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -392,7 +392,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -460,7 +460,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -468,7 +468,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -536,7 +536,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -544,7 +544,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -633,7 +633,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -641,7 +641,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -709,7 +709,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -717,7 +717,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();
@@ -787,7 +787,7 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN adsup = new ADMINSUPERLOGIN();
+                        AdminLogin adsup = new AdminLogin();
 
                         delPassData4 delpass = new delPassData4(adsup.ULCode);
                         delpass(uid, userlevel, passtext, menuname);
@@ -795,7 +795,7 @@ namespace POS
                         closeAllActiveForm();
                         KEYNONE();
 
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             adsup.Owner = this;
                             adsup.Show();

@@ -85,7 +85,7 @@ namespace POS
                     else
                     {
                         // The user lacks permission, so the supervisor sign-in is shown.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         // Hands the current user id, level, password text and menu name to the
                         // supervisor form before it is shown. This way it knows which menu to
                         // unlock.
@@ -95,7 +95,7 @@ namespace POS
                         // sign-in appears. This leaves it as the form in front.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -169,14 +169,14 @@ namespace POS
                     {
                         // The supervisor sign-in receives the user's details through ULCode before
                         // being shown.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         // Closing other forms first keeps the supervisor sign-in as the only form
                         // in front.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -251,14 +251,14 @@ namespace POS
                     {
                         // ULCode receives uid, userlevel, passtext and menuname so the supervisor
                         // form can act for this menu.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         // Other forms are closed and keys reset before the supervisor form is
                         // shown.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -332,13 +332,13 @@ namespace POS
                     {
                         // Without permission, the user's details go to the supervisor sign-in
                         // through ULCode.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         // Other forms close before the supervisor sign-in is shown.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -445,13 +445,13 @@ namespace POS
                     {
                         // The supervisor sign-in gets the user and menu details before it is
                         // shown.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         // Other forms are closed first so the supervisor sign-in is in front.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -524,12 +524,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -600,12 +600,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -676,12 +676,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -753,12 +753,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -831,12 +831,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -908,12 +908,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -986,12 +986,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -1045,12 +1045,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -1121,12 +1121,12 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();
@@ -1196,13 +1196,13 @@ namespace POS
                     {
                         // Without permission, the user's details are passed to the supervisor
                         // sign-in.
-                        ADMINSUPERLOGIN log = new ADMINSUPERLOGIN();
+                        AdminLogin log = new AdminLogin();
                         delPassData4 del = new delPassData4(log.ULCode);
                         del(uid, userlevel, passtext, menuname);
                         // Other forms close and keys reset before the supervisor sign-in is shown.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             log.Owner = this;
                             log.Show();

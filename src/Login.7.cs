@@ -95,7 +95,7 @@ namespace POS
                         // A denied user is sent to a supervisor login. The user id, level,
                         // passtext and the menu name read above go to it through ULCode before
                         // anything is closed or shown.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         // closeAllActiveForm and KEYNONE run after the data is passed and before
@@ -103,7 +103,7 @@ namespace POS
                         // being shown before they run.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -212,15 +212,15 @@ namespace POS
                     }
                     else
                     {
-                        // Denied path: the user's details and menuname go to ADMINSUPERLOGIN
+                        // Denied path: the user's details and menuname go to AdminLogin
                         // first, then the other windows are closed and KEYNONE runs, and only then
                         // is the login shown.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -291,14 +291,14 @@ namespace POS
                     }
                     else
                     {
-                        // Denied path: the details go to ADMINSUPERLOGIN, then other windows are
+                        // Denied path: the details go to AdminLogin, then other windows are
                         // closed and KEYNONE runs before the login is shown.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -367,12 +367,12 @@ namespace POS
                     {
                         // Denied path: the same supervisor handoff as the other gated reports,
                         // with the matched menu name passed on.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -441,12 +441,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -515,12 +515,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -589,12 +589,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -664,12 +664,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -739,12 +739,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -814,12 +814,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -890,12 +890,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -967,12 +967,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -1060,12 +1060,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();
@@ -1152,12 +1152,12 @@ namespace POS
                     {
                         // Denied path: hands off to the supervisor login with the stored menu
                         // name.
-                        ADMINSUPERLOGIN F = new ADMINSUPERLOGIN();
+                        AdminLogin F = new AdminLogin();
                         delPassData4 d = new delPassData4(F.ULCode);
                         d(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             F.Owner = this;
                             F.Show();

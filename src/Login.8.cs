@@ -50,7 +50,7 @@ namespace POS
                 da.Fill(dsUP, "APOS_UserPermission");
 
                 // When the user has no row for this menu, nothing opens and no supervisor login is
-                // offered. Only a row whose Active is not "Y" sends the user to ADMINSUPERLOGIN.
+                // offered. Only a row whose Active is not "Y" sends the user to AdminLogin.
                 if (dsUP.Tables["APOS_UserPermission"].Rows.Count > 0)
                 {
                     // Only the first row is read, so if the user has duplicate rows for this menu,
@@ -79,17 +79,17 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         // ULCode is given the current user's id, level, passtext and the menu name
                         // read from the row. It runs before the form is shown, so its values are
-                        // in place when ADMINSUPERLOGIN opens.
+                        // in place when AdminLogin opens.
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         // closeAllActiveForm and KEYNONE run on every denied attempt, before the
-                        // supervisor login is shown, whether or not ADMINSUPERLOGIN is already
+                        // supervisor login is shown, whether or not AdminLogin is already
                         // open.
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -158,13 +158,13 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         // menuname was set from the row just above, so the supervisor login
                         // receives this menu's name.
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -229,13 +229,13 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         // Same denied-access sequence as the other gated menus: pass the user
                         // details and menu name first, then close and reset, then show the login.
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -300,11 +300,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -425,11 +425,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -494,11 +494,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -555,11 +555,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -624,11 +624,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -695,11 +695,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -774,11 +774,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -846,11 +846,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -933,11 +933,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -1003,11 +1003,11 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();
@@ -1073,13 +1073,13 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN aSL = new ADMINSUPERLOGIN();
+                        AdminLogin aSL = new AdminLogin();
                         // The user id, level, passtext and this menu's name are handed to
-                        // ADMINSUPERLOGIN before it is shown.
+                        // AdminLogin before it is shown.
                         aSL.ULCode(uid, userlevel, passtext, menuname);
                         closeAllActiveForm();
                         KEYNONE();
-                        if (Login.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null)
+                        if (Login.IsFormAlreadyOpen(typeof(AdminLogin)) == null)
                         {
                             aSL.Owner = this;
                             aSL.Show();

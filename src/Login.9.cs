@@ -29,7 +29,7 @@ namespace POS
                 GroupSale f1 = new GroupSale();
                 // IsFormAlreadyOpen returning null means no window of this type exists, so the new
                 // instance is owned by this window and shown.
-                if ((this.IsFormAlreadyOpen(typeof(GroupSale)) == null))
+                if ((IsFormAlreadyOpen(typeof(GroupSale)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -61,7 +61,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         GroupSale f1 = new GroupSale();
-                        if ((this.IsFormAlreadyOpen(typeof(GroupSale)) == null))
+                        if ((IsFormAlreadyOpen(typeof(GroupSale)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -74,14 +74,14 @@ namespace POS
                     {
                         // A denied user is passed to the supervisor login along with uid, level,
                         // password text and the menu name.
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         // Other open windows are closed and KEYNONE runs only after the data is
                         // passed. The supervisor form is then shown owned by this window.
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -102,7 +102,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 CategorySale f2 = new CategorySale();
-                if ((this.IsFormAlreadyOpen(typeof(CategorySale)) == null))
+                if ((IsFormAlreadyOpen(typeof(CategorySale)) == null))
                 {
                     f2.Owner = this;
                     f2.Show();
@@ -129,7 +129,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         CategorySale f2 = new CategorySale();
-                        if ((this.IsFormAlreadyOpen(typeof(CategorySale)) == null))
+                        if ((IsFormAlreadyOpen(typeof(CategorySale)) == null))
                         {
                             f2.Owner = this;
                             f2.Show();
@@ -141,12 +141,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -170,7 +170,7 @@ namespace POS
             // Runs on the new instance before the open check, so this data only reaches a form
             // that is then shown.
             a.Invoke(this.userlevel, this.uid);
-            if ((this.IsFormAlreadyOpen(typeof(DAYENDINFO)) == null))
+            if ((IsFormAlreadyOpen(typeof(DAYENDINFO)) == null))
             {
                 f1.Owner = this;
                 f1.Show();
@@ -186,7 +186,7 @@ namespace POS
         private void itemImageBulkEditToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ItemImageBulkEdit f1 = new ItemImageBulkEdit();
-            if ((this.IsFormAlreadyOpen(typeof(ItemImageBulkEdit)) == null))
+            if ((IsFormAlreadyOpen(typeof(ItemImageBulkEdit)) == null))
             {
                 f1.Owner = this;
                 f1.Show();
@@ -202,7 +202,7 @@ namespace POS
         private void initializeWhatsAppToolStripMenuItem_Click(object sender, EventArgs e)
         {
             WhatsAppIntialization f1 = new WhatsAppIntialization();
-            if ((this.IsFormAlreadyOpen(typeof(WhatsAppIntialization)) == null))
+            if ((IsFormAlreadyOpen(typeof(WhatsAppIntialization)) == null))
             {
                 f1.Owner = this;
                 f1.Show();
@@ -220,7 +220,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 BARCODEPRINTFORM f1 = new BARCODEPRINTFORM();
-                if ((this.IsFormAlreadyOpen(typeof(BARCODEPRINTFORM)) == null))
+                if ((IsFormAlreadyOpen(typeof(BARCODEPRINTFORM)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -244,7 +244,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         BARCODEPRINTFORM f1 = new BARCODEPRINTFORM();
-                        if ((this.IsFormAlreadyOpen(typeof(BARCODEPRINTFORM)) == null))
+                        if ((IsFormAlreadyOpen(typeof(BARCODEPRINTFORM)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -255,12 +255,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -281,7 +281,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 ConfigureSmsAPI f2 = new ConfigureSmsAPI();
-                if ((this.IsFormAlreadyOpen(typeof(ConfigureSmsAPI)) == null))
+                if ((IsFormAlreadyOpen(typeof(ConfigureSmsAPI)) == null))
                 {
                     f2.Owner = this;
                     f2.Show();
@@ -305,7 +305,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         ConfigureSmsAPI f2 = new ConfigureSmsAPI();
-                        if ((this.IsFormAlreadyOpen(typeof(ConfigureSmsAPI)) == null))
+                        if ((IsFormAlreadyOpen(typeof(ConfigureSmsAPI)) == null))
                         {
                             f2.Owner = this;
                             f2.Show();
@@ -316,12 +316,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -342,7 +342,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 ReportPrinterSetup f2 = new ReportPrinterSetup();
-                if ((this.IsFormAlreadyOpen(typeof(ReportPrinterSetup)) == null))
+                if ((IsFormAlreadyOpen(typeof(ReportPrinterSetup)) == null))
                 {
                     f2.Owner = this;
                     f2.Show();
@@ -366,7 +366,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         ReportPrinterSetup f2 = new ReportPrinterSetup();
-                        if ((this.IsFormAlreadyOpen(typeof(ReportPrinterSetup)) == null))
+                        if ((IsFormAlreadyOpen(typeof(ReportPrinterSetup)) == null))
                         {
                             f2.Owner = this;
                             f2.Show();
@@ -377,12 +377,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -431,7 +431,7 @@ namespace POS
                 SaleDashBoard f2 = new SaleDashBoard();
                 Login.delPASSDETAIL a = new Login.delPASSDETAIL(f2.DATA);
                 a.Invoke(this.uid, this.cperson, this.firm, this.cmbSession, this.userlevel, this.date);
-                if ((this.IsFormAlreadyOpen(typeof(SaleDashBoard)) == null))
+                if ((IsFormAlreadyOpen(typeof(SaleDashBoard)) == null))
                 {
                     f2.Owner = this;
                     f2.Show();
@@ -473,7 +473,7 @@ namespace POS
                             SaleDashBoard f2 = new SaleDashBoard();
                             Login.delPASSDETAIL a = new Login.delPASSDETAIL(f2.DATA);
                             a.Invoke(this.uid, this.sname, this.firm, this.cmbSession, this.userlevel, this.date);
-                            if ((this.IsFormAlreadyOpen(typeof(SaleDashBoard)) == null))
+                            if ((IsFormAlreadyOpen(typeof(SaleDashBoard)) == null))
                             {
                                 f2.Owner = this;
                                 f2.Show();
@@ -488,7 +488,7 @@ namespace POS
                         // The dashboard denial uses ULSBCode instead of ULCode. This also passes
                         // date, firm and cmbSession, so the supervisor login can carry the
                         // dashboard context.
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassSB a = new Login.delPassSB(f1.ULSBCode);
                         // The user's details go to the supervisor form before other windows are
                         // closed and KEYNONE runs. This keeps the data available after the rest of
@@ -496,7 +496,7 @@ namespace POS
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname, this.date, this.firm, this.cmbSession);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -515,7 +515,7 @@ namespace POS
         private void createItemNoteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ITEMREMARKMASTER f1 = new ITEMREMARKMASTER();
-            if ((this.IsFormAlreadyOpen(typeof(ITEMREMARKMASTER)) == null))
+            if ((IsFormAlreadyOpen(typeof(ITEMREMARKMASTER)) == null))
             {
                 f1.Owner = this;
                 f1.Show();
@@ -541,7 +541,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 OrderTypeWiseItemSale f1 = new OrderTypeWiseItemSale();
-                if ((this.IsFormAlreadyOpen(typeof(OrderTypeWiseItemSale)) == null))
+                if ((IsFormAlreadyOpen(typeof(OrderTypeWiseItemSale)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -565,7 +565,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         OrderTypeWiseItemSale f1 = new OrderTypeWiseItemSale();
-                        if ((this.IsFormAlreadyOpen(typeof(OrderTypeWiseItemSale)) == null))
+                        if ((IsFormAlreadyOpen(typeof(OrderTypeWiseItemSale)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -576,12 +576,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -611,7 +611,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 TableWiseBill f1 = new TableWiseBill();
-                if ((this.IsFormAlreadyOpen(typeof(TableWiseBill)) == null))
+                if ((IsFormAlreadyOpen(typeof(TableWiseBill)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -635,7 +635,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         TableWiseBill f1 = new TableWiseBill();
-                        if ((this.IsFormAlreadyOpen(typeof(TableWiseBill)) == null))
+                        if ((IsFormAlreadyOpen(typeof(TableWiseBill)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -646,12 +646,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -685,7 +685,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 COUPONAP f1 = new COUPONAP();
-                if ((this.IsFormAlreadyOpen(typeof(COUPONAP)) == null))
+                if ((IsFormAlreadyOpen(typeof(COUPONAP)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -709,7 +709,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         COUPONAP f1 = new COUPONAP();
-                        if ((this.IsFormAlreadyOpen(typeof(COUPONAP)) == null))
+                        if ((IsFormAlreadyOpen(typeof(COUPONAP)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -720,12 +720,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -746,7 +746,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 COUPONENTRY f1 = new COUPONENTRY();
-                if ((this.IsFormAlreadyOpen(typeof(COUPONENTRY)) == null))
+                if ((IsFormAlreadyOpen(typeof(COUPONENTRY)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -770,7 +770,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         COUPONENTRY f1 = new COUPONENTRY();
-                        if ((this.IsFormAlreadyOpen(typeof(COUPONENTRY)) == null))
+                        if ((IsFormAlreadyOpen(typeof(COUPONENTRY)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -781,12 +781,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -807,7 +807,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 ConfigureSmsText f1 = new ConfigureSmsText();
-                if ((this.IsFormAlreadyOpen(typeof(ConfigureSmsText)) == null))
+                if ((IsFormAlreadyOpen(typeof(ConfigureSmsText)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -831,7 +831,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         ConfigureSmsText f1 = new ConfigureSmsText();
-                        if ((this.IsFormAlreadyOpen(typeof(ConfigureSmsText)) == null))
+                        if ((IsFormAlreadyOpen(typeof(ConfigureSmsText)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -842,12 +842,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -866,7 +866,7 @@ namespace POS
         private void preTransactionTypeMasterToolStripMenuItem_Click(object sender, EventArgs e)
         {
             PreTransactionType f1 = new PreTransactionType();
-            if ((this.IsFormAlreadyOpen(typeof(PreTransactionType)) == null))
+            if ((IsFormAlreadyOpen(typeof(PreTransactionType)) == null))
             {
                 f1.Owner = this;
                 f1.Show();
@@ -885,7 +885,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 COUPONDETAIL f1 = new COUPONDETAIL();
-                if ((this.IsFormAlreadyOpen(typeof(COUPONDETAIL)) == null))
+                if ((IsFormAlreadyOpen(typeof(COUPONDETAIL)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -909,7 +909,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         COUPONDETAIL f1 = new COUPONDETAIL();
-                        if ((this.IsFormAlreadyOpen(typeof(COUPONDETAIL)) == null))
+                        if ((IsFormAlreadyOpen(typeof(COUPONDETAIL)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -920,12 +920,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -947,7 +947,7 @@ namespace POS
             if ((this.userlevel == "T" || this.userlevel == "Admin"))
             {
                 EMPSALARY f1 = new EMPSALARY();
-                if ((this.IsFormAlreadyOpen(typeof(EMPSALARY)) == null))
+                if ((IsFormAlreadyOpen(typeof(EMPSALARY)) == null))
                 {
                     f1.Owner = this;
                     f1.Show();
@@ -971,7 +971,7 @@ namespace POS
                     if ((c == "Y"))
                     {
                         EMPSALARY f1 = new EMPSALARY();
-                        if ((this.IsFormAlreadyOpen(typeof(EMPSALARY)) == null))
+                        if ((IsFormAlreadyOpen(typeof(EMPSALARY)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();
@@ -982,12 +982,12 @@ namespace POS
                     }
                     else
                     {
-                        ADMINSUPERLOGIN f1 = new ADMINSUPERLOGIN();
+                        AdminLogin f1 = new AdminLogin();
                         Login.delPassData4 a = new Login.delPassData4(f1.ULCode);
                         a.Invoke(this.uid, this.userlevel, this.passtext, this.menuname);
                         this.closeAllActiveForm();
                         this.KEYNONE();
-                        if ((this.IsFormAlreadyOpen(typeof(ADMINSUPERLOGIN)) == null))
+                        if ((IsFormAlreadyOpen(typeof(AdminLogin)) == null))
                         {
                             f1.Owner = this;
                             f1.Show();

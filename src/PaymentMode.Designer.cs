@@ -548,9 +548,7 @@ namespace POS
             txtContactNo.Name = "txtContactNo";
             txtContactNo.Size = new Size(138, 25);
             txtContactNo.TabIndex = 8;
-            txtContactNo.TextChanged += txtContactNo_TextChanged;
             txtContactNo.KeyPress += txtContactNo_KeyPress;
-            txtContactNo.Leave += txtContactNo_Leave;
             // 
             // label5
             // 
@@ -1437,7 +1435,6 @@ namespace POS
             txtCCARD.Name = "txtCCARD";
             txtCCARD.Size = new Size(127, 25);
             txtCCARD.TabIndex = 5;
-            txtCCARD.TextChanged += txtCCARD_TextChanged;
             txtCCARD.KeyPress += txtCCARD_KeyPress;
             // 
             // btnCARDSAVE
@@ -1998,7 +1995,6 @@ namespace POS
             cmbORDERTYPE.Name = "cmbORDERTYPE";
             cmbORDERTYPE.Size = new Size(220, 25);
             cmbORDERTYPE.TabIndex = 4;
-            cmbORDERTYPE.TextChanged += cmbORDERTYPE_TextChanged;
             // 
             // label35
             // 
@@ -2070,7 +2066,6 @@ namespace POS
             cmbDeliveryPerson.Name = "cmbDeliveryPerson";
             cmbDeliveryPerson.Size = new Size(207, 25);
             cmbDeliveryPerson.TabIndex = 52;
-            cmbDeliveryPerson.Leave += cmbDeliveryPerson_Leave;
             // 
             // label19
             // 
@@ -2274,8 +2269,6 @@ namespace POS
             txtCOUCODE.Name = "txtCOUCODE";
             txtCOUCODE.Size = new Size(102, 25);
             txtCOUCODE.TabIndex = 14;
-            txtCOUCODE.TextChanged += txtCOUCODE_TextChanged;
-            txtCOUCODE.Leave += txtCOUCODE_Leave;
             // 
             // label69
             // 
@@ -2354,7 +2347,6 @@ namespace POS
             pictureBox2.Size = new Size(24, 25);
             pictureBox2.TabIndex = 137;
             pictureBox2.TabStop = false;
-            pictureBox2.Click += pictureBox2_Click;
             // 
             // pictureBox1
             // 
@@ -2366,7 +2358,6 @@ namespace POS
             pictureBox1.Size = new Size(21, 22);
             pictureBox1.TabIndex = 136;
             pictureBox1.TabStop = false;
-            pictureBox1.Click += pictureBox1_Click;
             // 
             // btnCLOSE
             // 

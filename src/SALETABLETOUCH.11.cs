@@ -63,6 +63,58 @@ namespace POS
 
         public string quantityoverride;
 
+        DataLAccess dlac = new DataLAccess();
+        string lesspoint, accountname, accountno, accountupi, acr, act, actcoufdate, actcoutdate, active, addr, addr1, admbillno, appcpncc, assignloc,
+            banknm, bchand1, bcprice, billcustcode, billstatus, bprint, btype, calcou, cashier, cashpayment, ccredit, cdisccode, cdisctype,
+            cheque, city, cmbtp, cmpname, cod, comboact, combopckcode, commamt, commper, comsname, coumaxvalue, couminvalue, country, coupnval,
+            couponcode, couponpath, couponprint, couponprinternm, coupontype, crate, cumtype, cumtype1, custcredit, custdiscdate, custdiscto,
+            custig, custtype, damt, date, day, dbanknm, defmsgtype, defqr, df, dir, dird, discrangefrm, discrangeto, disctype, email, expire,
+            floor, ftmpnt, gactamt, gbprint, gcouamt, gcoucode, getbilldate, getcaldisc, getcname, getcntno, geticode, getiname, getmrp,
+            getposcode, getrate, getweighpcost, getweighptax, getweighrate, gkqty, gpay, gpiprint, gsttr, hcc, hce, Header, ic, idisctype,
+            ifsccode, ig, intype, iremark, item, itemdesc, itemnoteremark, itemrateget, kitchencode, kotprntname, kotremark, llcard,
+            loyaltycard, manual, membercredit, mname, mnsl, mon, month, mpcredit, mrgtbl, mscheck, mstval, OPHNO, optype, orderprint,
+            ordertype, otrate, overallamt, overalldisc, path, paytm, pbcoupon, pdiscount, percouamt, phonepe, piformat, pincode, piprint,
+            plantype, pntfkot, pntg, pntsms, point, pointtype, prefno, printername, productkeyup, ptext, purcost, purtax, qecustcode, qeno,
+            qetype, qrcurrcper, qrcurrdisc, qrcurrgst, qrcurrrate, qrpassqty, qsitem, ratetext, resultqoh, rolevel, samemrp, savekotremark,
+            sbs, scatbill, searchvalue, sellrate, sendcustsms, serprefix, sertknprefix, settamount, settmode, setttype,
+            sfttbl, showdefqr, showtbltime, shwgrp, smsamt, smsbamt, smsbs, smsg, sno, sordertype, staffcredit, state, stax, stax1,
+            Structaxtype, Structaxtype1, subkotprntname, subvalue1, swiggy, tabletype, taxcode, taxenbl, taxod, taxon, taxon1, taxtype,
+            tfp1bclr, tfp1fclr, tfp1fnt, tfp1imgshow, tfp2fclr, tfp2fnt, tfp2imgshow, tfp3fclr, tfp3fnt, TIN, tn, totalpoint, tranamt,
+            tranremark, tsn, type, uom, upi, upoint, userid, userlevel, validmember, waiterid, voucher1, wacoupon, wasalednbill, weighttype, year,
+            zomato;
+        double caldiscount1, caldiscount2, calpoint, calTaxAmt, calVAT1, calVAT2, cessamt, cessper, cgetquan, comboqty, cquan, currpoint,
+            discount1, discount3, fqoh, fqty1, getcoudisc, getpntdisc, gettt, gkotqty, nontax, qespdisc, qespdiscamt, qoh, quan,
+            quantity, rate, round, round1, roundtax, subvalue, total, value, vat, vat1, vat2;
+        int b1h, b1w, b2h, b2w, bh, bw, copies, couponcop, j, k, n, ocopies, picopies, qrcurrindex, rowIndex, sttdcw, sttdpw, weighval;
+        float tfp1size, tfp2size, tfp3size;
+        string[] hcig;
+        byte[] photo_aray;
+        DataSet dsBILLPAPER, dsCMPINFO, dsCOUPONPAPER, dsETAX, dsFACTOR1, dsFACTOR2, dsITEMMASTER, dsKITCHENCODE, dsOKOTPAPER, dsOTRATEMASTER,
+            dsPURMASTER, dssubkot, dsTAXENBL, dsTSN, dsTXN;
+        DataTable dtCombo, dtMENU, dtsubkot;
+        SqlCommand cmdBILLPAPER, cmdCOUPONPAPER, cmdOKOTPAPER;
+        SqlDataReader readKOTORDER, readOrder;
+        DataRow dr;
+        bool selfdepreciation;
+        ExtendedButton b, c;
+        System.Drawing.Font verdana10Font;
+        System.IO.StreamReader reader;
+        ToolTip tooltip = new ToolTip();
+        Zen.Barcode.CodeQrBarcodeDraw qrcode = Zen.Barcode.BarcodeDrawFactory.CodeQr;
+
+        public SALETABLETOUCH()
+        {
+            InitializeComponent();
+        }
+
+        public SALETABLETOUCH(Table ownerForm)
+        {
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
+            this.ownerForm = ownerForm;
+            InitializeComponent();
+        }
+
         /// <summary>
         /// This method saves the whole grid to AUTO_SAVEITEM for the current bill, POS, firm and
         /// session. It works by replacing the saved rows, never by merging with them.

@@ -178,10 +178,10 @@ namespace POS
                 }
                 else
                 {
-                    // Shown modelessly; any discarding is done by RDTABLEKOTDETAIL after this
+                    // Shown modelessly; any discarding is done by TABLEKOTDETAIL after this
                     // handler has returned.
-                    RDTABLEKOTDETAIL tblkotform = new RDTABLEKOTDETAIL(this);
-                    tblkotform.TBLKOTDATA(txtTABLE, ocopies, optype, mname, sno, roundvalue, valuetype, date, showtbltime, cmbPOS, defloc, session, firm);
+                    TABLEKOTDETAIL tblkotform = new TABLEKOTDETAIL(this);
+                    tblkotform.TBLKOTDATA(txtTABLE, ocopies, optype, kotprntname, mname, sno, cmbPOS, defloc, session, firm);
                     tblkotform.Owner = this;
                     tblkotform.Show();
                     return;

@@ -504,5 +504,67 @@ namespace POS
             savekotremark = holdkotremark;
             this.KOTORDERSAVE();
         }
+
+        // Callbacks of the dialogs this form opens.
+        public void PassValueOADISC(string disc, string dtype)
+        {
+            if (dtype == "AMOUNT")
+                overallamt = disc;
+            else
+                overalldisc = disc;
+            addDISC();
+        }
+
+        public void PassOTITEMRATE(string ottype, string otrt, string otgst, string otcost, string otuom)
+        {
+            weighval = 1;
+            weighttype = ottype;
+            getweighrate = otrt;
+            getweighptax = otgst;
+            getweighpcost = otcost;
+            get();
+        }
+
+        public void PassQTYOVER(int currindex, string currqty, string currgst, string currrate, string currdisc, string currcper, string gstr)
+        {
+            qrcurrindex = currindex;
+            qrpassqty = currqty;
+            qrcurrgst = currgst;
+            qrcurrrate = currrate;
+            qrcurrdisc = currdisc;
+            qrcurrcper = currcper;
+            QRADDITEM();
+        }
+
+        public void PassRate(string rt, string gstr)
+        {
+            getrate = rt;
+            if (gstr == "STTIN")
+            {
+                ITEMNOTEREMARK ITEMNOTEREMARK = new ITEMNOTEREMARK(this);
+                delPASSIN PassINValue = ITEMNOTEREMARK.INDATA;
+                PassINValue("STT", session, firm);
+                ITEMNOTEREMARK.Owner = this;
+                ITEMNOTEREMARK.Show();
+            }
+            else
+            {
+                ADDITEM();
+                txtDescription.Focus();
+            }
+        }
+
+        public void PassIN(string inote)
+        {
+            itemnoteremark = inote;
+            ADDITEM();
+            txtDescription.Focus();
+        }
+
+        public void PassINOVER(int currindex, string currinote, string gstr)
+        {
+            dgvITEM[46, currindex].Value = currinote;
+            txtDescription.Focus();
+        }
     }
 }

@@ -1,0 +1,206 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace POS
+{
+    public partial class PAYMENTMODE : Form
+    {
+        private void PAYMENTMODE_Load(object sender, EventArgs e)
+        {
+            // The billing form stays disabled until OK or X (btnCLOSE_Click) enables it again.
+            Owner.Enabled = false;
+            mname = Environment.MachineName;
+            try
+            {
+                da = new SqlDataAdapter("select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff", con);
+                ds = new DataSet();
+                da.Fill(ds, "APOS_RoundOff");
+                if (ds.Tables["APOS_RoundOff"].Rows.Count > 0)
+                {
+                    roundtax = Convert.ToDouble(ds.Tables["APOS_RoundOff"].Rows[0]["RoundOffTax"].ToString());
+                    roundvalue = Convert.ToDouble(ds.Tables["APOS_RoundOff"].Rows[0]["RoundOffValue"].ToString());
+                    taxtype = ds.Tables["APOS_RoundOff"].Rows[0]["Tax_Type"].ToString();
+                    valuetype = ds.Tables["APOS_RoundOff"].Rows[0]["Value_Type"].ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                con.Close();
+            }
+            cmbORDERTYPE.Text = ordertype;
+            rbtnCASH.Checked = true;
+            txtTENDER.Focus();
+        }
+
+        void GETCUSTSERIES()
+        {
+            try
+            {
+                rbtnCUSTN.Checked = true;
+                cmd = new SqlCommand("GETCUSTSERIES", con);
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.AddWithValue("@Transaction_Description", "Customer Code");
+                cmd.Parameters.Add("@CurrSeries", SqlDbType.VarChar, 30);
+                cmd.Parameters["@CurrSeries"].Direction = ParameterDirection.Output;
+                con.Open();
+                cmd.ExecuteNonQuery();
+                con.Close();
+                txtCustomer.Text = cmd.Parameters["@CurrSeries"].Value.ToString();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        void GETCUSTCURRSERIES()
+        {
+            try
+            {
+                cmd = new SqlCommand("GETCUSTCURRSERIES", con);
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.AddWithValue("@Transaction_Description", "Customer Code");
+                cmd.Parameters.Add("@CurrNo", SqlDbType.VarChar, 30);
+                cmd.Parameters["@CurrNo"].Direction = ParameterDirection.Output;
+                con.Open();
+                cmd.ExecuteNonQuery();
+                con.Close();
+                txtCustomer.Text = cmd.Parameters["@CurrNo"].Value.ToString();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
+        // Keypads: both enter into the tendered amount.
+        private void KEYPAD(string key)
+        {
+            if (key == "C")
+                txtTENDER.Text = "";
+            else if (key != "." || !txtTENDER.Text.Contains("."))
+                txtTENDER.Text += key;
+        }
+
+        private void btn0_Click(object sender, EventArgs e) { KEYPAD("0"); }
+        private void btn1_Click(object sender, EventArgs e) { KEYPAD("1"); }
+        private void btn2_Click(object sender, EventArgs e) { KEYPAD("2"); }
+        private void btn3_Click(object sender, EventArgs e) { KEYPAD("3"); }
+        private void btn4_Click(object sender, EventArgs e) { KEYPAD("4"); }
+        private void btn5_Click(object sender, EventArgs e) { KEYPAD("5"); }
+        private void btn6_Click(object sender, EventArgs e) { KEYPAD("6"); }
+        private void btn7_Click(object sender, EventArgs e) { KEYPAD("7"); }
+        private void btn8_Click(object sender, EventArgs e) { KEYPAD("8"); }
+        private void btn9_Click(object sender, EventArgs e) { KEYPAD("9"); }
+        private void btnDOT_Click(object sender, EventArgs e) { KEYPAD("."); }
+        private void btnC_Click(object sender, EventArgs e) { KEYPAD("C"); }
+        private void btnT0_Click(object sender, EventArgs e) { KEYPAD("0"); }
+        private void btnT1_Click(object sender, EventArgs e) { KEYPAD("1"); }
+        private void btnT2_Click(object sender, EventArgs e) { KEYPAD("2"); }
+        private void btnT3_Click(object sender, EventArgs e) { KEYPAD("3"); }
+        private void btnT4_Click(object sender, EventArgs e) { KEYPAD("4"); }
+        private void btnT5_Click(object sender, EventArgs e) { KEYPAD("5"); }
+        private void btnT6_Click(object sender, EventArgs e) { KEYPAD("6"); }
+        private void btnT7_Click(object sender, EventArgs e) { KEYPAD("7"); }
+        private void btnT8_Click(object sender, EventArgs e) { KEYPAD("8"); }
+        private void btnT9_Click(object sender, EventArgs e) { KEYPAD("9"); }
+        private void btnTDOT_Click(object sender, EventArgs e) { KEYPAD("."); }
+        private void btnTC_Click(object sender, EventArgs e) { KEYPAD("C"); }
+
+        // Balance to return = tendered - bill amount.
+        private void txtTENDER_TextChanged(object sender, EventArgs e)
+        {
+            double t;
+            if (double.TryParse(txtTENDER.Text.Trim(), out t))
+                txtBALANCE.Text = (t - Convert.ToDouble(label43.Text.Trim())).ToString("0.00");
+            else
+                txtBALANCE.Text = "0.00";
+        }
+
+        private void AMOUNTKEY(TextBox box, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == '.' ? box.Text.Contains(".") : (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar)))
+                e.Handled = true;
+        }
+
+        private void DIGITKEY(KeyPressEventArgs e)
+        {
+            if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar))
+                e.Handled = true;
+        }
+
+        private void txtTENDER_KeyPress(object sender, KeyPressEventArgs e) { AMOUNTKEY(txtTENDER, e); }
+        private void txtBALANCE_KeyPress(object sender, KeyPressEventArgs e) { e.Handled = true; }
+        private void txtCARDNO_KeyPress(object sender, KeyPressEventArgs e) { DIGITKEY(e); }
+        private void txtCHEQUENO_KeyPress(object sender, KeyPressEventArgs e) { DIGITKEY(e); }
+        private void txtContactNo_KeyPress(object sender, KeyPressEventArgs e) { DIGITKEY(e); }
+        private void txtDPMobileNo_KeyPress(object sender, KeyPressEventArgs e) { DIGITKEY(e); }
+        private void txtUPI_KeyPress(object sender, KeyPressEventArgs e) { AMOUNTKEY(txtUPI, e); }
+        private void txtPhonePe_KeyPress(object sender, KeyPressEventArgs e) { AMOUNTKEY(txtPhonePe, e); }
+
+        // Split mode: a blank box goes back to "0", and credit is what is still owed.
+        private void ZEROLEAVE(TextBox box)
+        {
+            if (string.IsNullOrEmpty(box.Text.Trim()))
+                box.Text = "0";
+        }
+
+        private void txtUPI_Leave(object sender, EventArgs e) { ZEROLEAVE(txtUPI); }
+        private void txtGPay_Leave(object sender, EventArgs e) { ZEROLEAVE(txtGPay); }
+        private void txtPhonePe_Leave(object sender, EventArgs e) { ZEROLEAVE(txtPhonePe); }
+        private void txtDPoint_Leave(object sender, EventArgs e) { ZEROLEAVE(txtDPoint); }
+
+        private void SPLITCREDIT()
+        {
+            try
+            {
+                TextBox[] boxes = { txtCASH, txtCHEQUE, txtCBCARD, txtLCARD, txtBTRANSFER, txtPAYTM, txtUPI, txtGPay, txtPhonePe };
+                double paid = 0;
+                foreach (TextBox b in boxes)
+                    paid += string.IsNullOrEmpty(b.Text.Trim()) ? 0 : Convert.ToDouble(b.Text.Trim());
+                txtCREDIT.Text = (Convert.ToDouble(label43.Text.Trim()) - paid).ToString("0.00");
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+            }
+        }
+
+        private void txtUPI_TextChanged(object sender, EventArgs e) { SPLITCREDIT(); }
+        private void txtGPay_TextChanged(object sender, EventArgs e) { SPLITCREDIT(); }
+        private void txtPhonePe_TextChanged(object sender, EventArgs e) { SPLITCREDIT(); }
+
+        // Single wallet/aggregator modes: like rbtnPAYTM_CheckedChanged.
+        private void rbtnUPI_CheckedChanged(object sender, EventArgs e) { rbtnPAYTM_CheckedChanged(sender, e); }
+        private void rbtnZOMATO_CheckedChanged(object sender, EventArgs e) { rbtnPAYTM_CheckedChanged(sender, e); chkPaymentQR.Enabled = false; }
+        private void rbtnSWIGGY_CheckedChanged(object sender, EventArgs e) { rbtnPAYTM_CheckedChanged(sender, e); chkPaymentQR.Enabled = false; }
+
+        private void rbtnCARD_CheckedChanged(object sender, EventArgs e)
+        {
+            rbtnCHEQUE_CheckedChanged(sender, e);
+            txtCHEQUENO.Enabled = false;
+            cmbCardType.Enabled = true;
+            txtCARDNO.Enabled = true;
+            txtCARDNO.Focus();
+        }
+
+        private void txtGSTIN_Leave(object sender, EventArgs e)
+        {
+            txtGSTIN.Text = txtGSTIN.Text.Trim().ToUpper();
+        }
+    }
+}
