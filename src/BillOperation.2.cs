@@ -141,7 +141,7 @@ namespace POS
                 // A location assigned to the terminal takes priority. Without one, the firm's
                 // default location found above is used.
                 this.da = new SqlDataAdapter("select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm", this.con);
-                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbBPOS.Text.Trim());
                 this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds);
@@ -365,7 +365,7 @@ namespace POS
                     this.assignloc = this.ds.Tables["APOS_DefaultLocation"].Rows[0]["Location"].ToString();
                 }
                 this.da = new SqlDataAdapter("select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm", this.con);
-                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbUBPOS.Text.Trim());
                 this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds);
@@ -457,7 +457,7 @@ namespace POS
                     this.assignloc = this.ds.Tables["APOS_DefaultLocation"].Rows[0]["Location"].ToString();
                 }
                 this.da = new SqlDataAdapter("select Location from APOS_LocationAssign where POS_Code=@POS_Code and Firm=@Firm", this.con);
-                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+                this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbUPOS.Text.Trim());
                 this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
                 this.ds = new DataSet();
                 this.da.Fill(this.ds);

@@ -355,19 +355,9 @@ namespace POS
                             cmdupdt.Parameters.AddWithValue("@Firm", firm);
                             cmdupdt.Parameters.AddWithValue("@SoftwareType", "Restaurant");
 
-                            // The central licence server may be out of reach; the local enrolment stands.
-                            try
-                            {
-                                oconn.Open();
-                                cmdupdt.ExecuteNonQuery();
-                            }
-                            catch (SqlException)
-                            {
-                            }
-                            finally
-                            {
-                                oconn.Close();
-                            }
+                            oconn.Open();
+                            cmdupdt.ExecuteNonQuery();
+                            oconn.Close();
                         }
                         else
                         {
@@ -445,19 +435,9 @@ namespace POS
                             cmdL.Parameters.AddWithValue("@AccessForm", "ReConnect");
                             cmdL.Parameters.AddWithValue("@DBName", txtDBName.Text.Trim());
                             cmdL.Parameters.AddWithValue("@DBDrive", cmbDrive.Text.Trim());
-                            // The central licence server may be out of reach; the local enrolment stands.
-                            try
-                            {
-                                oconn.Open();
-                                cmdL.ExecuteNonQuery();
-                            }
-                            catch (SqlException)
-                            {
-                            }
-                            finally
-                            {
-                                oconn.Close();
-                            }
+                            oconn.Open();
+                            cmdL.ExecuteNonQuery();
+                            oconn.Close();
                         }
 
                         string sTo = "admin@registration.example";

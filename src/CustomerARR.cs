@@ -10,6 +10,34 @@ namespace POS
 {
     public partial class CustomerARR : Form
     {
+        private DataSet dsConsignee;
+        private string consigneeoutput;
+        private DataTable dtConsignee;
+        private DataSet dsCONS;
+        private SqlDataAdapter da;
+        private string currbillno;
+        private string pcode;
+        private string session;
+        private string firm;
+        private DataTable dt;
+        private ReportDocument rd;
+        private string reportpath;
+        private string btype;
+        private string networkpath;
+        private string showdefqr;
+        private string qronnetworkpath;
+        private string path;
+        private string comsname;
+        private string typeb;
+        private string sno;
+        private string cmpname;
+        SqlConnection con = new SqlConnection();
+        DataLAccess dlac = new DataLAccess();
+        public CustomerARR()
+        {
+            dlac.CreateConnection(); con = new SqlConnection(dlac.SqlCon.ConnectionString);
+            InitializeComponent();
+        }
         /// <summary>
         /// Rebuilds the saved bill keyed by currbillno, pcode, session and firm as a PDF in the
         /// layout named by btype, writes it under path, then deletes it. Each branch pairs one .rpt

@@ -552,7 +552,7 @@ namespace POS
         private System.Windows.Forms.ComboBox cmbDEFCUST;
         private System.Windows.Forms.RadioButton rbtnCUSTM;
         private System.Windows.Forms.TextBox txtIdentifier;
-        private System.Windows.Forms.ComboBox cmbCustCode;
+        public System.Windows.Forms.ComboBox cmbCustCode;
         private System.Windows.Forms.ComboBox cmbTitle;
         private System.Windows.Forms.TextBox txtCName;
         private System.Windows.Forms.ComboBox cmbCustSource;

@@ -112,8 +112,8 @@ namespace POS
                     MissingFieldFound = null,
                     PrepareHeaderForMatch = (args) => args.Header.ToLower().Trim()
                 };
-                var b2b = new List<HSNEntry>();
-                var b2c = new List<HSNEntry>();
+                var b2b = new List<Class.HSNEntry>();
+                var b2c = new List<Class.HSNEntry>();
                 using (var reader = new StreamReader(filepath))
                 using (var csv = new CsvHelper.CsvReader(reader, csvConfig))
                 {
@@ -122,10 +122,10 @@ namespace POS
                     while (csv.Read())
                     {
                         string t = hsntype == "ALLTYPE" ? (csv.GetField("hsn_type") ?? "").Trim().ToUpper() : hsntype;
-                        (t.StartsWith("B2B") ? b2b : b2c).Add(csv.GetRecord<HSNEntry>());
+                        (t.StartsWith("B2B") ? b2b : b2c).Add(csv.GetRecord<Class.HSNEntry>());
                     }
                 }
-                Func<List<HSNEntry>, List<Class.HsnEntryFormatted>> fmt = l => l.Select((x, i) => new Class.HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = (Int32)(x.qty), rt = (Int32)(x.rt) }).OrderBy(x => x.rt).ToList();
+                Func<List<Class.HSNEntry>, List<Class.HsnEntryFormatted>> fmt = l => l.Select((x, i) => new Class.HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = (Int32)(x.qty), rt = (Int32)(x.rt) }).OrderBy(x => x.rt).ToList();
                 var data = new Dictionary<string, object>();
                 if (b2b.Count > 0) data["hsn_b2b"] = fmt(b2b);
                 if (b2c.Count > 0) data["hsn_b2c"] = fmt(b2c);

@@ -78,7 +78,7 @@ namespace POS
         {
             cmd = new SqlCommand(sql, con);
             cmd.Parameters.AddWithValue("@Item_Code", txtICode.Text.Trim());
-            cmd.Parameters.AddWithValue("@POS_Code", pos);
+            if (pos != null) cmd.Parameters.AddWithValue("@POS_Code", pos);
             cmd.Parameters.AddWithValue("@Firm", firm ?? "");
             try
             {
@@ -113,7 +113,7 @@ namespace POS
             gtax = cmbSTCODE.Text.Trim();
             try
             {
-                if (ROWEXISTS("select Item_Code from APOS_PurchaseMaster where Item_Code=@Item_Code and Firm=@Firm and @POS_Code=@POS_Code", ""))
+                if (ROWEXISTS("select Item_Code from APOS_PurchaseMaster where Item_Code=@Item_Code and Firm=@Firm", null))
                     PURCHASEMASTERUPDATE();
                 else
                     PURCHASEMASTERINSERT();

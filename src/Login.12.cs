@@ -26,7 +26,7 @@ namespace POS
 
         /// <summary>
         /// The gate of the other report handlers: "T" and "Admin" open the form, other users need
-        /// an active APOS_UserPermission row for the menu, else ADMINSUPERLOGIN is asked.
+        /// an active APOS_UserPermission row for the menu, else AdminLogin is asked.
         /// </summary>
         private void OpenReportForm(Form F, string menu)
         {
@@ -51,7 +51,7 @@ namespace POS
                 }
                 else
                 {
-                    ADMINSUPERLOGIN A = new ADMINSUPERLOGIN();
+                    AdminLogin A = new AdminLogin();
                     delPassData4 d = new delPassData4(A.ULCode);
                     d(uid, userlevel, passtext, menuname);
                     closeAllActiveForm();

@@ -73,7 +73,6 @@ namespace POS
             txtCustCode.Text = "";
             txtCustName.Text = "";
             txtCustPhoneNo.Text = "";
-            txtAddress.Text = "";
             txtRemark.Text = "";
             txtAdvanceAmt.Text = "";
             txtDiscount1.Text = "";

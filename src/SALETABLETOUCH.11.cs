@@ -112,6 +112,8 @@ namespace POS
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             this.ownerForm = ownerForm;
+            // "STT" tells the dialogs this form opens (PAYMENTMODE, OTITEM, OVERALLDISCOUNT) which owner to call back.
+            str = "STT";
             InitializeComponent();
         }
 

@@ -230,6 +230,8 @@ namespace POS
             this.showtbltime = tbltime;
             this.ptext = htext;
             this.tabletype = tbltype;
+            // The table type is the order type of a dine-in order (order-type rates, PAYMENTMODE).
+            this.sordertype = tbltype;
             this.floor = flr;
             this.waiterid = wid;
             // The firm is set here and is used by every printer and order query, so TBLDATA must

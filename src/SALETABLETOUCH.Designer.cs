@@ -1426,6 +1426,7 @@ namespace POS
             btnSHOWGRP.TabStop = false;
             btnSHOWGRP.Text = "📂 SHO&W GROUP";
             btnSHOWGRP.UseVisualStyleBackColor = false;
+            btnSHOWGRP.Click += btnSHOWGRP_Click;
             // 
             // btnQTYOVER
             // 

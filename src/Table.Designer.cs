@@ -22,6 +22,8 @@ namespace POS
             this.lbltt = new System.Windows.Forms.Label();
             this.lblot = new System.Windows.Forms.Label();
             this.lblvt = new System.Windows.Forms.Label();
+            this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+            this.toolStripClose = new System.Windows.Forms.ToolStripButton();
             this.SuspendLayout();
             // 
             // flowLayoutPanel1
@@ -68,6 +70,16 @@ namespace POS
             this.lblvt.TabIndex = 3;
             this.lblvt.Text = "Vacant Table : 0";
             // 
+            // toolStrip1
+            // 
+            this.toolStrip1.Dock = System.Windows.Forms.DockStyle.None;
+            this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripClose });
+            this.toolStrip1.Location = new System.Drawing.Point(1200, 0);
+            this.toolStrip1.Name = "toolStrip1";
+            this.toolStripClose.Name = "toolStripClose";
+            this.toolStripClose.Text = "Close";
+            this.toolStripClose.Click += new System.EventHandler(this.toolStripClose_Click);
+            // 
             // Table
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
@@ -76,6 +88,7 @@ namespace POS
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(1284, 676);
+            this.Controls.Add(this.toolStrip1);
             this.Controls.Add(this.lblvt);
             this.Controls.Add(this.lblot);
             this.Controls.Add(this.lbltt);
@@ -99,5 +112,7 @@ namespace POS
         private System.Windows.Forms.Label lbltt;
         private System.Windows.Forms.Label lblot;
         private System.Windows.Forms.Label lblvt;
+        private System.Windows.Forms.ToolStrip toolStrip1;
+        private System.Windows.Forms.ToolStripButton toolStripClose;
     }
 }

@@ -2385,6 +2385,7 @@ SET NOCOUNT ON
 IF @Action = 'Customer' SELECT @TN = TOTCUST, @PLANTYPE = PLANTYPE, @DF = DF FROM AUTO_DBConfig WHERE FIRM = @Firm
 IF @Action = 'Item' SELECT @TN = TOTITEM, @PLANTYPE = PLANTYPE, @DF = DF FROM AUTO_DBConfig WHERE FIRM = @Firm
 IF @Action = 'Bill' SELECT @TN = TOTBILL, @PLANTYPE = PLANTYPE, @DF = DF FROM AUTO_DBConfig WHERE FIRM = @Firm
+IF @Action = 'Receipt' SELECT @TN = TOTTRECEIPT, @PLANTYPE = PLANTYPE, @DF = DF FROM AUTO_DBConfig WHERE FIRM = @Firm
 END
 GO
 
@@ -3074,6 +3075,10 @@ CREATE PROCEDURE [dbo].[GETDMDRCURRSERIES]
 AS
 BEGIN
 SET NOCOUNT ON
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'DR', '1', '1', @Session, @Firm)
+END
 -- Takes the current number and moves the counter on.
 DECLARE @Ref nvarchar(30)
 DECLARE @Pre nvarchar(30)
@@ -3093,6 +3098,10 @@ CREATE PROCEDURE [dbo].[GETDMCURRSERIES]
 AS
 BEGIN
 SET NOCOUNT ON
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'DM', '1', '1', @Session, @Firm)
+END
 -- Takes the current number and moves the counter on.
 DECLARE @Ref nvarchar(30)
 DECLARE @Pre nvarchar(30)
@@ -3112,6 +3121,10 @@ CREATE PROCEDURE [dbo].[GETDMDRSERIES]
 AS
 BEGIN
 SET NOCOUNT ON
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'DR', '1', '1', @Session, @Firm)
+END
 SELECT @CurrSeries = ISNULL(Prefix,'') + ISNULL(Reference_No,'') FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm
 END
 GO
@@ -3125,6 +3138,10 @@ CREATE PROCEDURE [dbo].[GETDMSERIES]
 AS
 BEGIN
 SET NOCOUNT ON
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'DM', '1', '1', @Session, @Firm)
+END
 SELECT @CurrSeries = ISNULL(Prefix,'') + ISNULL(Reference_No,'') FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm
 END
 GO
@@ -4041,4 +4058,45 @@ INSERT INTO AUTO_UOM(UOM_Code, Description, UQCGST) VALUES(N'PLT', N'Plate', N'P
 INSERT INTO AUTO_UOM(UOM_Code, Description, UQCGST) VALUES(N'KGS', N'Kilogram', N'KGS-KILOGRAM')
 INSERT INTO AUTO_UOM(UOM_Code, Description, UQCGST) VALUES(N'LTR', N'Litre', N'LTR-LITRE')
 INSERT INTO AUTO_DefaultMsg(DefMsg, DEFMSGTYPE) VALUES(N'1', N'Text')
+GO
+
+CREATE PROCEDURE [dbo].[GETTRSERIES]
+	@Transaction_Description nvarchar(max) = NULL,
+	@Transaction_Location nvarchar(max) = NULL,
+	@Session nvarchar(max) = NULL,
+	@Firm nvarchar(max) = NULL,
+	@CurrSeries varchar(30) = NULL OUTPUT
+AS
+BEGIN
+SET NOCOUNT ON
+-- Transfer receipt series of the receiving location (row made on first use).
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'TR', '1', '1', @Session, @Firm)
+END
+SELECT @CurrSeries = ISNULL(Prefix,'') + ISNULL(Reference_No,'') FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm
+END
+GO
+
+CREATE PROCEDURE [dbo].[GETTRCURRSERIES]
+	@Transaction_Description nvarchar(max) = NULL,
+	@Transaction_Location nvarchar(max) = NULL,
+	@Session nvarchar(max) = NULL,
+	@Firm nvarchar(max) = NULL,
+	@CurrSeries varchar(30) = NULL OUTPUT
+AS
+BEGIN
+SET NOCOUNT ON
+-- Takes the current transfer receipt number and moves the counter on.
+DECLARE @Ref nvarchar(30)
+DECLARE @Pre nvarchar(30)
+IF NOT EXISTS(SELECT Reference_No FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	INSERT INTO APOS_Transaction_Type(Transaction_Description, Transaction_Location, Prefix, Ref_Auto, Reference_No, Session, Firm) VALUES(@Transaction_Description, @Transaction_Location, 'TR', '1', '1', @Session, @Firm)
+END
+SELECT @Ref = Reference_No, @Pre = ISNULL(Prefix,'') FROM APOS_Transaction_Type WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm
+IF @Ref IS NULL RETURN
+SET @CurrSeries = @Pre + @Ref
+UPDATE APOS_Transaction_Type SET Reference_No = CAST(CAST(@Ref AS int) + 1 AS nvarchar(30)) WHERE Transaction_Description = @Transaction_Description AND Transaction_Location = @Transaction_Location AND Session = @Session AND Firm = @Firm
+END
 GO

@@ -46,8 +46,6 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void SetDataSource(DataTable table) { tables.Clear(); tables.Add(table); }
 
-        public void SetDataSource(DataSet dataSet) { tables.Clear(); foreach (DataTable t in dataSet.Tables) tables.Add(t); }
-
         public void SetParameterValue(string name, object value)
         {
             parameters.RemoveAll(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
@@ -70,8 +68,6 @@ namespace CrystalDecisions.CrystalReports.Engine
             sb.AppendLine("END");
             File.AppendAllText(spool, sb.ToString());
         }
-
-        public void Export() { Export(ExportOptions); }
 
         public void Export(ExportOptions options)
         {

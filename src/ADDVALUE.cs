@@ -1,0 +1,33 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace POS
+{
+    /// <summary>
+    /// Opened by its callers as an owner or a target; its own screen is not in the first commit. It holds only what they use.
+    /// </summary>
+    public class ADDVALUE : Form
+    {
+        private string cashier;
+
+        public ADDVALUE()
+        {
+            InitializeComponent();
+        }
+
+        public void SNMDATA(string snm)
+        {
+            cashier = string.IsNullOrEmpty(snm) ? "Admin" : snm;
+        }
+
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            ClientSize = new Size(400, 120);
+            StartPosition = FormStartPosition.CenterScreen;
+            Text = "ADDVALUE";
+            ResumeLayout(false);
+        }
+    }
+}
