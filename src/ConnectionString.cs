@@ -500,7 +500,7 @@ namespace POS
         public bool TestConnection()
         {
             SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder();
-            builder.DataSource = txtServernm.Text.Trim();
+            builder.DataSource = string.IsNullOrEmpty(txtServerPort.Text.Trim()) ? txtServernm.Text.Trim() : txtServernm.Text.Trim() + "," + txtServerPort.Text.Trim();
             builder.InitialCatalog = "master";
             builder.UserID = txtUserId.Text.Trim();
             builder.Password = txtPwd.Text.Trim();

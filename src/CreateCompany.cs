@@ -124,8 +124,9 @@ namespace POS
             INSERTROW("AUTO_Session", "Session,Firm,Running_Date,StartDate,EndDate,Status", session, firm, today, "01/04/" + fy, "31/03/" + (fy + 1), "True");
             INSERTROW("AUTO_RunningDate", "SW_RunDate", today);
             INSERTROW("AUTO_Location", "Locality_Name", location);
-            INSERTROW("APOS_DefaultLocation", "Location,Firm,Default_Set", location, firm, "Y");
+            INSERTROW("APOS_DefaultLocation", "Location,Firm,Default_Set", location, firm, "True");
             INSERTROW("APOS_DefaultPOS", "POS_Code,Firm", pos, firm);
+            INSERTROW("APOS_LocationAssign", "POS_Code,Location,Firm", pos, location, firm);
             INSERTROW("AUTO_Drive", "Drive", string.IsNullOrEmpty(drive) ? "D:\\" : drive);
             INSERTROW("APOS_SaleInfo", "POS_Code,Firm,Company_Code,Company_Name,SBS,Bill_Type,Copies,Order_Type,Order_Copies,Coupon_Type,Coupon_Copies,DayEnd_Type,DayEnd_Copies",
                 pos, firm, txtCompanyCode.Text.Trim(), firm, "Y", "GT3-B7", "1", "GT3-K1", "1", "GT3-TOKEN1", "1", "GT3-B7", "1");

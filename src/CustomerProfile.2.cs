@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using POS.Class;
-using DGVPrinterHelper;
 using System.Media;
 
 using System.Speech.Synthesis;

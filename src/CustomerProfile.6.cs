@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;
-using ZXing.Windows.Compatibility;
 using ClosedXML.Excel;
 using System.Data.OleDb;
 

@@ -1,6 +1,5 @@
 using CsvHelper;
 using CsvHelper.Configuration;
-using FontAwesome.Sharp;
 using Newtonsoft.Json;
 using POS.Class;
 using System;

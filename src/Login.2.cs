@@ -10,7 +10,6 @@ using System.Management;
 using System.Collections.Generic;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Net.Sockets;
-using Microsoft.VisualBasic.PowerPacks;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
 using CrystalDecisions.CrystalReports.Engine;

@@ -1,4 +1,3 @@
-using Gma.QrCodeNet.Encoding;
 using System;
 using System.ComponentModel;
 using System.Data.SqlClient;

@@ -1,5 +1,4 @@
 using CrystalDecisions.CrystalReports.Engine;
-using FontAwesome.Sharp;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -14,7 +14,6 @@ using Newtonsoft.Json.Linq;
 using System.Web.UI.WebControls;
 using CrystalDecisions.ReportSource;
 using System.Web.UI;
-using FontAwesome.Sharp;
 using System.Drawing.Drawing2D;
 using System.Management;
 using static ClosedXML.Excel.XLPredefinedFormat;

@@ -1,6 +1,4 @@
 using ClosedXML.Excel;
-using Gma.QrCodeNet.Encoding;
-using Gma.QrCodeNet.Encoding.Windows.Render;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -10,9 +10,6 @@ using System.Windows.Forms;
 using Microsoft.SqlServer.Management.Smo;
 using System.Management;
 using System.Web;
-using Gma.QrCodeNet.Encoding;
-using Gma.QrCodeNet.Encoding.Windows.Forms;
-using Gma.QrCodeNet.Encoding.Windows;
 using System.Security.Cryptography;
 using QRCoder;
 

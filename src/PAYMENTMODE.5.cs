@@ -7,6 +7,8 @@ namespace POS
 {
     public partial class PAYMENTMODE : Form
     {
+        public delegate void delPassData(string get, string pcode);
+
         private void PAYMENTMODE_Load(object sender, EventArgs e)
         {
             // The billing form stays disabled until OK or X (btnCLOSE_Click) enables it again.

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using Gma.QrCodeNet.Encoding.Windows.Render;
-using Gma.QrCodeNet.Encoding;
 using System.Linq;
 
 

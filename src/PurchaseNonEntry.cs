@@ -1,4 +1,3 @@
-using FontAwesome.Sharp;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using System.Windows.Forms.DataVisualization.Charting;
 using ZXing;
-using Gma.QrCodeNet.Encoding;
-using Gma.QrCodeNet.Encoding.Windows.Render;
 using QRCoder;
 using ZXing.QrCode;
 

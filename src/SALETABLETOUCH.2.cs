@@ -7,8 +7,6 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Management;
 using System.Windows.Forms;
-using Gma.QrCodeNet.Encoding;
-using Gma.QrCodeNet.Encoding.Windows.Render;
 
 #endregion
 

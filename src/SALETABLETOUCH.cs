@@ -4,13 +4,10 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using DGVPrinterHelper;
 using System.Net.Mail;
 using System.Media;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
-using FontAwesome.Sharp;
-using Microsoft.VisualBasic.PowerPacks;
 
 
 namespace POS

@@ -410,7 +410,7 @@ sealed class Engine
                 break;
             case BackupDatabaseStatement bk:
                 {
-                    string name = bk.DatabaseName.Value ?? Scalar(ctx, bk.DatabaseName.ValueExpression)?.ToString();
+                    string name = bk.DatabaseName.ValueExpression != null ? Scalar(ctx, bk.DatabaseName.ValueExpression)?.ToString() : bk.DatabaseName.Value;
                     var d = Open(name, false);
                     foreach (var dev in bk.Devices)
                     {

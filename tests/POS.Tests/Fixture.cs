@@ -43,6 +43,8 @@ namespace POS.Tests
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ProxyPort + "/");
 
             WriteTerminalFiles(DateTime.Now.AddDays(30));
+            // the picture an installation ships beside the program (ItemMaster shows it for an item without one)
+            using (var blank = new System.Drawing.Bitmap(8, 8)) blank.Save("C:\\JALNOREX\\no-product-image.jpeg", System.Drawing.Imaging.ImageFormat.Jpeg);
             var cc = new CreateCompany();
             var drive = new ComboBox { Text = "C:\\" };
             var type = new ComboBox { Text = "Demo" };
@@ -134,6 +136,21 @@ namespace POS.Tests
             Environment.CurrentDirectory = fx.RunDir;
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = PosFixture.Culture;
             Boxes = new MessageBoxes();
+        }
+
+        /// <summary>Login after the admin signed in and confirmed the running date in CurrentDate: the MDI host of the forms.</summary>
+        protected Login SignIn(string user = PosFixture.User, string pass = PosFixture.Pass, bool confirm = true)
+        {
+            var login = Ui.Show(new Login());
+            Ui.Get<TextBox>(login, "txtUserId").Text = user;
+            Ui.Get<TextBox>(login, "txtPassword").Text = pass;
+            Ui.Click(login, "btnSignIn_Click");
+            if (!confirm) return login;
+            var cd = Ui.Open<CurrentDate>();
+            Assert.True(cd != null, "CurrentDate did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            Ui.Click(cd, "btnOK_Click");
+            return login;
         }
 
         /// <summary>The Login caption as CurrentDate writes it.</summary>

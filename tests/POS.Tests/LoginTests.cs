@@ -11,23 +11,10 @@ namespace POS.Tests
     {
         public LoginTests(PosFixture fx) : base(fx) { }
 
-        Login SignIn(string user, string pass)
-        {
-            var login = Ui.Show(new Login());
-            Ui.Get<TextBox>(login, "txtUserId").Text = user;
-            Ui.Get<TextBox>(login, "txtPassword").Text = pass;
-            Ui.Click(login, "btnSignIn_Click");
-            return login;
-        }
-
         [Fact]
         public void AdminSignsInAndTheCaptionParsesBackToFirmDateAndSession()
         {
-            var login = SignIn(PosFixture.User, PosFixture.Pass);
-            var cd = Ui.Open<CurrentDate>();
-            Assert.True(cd != null, "CurrentDate did not open; messages: " + string.Join(" | ", Boxes.Texts));
-            Ui.Pump(() => false, 1);
-            Ui.Click(cd, "btnOK_Click");
+            var login = SignIn();
             string text = login.Text;
             // the same expressions the forms use to read the caption (CurrentDate, ReportLauncher, ItemMaster)
             Assert.Equal(PosFixture.Firm, Regex.Match(text, "->(.*?)-@-").Groups[1].Value.Trim());
@@ -41,7 +28,7 @@ namespace POS.Tests
         [Fact]
         public void WrongPasswordAndUnknownUserAreRefused()
         {
-            var login = SignIn(PosFixture.User, "wrong");
+            var login = SignIn(PosFixture.User, "wrong", false);
             Assert.Contains("Incorrect Password", Boxes.Texts);
             Assert.Equal("", Ui.Get<TextBox>(login, "txtPassword").Text);
             Ui.Get<TextBox>(login, "txtUserId").Text = "nobody";

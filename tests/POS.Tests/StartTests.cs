@@ -6,6 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
+    [Collection("pos")]
     public class StartTests
     {
         [Fact]

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using POS.Report;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issues 3 and 14: INI files, and report forms handing their rows to the Crystal stand-in, which prints them.</summary>
+    public class ReportTests : PosTest
+    {
+        static bool billsMade;
+        static readonly DateTime Day = DateTime.Today;
+
+        public ReportTests(PosFixture fx) : base(fx)
+        {
+            if (billsMade) return;
+            Bills.Save(fx, "B10", Day, "T10", "TEA", 2, 21, 5);
+            Bills.Save(fx, "B2", Day, "T2", "MEALS", 1, 118, 18);
+            billsMade = true;
+        }
+
+        static string D(DateTime d) { return d.ToString("dd/MM/yyyy"); }
+
+        static string[] Rows(string spool)
+        {
+            return spool.Split(new[] { Environment.NewLine }, StringSplitOptions.None).SkipWhile(l => !l.StartsWith("TABLE ")).Skip(2).TakeWhile(l => l != "END" && !l.StartsWith("TABLE ") && !l.StartsWith("SUBREPORT")).ToArray();
+        }
+
+        [Fact]
+        public void IniValuesWrittenThroughIniFileAreReadBack()
+        {
+            var ini = new POS.Class.IniFile("C:\\JALNOREX\\SELVARA.ini");
+            ini.IniWriteValue("AJB", "PD", "Y");
+            ini.IniWriteValue("AJB", "PDTEXT1", "WELCOME");
+            ini.IniWriteValue("AJB", "PD", "N");
+            var again = new POS.Class.IniFile("C:\\JALNOREX\\SELVARA.ini");
+            Assert.Equal("N", again.IniReadValue("AJB", "PD"));
+            Assert.Equal("WELCOME", again.IniReadValue("AJB", "PDTEXT1"));
+            Assert.Equal("", again.IniReadValue("AJB", "NOKEY"));
+            Assert.Equal("", again.IniReadValue("OTHER", "PD"));
+        }
+
+        Form PeriodSale(DateTime from, DateTime to, string cust, string gst)
+        {
+            var f = new SaleReportFormPD();
+            f.PDData(D(from), "", D(to), cust, Fx.Session, PosFixture.Firm, gst);
+            return Ui.Show(f);
+        }
+
+        /// <summary>PDData pattern: bills joined with their customer, sorted by the digits of the bill number (B2 before B10);
+        /// the GSTIN branch keeps only customers with a GSTIN; a range before the bills gives none.</summary>
+        [Fact]
+        public void PeriodSaleReportPrintsBillsInNumberOrderAndFilters()
+        {
+            string spool = PrintViewer(PeriodSale(Day, Day, "WC", "ALL"));
+            Assert.Contains("REPORT: SaleReportPdWC", spool);
+            Assert.Contains("PARAMETER Header = SALE(ALL) FROM " + D(Day) + " TO " + D(Day), spool);
+            Assert.Contains("PARAMETER SNO = Developed by TELRONO-9000000001", spool);
+            string[] rows = Rows(spool);
+            Assert.Equal(2, rows.Length);
+            Assert.Contains("\tB2\t", rows[0]);
+            Assert.Contains("\tB10\t", rows[1]);
+            Assert.All(rows, r => Assert.Contains("Walk In", r));
+            Assert.Empty(Rows(PrintViewer(PeriodSale(Day, Day, "WC", "GST"))));
+            Assert.Empty(Rows(PrintViewer(PeriodSale(Day.AddDays(-10), Day.AddDays(-5), "WC", "ALL"))));
+            Assert.Empty(Boxes.Texts);
+        }
+
+        /// <summary>DATA(ComboBox...) pattern: tables sort by number (T2 before T10); a table range picks one.</summary>
+        [Fact]
+        public void TableWiseBillsSortByTableNumberAndFilterByRange()
+        {
+            ComboBox C(string t) { return new ComboBox { Text = t }; }
+            var all = new TableWiseBillForm();
+            all.DATA(C(""), C(""), D(Day), D(Day), C(PosFixture.Pos), Fx.Session, PosFixture.Firm);
+            string[] rows = Rows(PrintViewer(Ui.Show(all)));
+            Assert.Equal(2, rows.Length);
+            Assert.StartsWith("B2\t", rows[0]);
+            Assert.StartsWith("B10\t", rows[1]);
+            var one = new TableWiseBillForm();
+            one.DATA(C("T2"), C("T2"), D(Day), D(Day), C(PosFixture.Pos), Fx.Session, PosFixture.Firm);
+            rows = Rows(PrintViewer(Ui.Show(one)));
+            Assert.Single(rows);
+            Assert.Contains("\tT2\t", rows[0]);
+        }
+
+        /// <summary>DATA(strings) pattern with no transfers in range: the register still prints, empty, with its header.</summary>
+        [Fact]
+        public void TransferIssueRegisterWithNoTransfersPrintsEmpty()
+        {
+            var f = new TRANSFERISSUEDETAIL();
+            f.DATA(PosFixture.Location, D(Day), D(Day), Fx.Session, PosFixture.Firm);
+            string spool = PrintViewer(Ui.Show(f));
+            Assert.Contains("REPORT: TIREGISTER", spool);
+            Assert.Contains("PARAMETER HEADER = TRANSFER ISSUE FROM " + D(Day) + " TO " + D(Day), spool);
+            Assert.Empty(Rows(spool));
+        }
+
+        /// <summary>The launcher reads firm, session and date from its owner's caption and opens the daily sale report.
+        /// (Its "WOC" branch selects APOS_BillPrint columns from APOS_Billing alone and fails: see coord/tests-failures.txt.)</summary>
+        [Fact]
+        public void DailySaleReportLauncherOpensTheDailyReport()
+        {
+            var owner = new Form { Text = Caption(D(Day)) };
+            owner.Show();
+            var l = Ui.Show(new DailySaleReport(), owner);
+            Assert.Equal(PosFixture.Pos, Ui.Get<ComboBox>(l, "cmbPOS").Text);
+            Assert.Equal(D(Day), Ui.Get<DateTimePicker>(l, "dateFROM").Text);
+            Ui.Get<ComboBox>(l, "cmbMode").Text = "Daily";
+            Ui.Get<ComboBox>(l, "cmbCust").Text = "WC";
+            Ui.Call(l, "OpenReport");
+            var report = Ui.Open<SaleReportForm>();
+            Assert.NotNull(report);
+            Ui.Pump(() => false, 1);
+            Assert.Equal(PosFixture.Firm, Ui.Get<string>(report, "firm"));
+            Assert.Equal(Fx.Session, Ui.Get<string>(report, "session"));
+            Assert.Equal(2, Rows(PrintViewer(report)).Length);
+        }
+    }
+}
