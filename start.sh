@@ -11,6 +11,10 @@ dotnet build "$root/src/POS.csproj" -o "$run/app" -v q -nologo
 dotnet build -c Release "$root/stubs/SqlServer/SqlServer.csproj" -o "$run/sqlserver" -v q -nologo
 dotnet build -c Release "$root/stubs/HttpProxy/HttpProxy.csproj" -o "$run/httpproxy" -v q -nologo
 cd "$run"
+# The install-time files: default settings (AJB.ini) and blank images, where the code reads C:\JALNOREX\<name>.
+for f in "$root"/src/Setup/*; do
+  [ -e "C:\\JALNOREX\\$(basename "$f")" ] || cp "$f" "C:\\JALNOREX\\$(basename "$f")"
+done
 dotnet sqlserver/SqlServer.dll 1433 "$run/sqldata" > sqlserver.log 2>&1 & sql=$!
 dotnet httpproxy/HttpProxy.dll 3128 "$run/httpproxy.log" > /dev/null 2>&1 & proxy=$!
 trap 'kill $sql $proxy 2>/dev/null' EXIT

@@ -134,7 +134,7 @@ namespace POS
             {
                 INSERTROW("APOS_Series_Master", "OrderBill,POS_Code,Session,Firm,Prefix,Current_No,Manual,Reset_Daily,Create_Date", ser[0], pos, session, firm, ser[1], "1", "N", "N", today);
             }
-            foreach (string[] tt in new string[][] { new string[] { "Customer Code", "C", "00001" }, new string[] { "Item Code", "I", "00001" }, new string[] { "KOT", "K", "1" },
+            foreach (string[] tt in new string[][] { new string[] { "Customer Code", "C", "00001" }, new string[] { "Item Code", "", "00001" }, new string[] { "KOT", "K", "1" },
                 new string[] { "Voucher", "V", "1" }, new string[] { "Receipt", "R", "1" }, new string[] { "Demand Order", "DM", "1" }, new string[] { "DM Reference", "DR", "1" } })
             {
                 INSERTROW("APOS_Transaction_Type", "Transaction_Description,Transaction_Location,Prefix,Ref_Auto,Reference_No,Session,Firm", tt[0], pos, tt[1], "1", tt[2], session, firm);

@@ -107,6 +107,7 @@ namespace POS
             secondrate = txtSecondRate.Text.Trim();
             mrp = string.IsNullOrEmpty(txtMRP.Text.Trim()) ? "0" : txtMRP.Text.Trim();
             pcost = string.IsNullOrEmpty(txtPCost.Text.Trim()) ? "0" : txtPCost.Text.Trim();
+            cessper = string.IsNullOrEmpty(txtCESS.Text.Trim()) ? "0" : txtCESS.Text.Trim();
             barcode = txtBARCode.Text.Trim();
             opnbal = string.IsNullOrEmpty(txtOpnBal.Text.Trim()) ? "0" : txtOpnBal.Text.Trim();
             FQOH = "0";
@@ -116,7 +117,10 @@ namespace POS
                 if (ROWEXISTS("select Item_Code from APOS_PurchaseMaster where Item_Code=@Item_Code and Firm=@Firm", null))
                     PURCHASEMASTERUPDATE();
                 else
+                {
+                    GETITEMCURRSERIES();
                     PURCHASEMASTERINSERT();
+                }
                 foreach (DataGridViewRow row in dgvPOSACTIVE.Rows)
                 {
                     if (row.IsNewRow || row.Cells[0].Value == null) continue;

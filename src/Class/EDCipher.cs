@@ -39,6 +39,7 @@ namespace POS.Class
         public static string Decrypt(string text, string name)
         {
             byte[] data = Convert.FromBase64String((text ?? "").Trim());
+            if (data.Length == 0) return "";
             using (Aes aes = Create(name))
             using (ICryptoTransform t = aes.CreateDecryptor())
             {
