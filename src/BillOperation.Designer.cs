@@ -78,8 +78,8 @@ namespace POS
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     DataTable pos = new DataTable();
                     da.Fill(pos);
-                    cmb.DataSource = pos;
                     cmb.DisplayMember = "POS_Code";
+                    cmb.DataSource = pos;
                 }
             }
             catch (Exception ex)
@@ -170,7 +170,7 @@ namespace POS
 
             // Undo Settlement
             cmbUPOS = Put(tabPage2, new ComboBox(), "cmbUPOS", "POS", 10, 10, 150);
-            dateTimePicker2 = Put(tabPage2, new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTimePicker2", "Date", 320, 10, 120);
+            dateTimePicker2 = Put(tabPage2, new DatePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTimePicker2", "Date", 320, 10, 120);
             cmbUBillNo = Put(tabPage2, new ComboBox(), "cmbUBillNo", "Bill No", 10, 40, 150);
             dataGridView2 = Grid(tabPage2, "dataGridView2", 70, "Code", "Description", "Qty", "MRP", "Rate", "Net Amount", "Voucher No", "Sett. Type", "Type");
             txtNTotal = Put(tabPage2, new TextBox(), "txtNTotal", "Net Amount", 10, 310, 150);

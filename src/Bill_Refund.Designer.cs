@@ -51,8 +51,8 @@ namespace POS
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 DataTable pos = new DataTable();
                 da.Fill(pos);
-                cmbPOS.DataSource = pos;
                 cmbPOS.DisplayMember = "POS_Code";
+                cmbPOS.DataSource = pos;
             }
             catch (Exception ex)
             {

@@ -204,9 +204,9 @@ namespace POS
             this.groupBox1 = new GroupBox();
             this.cmbHoldType = new ComboBox();
             this.label4 = new Label();
-            this.dateTO = new DateTimePicker();
+            this.dateTO = new DatePicker();
             this.label3 = new Label();
-            this.dateFROM = new DateTimePicker();
+            this.dateFROM = new DatePicker();
             this.cmbPOS = new ComboBox();
             this.label2 = new Label();
             this.label1 = new Label();

@@ -14,6 +14,8 @@ namespace POS
         {
             dlac.CreateConnection(); con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            // Mono repaints an auto-sized maximized MDI child without end
+            if (Type.GetType("Mono.Runtime") != null) AutoSize = false;
         }
 
         /// <summary>Customer picked in ListofUser ("Order Booking").</summary>
@@ -53,6 +55,15 @@ namespace POS
                     txtDescription.Text = dr["Description"].ToString();
                     txtRate.Text = dr["Rate"].ToString();
                     txtMRP.Text = dr["MRP"].ToString();
+                    taxcode = dr["Tax"].ToString();
+                    itemrateget = dr["Rate"].ToString();
+                    da = new SqlDataAdapter("select CessPer from APOS_PurchaseMaster where Item_Code=@Item_Code and Location=@Location and Firm=@Firm", con);
+                    da.SelectCommand.Parameters.AddWithValue("@Item_Code", txtCode.Text.Trim());
+                    da.SelectCommand.Parameters.AddWithValue("@Location", defloc ?? "");
+                    da.SelectCommand.Parameters.AddWithValue("@Firm", firm ?? "");
+                    ds = new DataSet();
+                    da.Fill(ds);
+                    cessper = ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0][0] != DBNull.Value ? Convert.ToDouble(ds.Tables[0].Rows[0][0]) : 0;
                     numericUpDown3.Focus();
                 }
             }
@@ -133,6 +144,25 @@ namespace POS
                 da.Fill(ds);
                 if (ds.Tables[0].Rows.Count > 0)
                     defloc = ds.Tables[0].Rows[0]["Location"].ToString();
+                da = new SqlDataAdapter("select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff", con);
+                ds = new DataSet();
+                da.Fill(ds);
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    roundtax = Convert.ToDouble(ds.Tables[0].Rows[0]["RoundOffTax"].ToString());
+                    roundvalue = Convert.ToDouble(ds.Tables[0].Rows[0]["RoundOffValue"].ToString());
+                    taxtype = ds.Tables[0].Rows[0]["Tax_Type"].ToString();
+                    valuetype = ds.Tables[0].Rows[0]["Value_Type"].ToString();
+                }
+                cmd = new SqlCommand("ATTRIBUTESRECORD", con);
+                cmd.CommandType = CommandType.StoredProcedure;
+                da = new SqlDataAdapter(cmd);
+                da.SelectCommand.Parameters.AddWithValue("@Attributes", "Search Cust. Identifier Wise");
+                da.SelectCommand.Parameters.AddWithValue("@Machine_Name", mname);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                ds = new DataSet();
+                da.Fill(ds);
+                searchcustid = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["Active"].ToString() : "False";
                 cmbOType.SelectedIndex = 0;
                 msmode = "N";
                 btransfer = "N";

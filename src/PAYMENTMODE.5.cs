@@ -36,6 +36,8 @@ namespace POS
                 con.Close();
             }
             cmbORDERTYPE.Text = ordertype;
+            // no customer chosen yet: the values txtLCARDNO_TextChanged gives an unknown card
+            label60.Text = "0"; label62.Text = "0"; label31.Text = "SILVER"; label44.Text = ""; label47.Text = "N";
             rbtnCASH.Checked = true;
             txtTENDER.Focus();
         }

@@ -249,7 +249,7 @@ namespace POS
             cmbPOS = Put(new ComboBox(), "cmbPOS", "Location", 10, 10, 150);
             txtRefNo = Put(new TextBox(), "txtRefNo", "Reference No", 290, 10, 120);
             txtPONo = Put(new TextBox(), "txtPONo", "Demand No", 540, 10, 120);
-            dateTimePicker1 = Put(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTimePicker1", "Date", 10, 40, 150);
+            dateTimePicker1 = Put(new DatePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTimePicker1", "Date", 10, 40, 150);
             cmbSTType = Put(new ComboBox(), "cmbSTType", "Sale Type", 290, 40, 120);
             cmbSTType.Items.AddRange(new object[] { "INTRA", "INTER" });
             txtSupplier = Put(new TextBox(), "txtSupplier", "Supplier", 10, 70, 120);

@@ -115,6 +115,10 @@ namespace POS
             // "STT" tells the dialogs this form opens (PAYMENTMODE, OTITEM, OVERALLDISCOUNT) which owner to call back.
             str = "STT";
             InitializeComponent();
+            // a new bill's starting values, as getRESET sets them; index -1: no line is being edited
+            index = -1; getsno = "1"; n = 1; cmbtp = "N"; combopckcode = ""; itemnoteremark = ""; weighttype = ""; savekotremark = "";
+            mstval = "0"; commper = "0"; commamt = "0.00"; overalldisc = "0"; overallamt = "0";
+            defqr = ""; accountname = ""; accountno = ""; accountupi = ""; ifsccode = "";
         }
 
         /// <summary>

@@ -516,8 +516,8 @@ ORDER BY
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(SaleRegister));
             this.label3 = new Label();
-            this.dtpToDate = new DateTimePicker();
-            this.dtpFromDate = new DateTimePicker();
+            this.dtpToDate = new DatePicker();
+            this.dtpFromDate = new DatePicker();
             this.cmbPOS = new ComboBox();
             this.label2 = new Label();
             this.label1 = new Label();

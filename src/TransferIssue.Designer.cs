@@ -50,8 +50,8 @@ namespace POS
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 DataTable loc = new DataTable();
                 da.Fill(loc);
-                cmbLocation.DataSource = loc;
                 cmbLocation.DisplayMember = "Location";
+                cmbLocation.DataSource = loc;
             }
             catch (Exception ex)
             {

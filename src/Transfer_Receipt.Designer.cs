@@ -99,8 +99,8 @@ namespace POS
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     DataTable loc = new DataTable();
                     da.Fill(loc);
-                    cmb.DataSource = loc;
                     cmb.DisplayMember = "Location";
+                    cmb.DataSource = loc;
                 }
                 cmbTLocation.SelectedIndex = -1;
 
@@ -282,14 +282,14 @@ namespace POS
             cmbSTType = Put(new ComboBox { Text = "INTRA" }, "cmbSTType", "Sale Type", 570, 35, 90);
             cmbSTType.Items.AddRange(new object[] { "INTRA", "INTER" });
             txtRefNo = Put(new TextBox(), "txtRefNo", "Reference No", 10, 65, 150);
-            dateReceipt = Put(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateReceipt", "Date", 290, 65, 150);
+            dateReceipt = Put(new DatePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateReceipt", "Date", 290, 65, 150);
             cmbExtra = Put(new ComboBox(), "cmbExtra", "S. Tax", 570, 65, 90);
             txtDMNO = Put(new TextBox(), "txtDMNO", "Demand No", 10, 95, 150);
-            dateDM = Put(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateDM", "Demand Date", 290, 95, 150);
+            dateDM = Put(new DatePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateDM", "Demand Date", 290, 95, 150);
             btnIPD = Put(new Button { Text = "Import" }, "btnIPD", null, 570, 93, 80);
             btnCPD = Put(new Button { Text = "Clear" }, "btnCPD", null, 660, 93, 80);
             txtTINO = Put(new TextBox(), "txtTINO", "Transfer Issue No", 10, 125, 150);
-            dateTI = Put(new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTI", "Issue Date", 290, 125, 150);
+            dateTI = Put(new DatePicker { Format = DateTimePickerFormat.Custom, CustomFormat = "dd/MM/yyyy" }, "dateTI", "Issue Date", 290, 125, 150);
             txtTILOCATION = Put(new TextBox(), "txtTILOCATION", null, 570, 125, 170);
             txtRemark = Put(new TextBox(), "txtRemark", "Remark", 10, 155, 430);
 

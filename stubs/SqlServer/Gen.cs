@@ -161,6 +161,20 @@ sealed class Gen
     // ---------- boolean ----------
     static bool IsColumn(ScalarExpression e) => e is ColumnReferenceExpression || (e is ParenthesisExpression p && IsColumn(p.Expression));
 
+    // A text column compared with a CAST/CONVERT to a number is converted to that number, as SQL Server's type precedence does.
+    string Num(ScalarExpression e, params ScalarExpression[] others)
+    {
+        string s = Expr(e), te = TypeOf(e);
+        if (!IsColumn(e) || !Fn.IsText(Fn.BaseType(te))) return s;
+        foreach (var o in others)
+            if (o is CastCall || o is ConvertCall)
+            {
+                string t = TypeOf(o), bt = Fn.BaseType(t);
+                if (t != null && !Fn.IsText(bt) && !Fn.IsDate(bt)) return "tsql_convert(" + Lit(t) + ", " + s + ", 0, " + Lit(te) + ")";
+            }
+        return s;
+    }
+
     public string Bool(BooleanExpression b)
     {
         switch (b)
@@ -177,7 +191,7 @@ sealed class Gen
                         BooleanComparisonType.LessThanOrEqualTo or BooleanComparisonType.NotGreaterThan => "<=",
                         _ => throw NS(c)
                     };
-                    string l = Expr(c.FirstExpression), r = Expr(c.SecondExpression);
+                    string l = Num(c.FirstExpression, c.SecondExpression), r = Num(c.SecondExpression, c.FirstExpression);
                     if (!IsColumn(c.FirstExpression) && !IsColumn(c.SecondExpression))
                     {
                         string t1 = Fn.BaseType(TypeOf(c.FirstExpression)), t2 = Fn.BaseType(TypeOf(c.SecondExpression));
@@ -192,7 +206,7 @@ sealed class Gen
             case BooleanIsNullExpression isn: return Expr(isn.Expression) + (isn.IsNot ? " IS NOT NULL" : " IS NULL");
             case BooleanTernaryExpression t:
                 {
-                    string x = Expr(t.FirstExpression);
+                    string x = Num(t.FirstExpression, t.SecondExpression, t.ThirdExpression);
                     if (!IsColumn(t.FirstExpression))
                     {
                         string ty = Fn.BaseType(TypeOf(t.FirstExpression));

@@ -22,7 +22,8 @@ namespace POS.Tests
         public const string Db = "POSTEST", Firm = "Test Restaurant", Code = "C01", Pos = "POS1", Location = "MAIN", User = "admin", Pass = "adm123";
         public static readonly CultureInfo Culture = new CultureInfo("en-GB");
         public readonly string Root, RunDir, Session;
-        public readonly int SqlPort, ProxyPort;
+        public int SqlPort { get; private set; }
+        public int ProxyPort { get; private set; }
         readonly List<Process> procs = new List<Process>();
 
         public PosFixture()
@@ -36,6 +37,14 @@ namespace POS.Tests
             Directory.CreateDirectory(RunDir);
             Environment.CurrentDirectory = RunDir;
 
+            try { Setup(); }
+            catch { Dispose(); throw; }
+            int fy = DateTime.Now.Month >= 4 ? DateTime.Now.Year : DateTime.Now.Year - 1;
+            Session = fy + "-" + (fy + 1);
+        }
+
+        void Setup()
+        {
             SqlPort = FreePort();
             Start("SqlServer", SqlPort + " \"" + Path.Combine(RunDir, "sqldata") + "\"", SqlPort);
             ProxyPort = FreePort();
@@ -43,8 +52,9 @@ namespace POS.Tests
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ProxyPort + "/");
 
             WriteTerminalFiles(DateTime.Now.AddDays(30));
-            // the picture an installation ships beside the program (ItemMaster shows it for an item without one)
-            using (var blank = new System.Drawing.Bitmap(8, 8)) blank.Save("C:\\JALNOREX\\no-product-image.jpeg", System.Drawing.Imaging.ImageFormat.Jpeg);
+            // the install-time files that ship in src/Setup (settings and blank pictures), where the code reads them
+            foreach (string f in Directory.GetFiles(Path.Combine(Root, "src", "Setup")))
+                File.Copy(f, "C:\\JALNOREX\\" + Path.GetFileName(f), true);
             var cc = new CreateCompany();
             var drive = new ComboBox { Text = "C:\\" };
             var type = new ComboBox { Text = "Demo" };
@@ -54,8 +64,6 @@ namespace POS.Tests
                 Ui.Get<Control>(cc, kv.Key).Text = kv.Value;
             foreach (string m in new[] { "CREATEDATABASE", "COMPANYDETAIL", "TAXSTRUCTUREDETAIL", "PERMISSIONFORM" }) Ui.Call(cc, m);
             cc.Dispose();
-            int fy = DateTime.Now.Month >= 4 ? DateTime.Now.Year : DateTime.Now.Year - 1;
-            Session = fy + "-" + (fy + 1);
         }
 
         /// <summary>TerminalInfo.txt and TerminalDemoLic.txt as ConnectionString's Configure writes them.</summary>

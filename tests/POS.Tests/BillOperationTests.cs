@@ -1,0 +1,312 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issue 12: bill cancellation and undo of a settlement (BillOperation), bill refund list, transfer receipt and issue, purchase demand, min-max stock.</summary>
+    public class BillOperationTests : PosTest
+    {
+        public BillOperationTests(PosFixture fx) : base(fx) { }
+
+        static string Today => DateTime.Now.ToString("dd/MM/yyyy");
+
+        /// <summary>A stock item of the location as the item master saves it (PURCHASEMASTERRECORD), depleting itself on sale.</summary>
+        static void StockItem(string code, string name, string qoh, string location = PosFixture.Location)
+        {
+            Bills.Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", name, "@UOM", "NOS", "@Tax", "GST5",
+                "@Purchase_Cost", "40", "@Opening_Balance", qoh, "@QOH", qoh, "@FQOH", "0", "@MRP", "100", "@Active", "Y", "@SelfDepreciation", true,
+                "@CessPer", "0", "@Location", location, "@Firm", PosFixture.Firm);
+        }
+
+        /// <summary>
+        /// One bill line of 100 per unit saved as the sale screen's save (SALETABLETOUCH.2.cs) does: BILLRECORD, SP_MANAGEQOH, BILLPRINTRECORD,
+        /// ARRECEIPTRECORD for a credit bill, DAYBOOKRECORD, BANKBALANCERECORD for a card bill. Credit leaves the bill Pending, other modes Paid.
+        /// </summary>
+        void SaleBill(string billNo, string mode, string item, double qty, string cardNo = "", double loyalty = 0)
+        {
+            string s(double v) => v.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+            double amount = qty * 100, vat = Math.Round(amount - amount * 100 / 105, 2);
+            string status = mode == "Credit" ? "Pending" : "Paid";
+            string cash = mode == "Cash" ? s(amount - loyalty) : "0.00", card = mode == "Credit/Debit Card" ? s(amount) : "0.00", credit = mode == "Credit" ? s(amount) : "0.00";
+            object[] common = { "@POS_Code", PosFixture.Pos, "@Location", PosFixture.Location, "@Session", Fx.Session, "@Firm", PosFixture.Firm };
+            object[] With(params object[] p) => p.Concat(common).ToArray();
+            Bills.Proc("BILLRECORD", With("@Action", "STBILLINSERT", "@S_No", "1", "@Bill_No", billNo, "@Prefix", "", "@Item_Code", item, "@Item_Description", "ITEM " + item,
+                "@Quantity", s(qty), "@SubTotal", s(amount), "@Discount_Percentage", "0", "@Rate", "100.00", "@VAT_Percentage", "5", "@Discount", "0.00",
+                "@VAT", s(vat), "@Taxable_Amt", s(amount - vat), "@NonTax_Amt", "0.00", "@NetAmount", s(amount), "@Tax_Code", "GST5", "@Sett_Type", "Bill",
+                "@Date", DateTime.Now.Date, "@Bill_Status", status, "@Type", "Billed", "@FreeWith", "", "@Cust_Code", "", "@Item_Rate", "100.00", "@MRP", "100",
+                "@CessPer", "0", "@CessAmt", "0.00", "@BSelfDepreciation", true, "@BOrderType", "Dine In", "@ITYPE", "Y"));
+            foreach (string action in new[] { "1", "2" })
+                Bills.Proc("SP_MANAGEQOH", "@Action", action, "@Item_Code", item, "@imfqoh", s(qty), "@imqoh", s(qty), "@imfreeqty", s(qty), "@ItemType", "Billed",
+                    "@MRP", "100", "@SelfDepreciation", true, "@SameMRP", "False", "@Location", PosFixture.Location, "@Firm", PosFixture.Firm);
+            Bills.Proc("BILLPRINTRECORD", With("@Action", "STTBILLPRINTINSERT", "@SubTotal", s(amount), "@Amount", s(amount), "@Discount", "0.00", "@VAT", s(vat),
+                "@Bill_No", billNo, "@Prefix", "", "@Date", DateTime.Now.Date, "@Taxable_Amt", s(amount - vat), "@NonTax_Amt", "0.00", "@Bill_Status", status,
+                "@Sett_Mode", mode, "@Cash", cash, "@Credit_Card", card, "@Cust_Credit", credit, "@Cheque", "0.00", "@Transfer_Amt", "0.00", "@Sett_Date", DateTime.Now.Date,
+                "@Sett_Type", "Bill", "@Sett_BillAmt", s(amount), "@Cashier", PosFixture.User, "@Billing_Time", "10:00", "@Cust_Code", "", "@Tender_Amt", s(amount),
+                "@Bal_Amt", "0.00", "@Loyality_Card", s(loyalty), "@Card_No", cardNo, "@Round_Value", "0.00", "@Special_DiscAmt", "0", "@Service_ChargePer", "0",
+                "@Service_ChargeAmt", "0", "@Service_ChargeRoundAmt", "0", "@BTableNo", "T1", "@BTableType", "AC", "@BFloor", "Ground"));
+            if (mode == "Credit")
+                Bills.Proc("ARRECEIPTRECORD", With("@Action", "BILLARRECEIPTINSERT", "@AR_ReceiptNo", billNo, "@PInvoiceNo", billNo, "@Cust_Code", "", "@Cust_Name", "",
+                    "@Settlement_Mode", mode, "@Received_Date", DateTime.Now.Date, "@Cash_Amt", "0.00", "@Credit_Amt", credit, "@Status", status, "@Type", "ARBILL",
+                    "@DR", credit, "@CR", "0"));
+            Bills.Proc("DAYBOOKRECORD", With("@Action", "BILLDAYBOOKINSERT", "@Date", DateTime.Now.Date, "@DayBook_Type", "Receipt", "@Reference_No", "R" + billNo,
+                "@Settlement_Mode", mode, "@DayBook_Head", "Bill", "@Cash", cash, "@CBCard", card, "@Credit", credit, "@Amount", s(amount), "@Status", status,
+                "@Narration", billNo, "@Cashier", PosFixture.User));
+            if (mode == "Credit/Debit Card")
+                Bills.Proc("BANKBALANCERECORD", With("@Action", "BILLBANKBALANCEINSERT", "@RPNO", billNo, "@Date", DateTime.Now.Date, "@Bank_Name", "", "@SETTMODE", mode,
+                    "@Receipt", card, "@Payment", "0.00", "@Type", "Bill", "@Status", "Paid", "@ATYPE", "Receipt", "@DPOS", PosFixture.Pos));
+        }
+
+        /// <summary>A stock item saved through the item master with its opening stock, sold at every sale point; returns its code.</summary>
+        string MasterItem(Login login, string name, string opening)
+        {
+            var im = Ui.Show(new ItemMaster { MdiParent = login });
+            string code = Ui.Get<TextBox>(im, "txtICode").Text;
+            foreach (var kv in new[] { ("txtDescription", name), ("cmbIGroup", "DINE"), ("cmbICategory", "DINE"), ("cmbUOM", "NOS"), ("cmbSTCODE", "GST5"),
+                ("cmbPurcTax", "GST5"), ("txtMRP", "100"), ("txtRate", "100"), ("txtOpnBal", opening) })
+                Ui.Get<Control>(im, kv.Item1).Text = kv.Item2;
+            Ui.Get<CheckBox>(im, "chkSelfDepreciation").Checked = true;
+            foreach (DataGridViewRow r in Ui.Get<DataGridView>(im, "dgvPOSACTIVE").Rows)
+                if (!r.IsNewRow) { r.Cells[1].Value = "100"; r.Cells[2].Value = "GST5"; r.Cells[3].Value = true; }
+            Ui.Click(im, "btnSave_Click");
+            im.Dispose();
+            Assert.Equal(new[] { "Item Saved Successfully" }, Boxes.Texts);
+            Boxes.Texts.Clear();
+            return code;
+        }
+
+        /// <summary>A bill made on the sale screen: POS Billing menu, table, item lines, tender in PAYMENTMODE by the given mode button; returns its number.</summary>
+        string SaleScreenBill(Login login, string table, string item, int qty, string mode)
+        {
+            if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
+                Db.Query("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
+            Ui.Click(login, "saleDashboardToolStripMenuItem_Click");
+            Ui.Click(Ui.Open<SaleDashBoard>(), "btnTABLE_Click");
+            var floor = Ui.Open<Table>();
+            Ui.Pump(() => false, 1);
+            Ui.Call(floor, "OnButtonClick", Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith(table)), EventArgs.Empty);
+            var stt = Ui.Open<SALETABLETOUCH>();
+            Ui.Pump(() => false, 1);
+            for (int i = 0; i < qty; i++)
+            {
+                stt.txtDescription.Text = item;
+                Ui.Call(stt, "txtDescription_KeyDown", stt.txtDescription, new KeyEventArgs(Keys.Enter));
+            }
+            Ui.Click(stt, "btnKORDER_Click");
+            Ui.Click(stt, "btnTENDER_Click");
+            var pm = Ui.Open<PAYMENTMODE>();
+            Assert.True(pm != null, "PAYMENTMODE did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Get<RadioButton>(pm, mode).Checked = true;
+            Ui.Click(pm, "btnTENDER_Click");
+            string billNo = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo=@t order by Bill_No desc", "@t", table);
+            Assert.True(billNo != null, "no bill saved; messages: " + string.Join(" | ", Boxes.Texts));
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Login)).ToList()) f.Dispose();
+            return billNo;
+        }
+
+        static string Status(string table, string billNo) =>
+            Db.Scalar("select Bill_Status from " + table + " where Bill_No=@b", "@b", billNo);
+
+        static string Qoh(string item, string location = PosFixture.Location) =>
+            Db.Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@i and Location=@l", "@i", item, "@l", location);
+
+        static string[] Listed(ComboBox cmb) =>
+            cmb.Items.Cast<object>().Select(o => cmb.GetItemText(o)).ToArray();
+
+        BillOperation OpenBillOperation(Login login = null)
+        {
+            login = login ?? SignIn();
+            Ui.Click(login, "billOperationToolStripMenuItem4_Click");
+            var bo = Ui.Open<BillOperation>();
+            Assert.True(bo != null, "BillOperation did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            return bo;
+        }
+
+        /// <summary>Cancel lists the POS's pending bills; cancelling one gives its stock back and marks bill, print, AR settlement and day book Cancelled;
+        /// the other stays pending, and the cancelled list shows the cancelled one. With no bill chosen, nothing is cancelled.</summary>
+        [Fact]
+        public void CancellingAPendingBillGivesItsStockBackAndMarksItsRecordsCancelled()
+        {
+            Login login = SignIn();
+            string item = MasterItem(login, "PANEER TIKKA", "10");
+            string b1 = SaleScreenBill(login, "X1", item, 2, "rbtnCREDIT");
+            string b2 = SaleScreenBill(login, "X2", item, 1, "rbtnCREDIT");
+            Assert.Equal("7.000", Qoh(item));
+            Assert.Equal("Pending", Status("APOS_BillPrint", b1));
+
+            var bo = OpenBillOperation(login);
+            Assert.Equal(PosFixture.Pos, Ui.Get<ComboBox>(bo, "cmbBPOS").Text);
+            var bills = Ui.Get<ComboBox>(bo, "cmbBBillNo");
+            Assert.Contains(b1, Listed(bills));
+            Assert.Contains(b2, Listed(bills));
+
+            Ui.Click(bo, "btrnBOk_Click");
+            Assert.Equal("Select", Ui.Get<ToolTip>(bo, "tooltip").ToolTipTitle);
+            Assert.Empty(Boxes.Texts);
+            Assert.Equal("Pending", Status("APOS_BillPrint", b1));
+
+            bills.Text = b1;
+            Assert.Equal("210.00", Ui.Get<TextBox>(bo, "txtNAmt").Text);
+            Ui.Get<TextBox>(bo, "txtComment").Text = "wrong table";
+            Ui.Click(bo, "btrnBOk_Click");
+            Assert.True(Boxes.Texts.Contains("Bill Cancelled Successfully"), string.Join(" | ", Boxes.Texts));
+
+            Assert.Equal("9.000", Qoh(item));
+            Assert.Equal("Cancelled", Status("APOS_Billing", b1));
+            Assert.Equal("Cancelled", Status("APOS_BillPrint", b1));
+            Assert.Equal("Cancelled", Db.Scalar("select Status from APOS_AR_CustSettlement where AR_ReceiptNo=@b", "@b", b1));
+            Assert.Equal("Cancelled", Db.Scalar("select Status from APOS_DayBook_Management where Narration=@b", "@b", b1));
+            Assert.Equal("Pending", Status("APOS_BillPrint", b2));
+
+            bo.Close();
+            bo = OpenBillOperation(login);
+            Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 2;
+            var cancelled = Ui.Get<ComboBox>(bo, "cmbUBBillNo");
+            Assert.Equal(new[] { b1 }, Listed(cancelled));
+            cancelled.Text = b1;
+            Assert.Equal("210.00", Ui.Get<TextBox>(bo, "txtUBNAmt").Text);
+        }
+
+        /// <summary>Undo settlement lists the day's paid bills; undoing one gives the loyalty points back to the card, zeroes the settlement
+        /// and sets the bill, print and day book back to Pending, so it then shows among the pending bills to cancel.</summary>
+        [Fact]
+        public void UndoingASettlementReturnsThePointsAndPutsTheBillBackToPending()
+        {
+            StockItem("9201", "MASALA DOSA", "10");
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C09201", "@Title", "Mr.", "@Cust_Name", "Card Holder", "@Cust_MobileNo", "9000009201",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+            Db.Query("update APOS_Customer set Cust_Identifier='LC9201', Value='50.00' where Cust_Code='C09201'");
+            SaleBill("P201", "Cash", "9201", 3, "LC9201", 20);
+            SaleBill("P202", "Credit/Debit Card", "9201", 1);
+
+            var bo = OpenBillOperation();
+            Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 1;
+            var paid = Ui.Get<ComboBox>(bo, "cmbUBillNo");
+            Assert.Contains("P201", Listed(paid));
+            Assert.Contains("P202", Listed(paid));
+
+            paid.Text = "P201";
+            Assert.Equal("300.00", Ui.Get<TextBox>(bo, "txtNTotal").Text);
+            Ui.Click(bo, "btnOk_Click");
+            Assert.Empty(Boxes.Texts);
+            Assert.Equal("Paid", Status("APOS_BillPrint", "P201"));
+
+            paid.Text = "P201";
+            Ui.Get<ComboBox>(bo, "cmbComment").Text = "paid by card instead";
+            Ui.Click(bo, "btnOk_Click");
+            Assert.True(Boxes.Texts.Contains("Bill Unsettled Successfully"), string.Join(" | ", Boxes.Texts));
+
+            Assert.Equal("70.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='C09201'"));
+            Assert.Equal("Pending", Status("APOS_Billing", "P201"));
+            Assert.Equal("Pending", Status("APOS_BillPrint", "P201"));
+            Assert.Equal("0.00", Db.Scalar("select Cash from APOS_BillPrint where Bill_No='P201'"));
+            Assert.Equal("Pending", Db.Scalar("select Status from APOS_DayBook_Management where Narration='P201'"));
+            Assert.Equal("Paid", Status("APOS_BillPrint", "P202"));
+
+            bo.Close();
+            bo = OpenBillOperation(Application.OpenForms.OfType<Login>().First());
+            Assert.Contains("P201", Listed(Ui.Get<ComboBox>(bo, "cmbBBillNo")));
+        }
+
+        /// <summary>Bill refund lists the day's pending bills of the POS and a chosen bill's items.</summary>
+        [Fact]
+        public void BillRefundListsTheDaysBillsAndTheirItems()
+        {
+            StockItem("9301", "VEG BIRYANI", "10");
+            SaleBill("R301", "Credit", "9301", 2);
+            SaleBill("R302", "Credit", "9301", 1);
+            Login login = SignIn();
+            Ui.Click(login, "billRefundToolStripMenuItem2_Click");
+            var br = Ui.Open<Bill_Refund>();
+            Assert.True(br != null, "Bill_Refund did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            var bills = Ui.Get<ComboBox>(br, "cmbBillNo");
+            Assert.Contains("R301", Listed(bills));
+            Assert.Contains("R302", Listed(bills));
+            bills.Text = "R301";
+            var grid = Ui.Get<DataGridView>(br, "dataGridView1");
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("9301", grid.Rows[0].Cells["Item Code"].Value.ToString());
+            Assert.Equal("2.00", grid.Rows[0].Cells["Quantity"].Value.ToString());
+            Assert.Empty(Boxes.Texts);
+        }
+
+        /// <summary>A purchase demand of two lines is saved under the demand series and printed; a transfer receipt imports it, saves it
+        /// (stock of the receiving location up) and prints it. A demand without lines is refused.</summary>
+        [Fact]
+        public void PurchaseDemandIsSavedAndPrintedAndATransferReceiptImportsSavesAndPrintsIt()
+        {
+            StockItem("9401", "RICE 25KG", "5");
+            StockItem("9402", "OIL 15L", "2");
+            if (Db.Scalar("select count(*) from APOS_DefaultLocation where Location='STORE'") == "0")
+                Db.Query("insert into APOS_DefaultLocation(Default_Set,Firm,Location) values('False',@f,'STORE')", "@f", PosFixture.Firm);
+
+            Login login = SignIn();
+            Ui.Click(login, "goodPurchaseDemandToolStripMenuItem_Click");
+            var pd = Ui.Open<PurchaseDemand>();
+            Assert.True(pd != null, "PurchaseDemand did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            Ui.Click(pd, "btnSave_Click");
+            Assert.Contains("MUST BE ONE ITEM IN A PURCHASE DEMAND", Boxes.Texts);
+            string refNo = Ui.Get<TextBox>(pd, "txtRefNo").Text;
+            Assert.False(string.IsNullOrEmpty(refNo), "no demand reference; messages: " + string.Join(" | ", Boxes.Texts));
+            foreach (var line in new[] { ("9401", "2"), ("9402", "3") })
+            {
+                Ui.Get<TextBox>(pd, "txtCode").Text = line.Item1;
+                Ui.Get<NumericUpDown>(pd, "numQty").Value = decimal.Parse(line.Item2);
+                Ui.Click(pd, "btnAdd_Click");
+            }
+            Assert.True(Ui.Get<DataGridView>(pd, "dgvPRORDER").Rows.Count == 2, string.Join(" | ", Boxes.Texts));
+            Ui.Click(pd, "btnSave_Click");
+            Assert.True(Boxes.Texts.Contains("Record Saved Successfully"), string.Join(" | ", Boxes.Texts));
+            Assert.Equal("2", Db.Scalar("select count(*) from APOS_DemandOrder where Reference_No=@r", "@r", refNo));
+            var pdf = Ui.Open<POS.Report.PurchaseDemandForm>();
+            Assert.Contains("RICE 25KG", PrintViewer(pdf));
+
+            Ui.Click(login, "transferReceiptToolStripMenuItem1_Click");
+            var tr = Ui.Open<Transfer_Receipt>();
+            Assert.True(tr != null, "Transfer_Receipt did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            Assert.Equal(PosFixture.Location, Ui.Get<ComboBox>(tr, "cmbLocation").Text);
+            Ui.Get<TextBox>(tr, "txtDMNO").Text = refNo;
+            Ui.Click(tr, "btnIPD_Click");
+            Assert.True(Ui.Get<DataGridView>(tr, "dgvTR").Rows.Count == 2, string.Join(" | ", Boxes.Texts));
+            Ui.Get<ComboBox>(tr, "cmbTLocation").Text = "STORE";
+            string trNo = Ui.Get<TextBox>(tr, "txtRefNo").Text;
+            Ui.Click(tr, "btnOK_Click");
+            Assert.True(Boxes.Texts.Count(t => t == "Record Saved Successfully") == 2, string.Join(" | ", Boxes.Texts));
+            Assert.Equal("2", Db.Scalar("select count(*) from APOS_Transfer_Receipt where Reference_No=@r and DM_No=@d", "@r", trNo, "@d", refNo));
+            Assert.Equal("7.000", Qoh("9401"));
+
+            Ui.Call(tr, "PassValue1", trNo, Today);
+            Ui.Click(tr, "btnPrint_Click");
+            var trf = Ui.Open<POS.Report.TransferReceiptForm>();
+            Assert.Contains("OIL 15L", PrintViewer(trf));
+        }
+
+        /// <summary>Transfer issue prints the issue in its reference box; min-max stock opens from its menu.</summary>
+        [Fact]
+        public void TransferIssuePrintsAndMinMaxStockOpens()
+        {
+            StockItem("9501", "SUGAR 1KG", "40");
+            Db.Query("insert into APOS_Transfer_Issue(Location,Turn_UOM,Reference_No,Date,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Session,Firm) " +
+                "values(@l,'STORE','TI9501',@d,'9501','SUGAR 1KG','NOS','45','4','180',@s,@f)", "@l", PosFixture.Location, "@d", DateTime.Now.Date, "@s", Fx.Session, "@f", PosFixture.Firm);
+            Login login = SignIn();
+            Ui.Click(login, "transferIssueToolStripMenuItem2_Click");
+            var ti = Ui.Open<TransferIssue>();
+            Assert.True(ti != null, "TransferIssue did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            Ui.Get<TextBox>(ti, "txtRefNo").Text = "TI9501";
+            Ui.Click(ti, "btnPrint_Click");
+            var tif = Ui.Open<POS.Report.TransferIssueForm>();
+            Assert.Contains("SUGAR 1KG", PrintViewer(tif));
+
+            Ui.Click(login, "minMaxItemStockToolStripMenuItem_Click");
+            Assert.NotNull(Ui.Open<MINMAXSTOCK>());
+            Assert.Empty(Boxes.Texts);
+        }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issue 13: day end, import of menu items, GST output JSON.</summary>
+    public class DayEndTests : PosTest
+    {
+        public DayEndTests(PosFixture fx) : base(fx)
+        {
+            // the install-time files start.sh puts beside the program (until the fixture does)
+            foreach (string f in Directory.GetFiles(Path.Combine(fx.Root, "src", "Setup")))
+                if (!File.Exists("C:\\JALNOREX\\" + Path.GetFileName(f))) File.Copy(f, "C:\\JALNOREX\\" + Path.GetFileName(f));
+        }
+
+        static string D(DateTime d) { return d.ToString("dd/MM/yyyy"); }
+
+        /// <summary>The day-end button closes yesterday: markers written, stock rolled (AUTO_STOCK snapshot,
+        /// opening balance = QOH), backup file written, running date and caption moved to today.</summary>
+        [Fact]
+        public void DayEndMovesTheRunningDateAndRollsStock()
+        {
+            DateTime yday = DateTime.Today.AddDays(-1);
+            Db.Query("update AUTO_Session set Running_Date=@d where Firm=@f", "@d", D(yday), "@f", PosFixture.Firm);
+            Db.Query("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Purchase_Cost,Location,Firm) values('901','Rice','KG','10','7','0','50','40',@l,@f)", "@l", PosFixture.Location, "@f", PosFixture.Firm);
+            Db.Query("insert into APOS_Attributes(Attributes,Machine_Name,Firm,Active) values('Auto Backup',@m,@f,'True')", "@m", Environment.MachineName, "@f", PosFixture.Firm);
+            Db.Query("update AUTO_Drive set Drive='bk/'");
+            Directory.CreateDirectory("bk");
+            Bills.Save(Fx, "B901", yday, "T1", "901", 3, 50, 5);
+            var login = SignIn();
+            Assert.Contains(D(yday), login.Text);
+            Ui.Click(login, "toolStripDayEnd_Click");
+            var dc = Ui.Open<DateChange>();
+            Ui.Get<DateTimePicker>(dc, "dateGET").Text = D(DateTime.Today);
+            Ui.Click(dc, "btnSave_Click");
+            Assert.Equal("Are you sure want to Day End|Date Change Successfully|DAY END SUCCSSFULLY", string.Join("|", Boxes.Texts));
+            Assert.Contains("Running Date ->" + D(DateTime.Today), login.Text);
+            Assert.Equal(D(DateTime.Today), Db.Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", PosFixture.Firm));
+            Assert.Equal("Y", Db.Scalar("select DayEnd from AUTO_DAYENDINFO where Firm=@f", "@f", PosFixture.Firm));
+            var st = Db.Query("select OpnBal,ClsQOHBal,Issued,Type from AUTO_STOCK where Item_Code='901'");
+            Assert.Equal("10|7|OpnStock", st.Rows[0]["OpnBal"] + "|" + st.Rows[0]["ClsQOHBal"] + "|" + st.Rows[0]["Type"]);
+            Assert.Equal("7", Db.Scalar("select Opening_Balance from APOS_PurchaseMaster where Item_Code='901'"));
+            Assert.Single(Directory.GetFiles("bk", PosFixture.Db + "*.bak"));
+            Assert.Equal(new[] { "Date Change Successfully", "DAY END SUCCSSFULLY" }, Boxes.Texts);
+        }
+
+        static void Sheet(string file, int columns, params string[][] rows)
+        {
+            using (var p = new OfficeOpenXml.ExcelPackage(new FileInfo(file)))
+            {
+                var ws = p.Workbook.Worksheets.Add("Inventory");
+                for (int c = 1; c <= columns; c++) ws.Cells[1, c].Value = "C" + c;
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < columns; c++) ws.Cells[r + 2, c + 1].Value = rows[r][c];
+                p.Save();
+            }
+        }
+
+        /// <summary>Menu items imported from a workbook in the blank format's 25 columns, then exported into a copy of
+        /// the blank format; a sheet with a column missing is refused.</summary>
+        [Fact]
+        public void MenuItemsImportFromWorkbookAndExport()
+        {
+            var login = SignIn();
+            Ui.Click(login, "importMenuItemsToolStripMenuItem_Click");
+            var f = Ui.Open<ImportExportMenuItems>();
+            var path = Ui.Get<TextBox>(f, "txtFILEPATH");
+            path.Text = "menu";
+            Ui.Click(f, "btnBlank_Click");
+            string[] Row(string code, string name, string rate) => new[] { code, name, "", "", "FOOD", "MEALS", "", "", "", "", "", "9963", "", rate, "0", "", "5", "0", rate, rate, rate, "GST5", "0", "", PosFixture.Pos };
+            Sheet("items.xlsx", 25, Row("701", "Idli", "40"), Row("702", "Dosa", "60"));
+            path.Text = "items.xlsx";
+            Ui.Click(f, "btnImport_Click");
+            var items = Db.Query("select Item_Code,Description,Rate,Tax from APOS_Item_Master where Item_Code in ('701','702') order by Item_Code");
+            Assert.Equal("701 Idli 40 GST5|702 Dosa 60 GST5", string.Join("|", items.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray))));
+            path.Text = "menu";
+            Ui.Click(f, "btnExport_Click");
+            Sheet("short.xlsx", 24, Row("703", "Vada", "30"));
+            path.Text = "short.xlsx";
+            Ui.Click(f, "btnImport_Click");
+            Assert.Equal("Blank Format created Successfully|Menu Items Import Successfully|Data Exported successfully|Cannot find column 24.", string.Join("|", Boxes.Texts));
+            Assert.Null(Db.Scalar("select Item_Code from APOS_Item_Master where Item_Code='703'"));
+            using (var p = new OfficeOpenXml.ExcelPackage(new FileInfo("menu\\Import.xlsx")))
+                Assert.Equal("Dosa", p.Workbook.Worksheets[1].Cells[3, 2].Text);
+        }
+
+        /// <summary>GSTR-1 B2B: the section CSV in the template's 16 columns becomes the upload JSON, lines grouped by
+        /// recipient GSTIN, then invoice, numbered within the invoice. (The Crystal stand-in exports the query's own
+        /// columns, not the template's, so the CSV is written here in the template's layout.)</summary>
+        [Fact]
+        public void GstB2BCsvBecomesGstr1Json()
+        {
+            var login = SignIn();
+            Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
+            var f = Ui.Open<GSTOUTPUTREPORT>();
+            Directory.CreateDirectory("gstr1");
+            Ui.Set(f, "getpath", "gstr1/");
+            Ui.Set(f, "TIN", "33AAAAA0000A1Z5");
+            Ui.Set(f, "finperiod", "042025");
+            File.WriteAllLines("gstr1/B2B.csv", new[] {
+                "GSTIN/UIN of Recipient,Receiver Name,Invoice No,Invoice Date,Invoice Value,Place of Supply,Reverse Charge,Applicable % of Tax Rate,Invoice Type,E-Commerce GSTIN,Rate,Taxable Value,CGST,SGST,IGST,Cess",
+                "29BBBBB1111B1Z5,Hotel B,B7,05-Apr-2025,223.00,29-Karnataka,N,,Regular,,5,100.00,2.50,2.50,0,0",
+                "29BBBBB1111B1Z5,Hotel B,B7,05-Apr-2025,223.00,29-Karnataka,N,,Regular,,18,100.00,9.00,9.00,0,0",
+                "33CCCCC2222C1Z5,Cafe C,B9,06-Apr-2025,105.00,33-Tamil Nadu,N,,SEZ supplies with payment,,5,100.00,0,0,5.00,0" });
+            Ui.Call(f, "GENERATEB2BTOCLEANEDB2B");
+            var j = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText("gstr1/33AAAAA0000A1Z5_GSTR1_B2B_042025.json"));
+            Assert.Equal("33AAAAA0000A1Z5", (string)j["gstin"]);
+            Assert.Equal("042025", (string)j["fp"]);
+            var b = j["b2b"];
+            Assert.Equal(2, b.Count());
+            var inv = b[0]["inv"].Single();
+            Assert.Equal("B7|05-Apr-2025|223|29|N|R", string.Join("|", (string)inv["inum"], (string)inv["idt"], (double)inv["val"], (string)inv["pos"], (string)inv["rchrg"], (string)inv["inv_typ"]));
+            Assert.Equal("1:5:2.5|2:18:9", string.Join("|", inv["itms"].Select(t => (int)t["num"] + ":" + (int)t["itm_det"]["rt"] + ":" + (double)t["itm_det"]["camt"])));
+            Assert.Equal("SEWP", (string)b[1]["inv"][0]["inv_typ"]);
+            Assert.Equal(5.0, (double)b[1]["inv"][0]["itms"][0]["itm_det"]["iamt"]);
+            Assert.False(File.Exists("gstr1/B2B_Cleaned.csv"));
+            Assert.Empty(Boxes.Texts);
+        }
+    }
+}

@@ -1,0 +1,226 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issue 9: dine-in billing from the POS Billing menu: floor, table, touch order, KOT, tender in PAYMENTMODE, bill.</summary>
+    public class DineInTests : PosTest
+    {
+        static string paneer, coffee;
+
+        public DineInTests(PosFixture fx) : base(fx) { }
+
+        /// <summary>An item saved through the item master; returns its code.</summary>
+        string Item(Login login, string name, string rate, string tax)
+        {
+            var im = Ui.Show(new ItemMaster { MdiParent = login });
+            string code = Ui.Get<TextBox>(im, "txtICode").Text;
+            foreach (var kv in new[] { ("txtDescription", name), ("cmbIGroup", "DINE"), ("cmbICategory", "DINE"), ("cmbUOM", "NOS"), ("cmbSTCODE", tax), ("cmbPurcTax", tax), ("txtMRP", rate), ("txtRate", rate) })
+                Ui.Get<Control>(im, kv.Item1).Text = kv.Item2;
+            // the item's rate, tax and activity at each sale point
+            foreach (DataGridViewRow r in Ui.Get<DataGridView>(im, "dgvPOSACTIVE").Rows)
+                if (!r.IsNewRow) { r.Cells[1].Value = rate; r.Cells[2].Value = tax; r.Cells[3].Value = true; }
+            Ui.Click(im, "btnSave_Click");
+            im.Dispose();
+            Assert.Equal(name, Db.Scalar("select Description from APOS_Item_Master where Item_Code=@c", "@c", code));
+            return code;
+        }
+
+        /// <summary>Sign in, POS Billing menu, the dashboard's table button, then the table's button on the floor.</summary>
+        SALETABLETOUCH OpenTable(string table, out Login login)
+        {
+            login = SignIn();
+            if (paneer == null)
+            {
+                paneer = Item(login, "DINE PANEER", "250", "GST5");
+                coffee = Item(login, "DINE COFFEE", "120", "GST18");
+                Boxes.Texts.Clear();
+            }
+            if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
+                Exec("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
+            Ui.Click(login, "saleDashboardToolStripMenuItem_Click");
+            var dash = Ui.Open<SaleDashBoard>();
+            Ui.Click(dash, "btnTABLE_Click");
+            var floor = Ui.Open<Table>();
+            Ui.Pump(() => false, 1);
+            var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith(table));
+            Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty);
+            var stt = Ui.Open<SALETABLETOUCH>();
+            Assert.True(stt != null, "the table did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            Ui.Pump(() => false, 1);
+            return stt;
+        }
+
+        static void Exec(string sql, params object[] nameValues)
+        {
+            var dlac = new DataLAccess();
+            dlac.CreateConnection();
+            using (var con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, con))
+            {
+                for (int i = 0; i < nameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        static void Add(SALETABLETOUCH stt, string code)
+        {
+            stt.txtDescription.Text = code;
+            Ui.Call(stt, "txtDescription_KeyDown", stt.txtDescription, new KeyEventArgs(Keys.Enter));
+        }
+
+        static string Text(Form f, string name) => Ui.Get<Control>(f, name).Text;
+
+        PAYMENTMODE Tender(SALETABLETOUCH stt)
+        {
+            Ui.Click(stt, "btnTENDER_Click");
+            var pm = Ui.Open<PAYMENTMODE>();
+            Assert.True(pm != null, "PAYMENTMODE did not open; messages: " + string.Join(" | ", Boxes.Texts));
+            return pm;
+        }
+
+        /// <summary>Two items of 5% and 18% GST (rates include tax): the lines' taxable value is rate*100/(100+GST), tax the rest, split
+        /// half SGST half CGST; the bill saved from PAYMENTMODE's cash tender carries the totals, the balance, the day book receipt,
+        /// and the table's order is closed so the floor shows it free.</summary>
+        [Fact]
+        public void CashBillFromTheTableIsSavedWithItsTaxes()
+        {
+            var stt = OpenTable("D1", out _);
+            Add(stt, paneer);
+            Add(stt, coffee);
+            Assert.True(Text(stt, "txtNAmount") == "370.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+            Assert.Equal("339.80", Text(stt, "txtTAXAMT"));   // 238.10 + 101.70
+            Assert.Equal("30.20", Text(stt, "txtTAX"));       // 11.90 + 18.30
+            Ui.Click(stt, "btnKORDER_Click");
+            var pm = Tender(stt);
+            Assert.Equal("370.00", Text(pm, "label43"));
+            Ui.Get<TextBox>(pm, "txtTENDER").Text = "500";
+            Ui.Click(pm, "btnTENDER_Click");
+            Assert.Empty(Boxes.Texts);
+
+            var bill = Db.Query("select * from APOS_BillPrint where BTableNo='D1'").Rows.Cast<System.Data.DataRow>().Single();
+            string billNo = bill["Bill_No"].ToString();
+            Assert.Equal(new[] { "370.00", "339.80", "30.20", "15.10", "15.10", "Cash", "370.00", "500", "130.00", "0.00", "Paid" },
+                new[] { "Amount", "Taxable_Amt", "VAT", "VT_Value", "ST_Value", "Sett_Mode", "Cash", "Tender_Amt", "Bal_Amt", "Round_Value", "Bill_Status" }.Select(c => bill[c].ToString()));
+            var lines = Db.Query("select Item_Code,Taxable_Amt,VAT,VT_Value,NetAmount from APOS_Billing where Bill_No=@b order by S_No", "@b", billNo);
+            Assert.Equal(new[] { paneer + " 238.1 11.9 5.95 250.00", coffee + " 101.7 18.3 9.15 120.00" },
+                lines.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            Assert.Equal("370.00", Db.Scalar("select Amount from APOS_DayBook_Management where Narration=@b and DayBook_Type='Receipt'", "@b", billNo));
+            Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderPrint where TableNo='D1' and OPBillNo=@b", "@b", billNo));
+            Assert.Null(Db.Scalar("select Order_No from APOS_OrderPrint where TableNo='D1' and Order_Status='P'"));
+            Assert.Equal(0, stt.IsDisposed ? 0 : Ui.Get<DataGridView>(stt, "dgvITEM").Rows.Count);
+        }
+    
+        /// <summary>The KOT writes the order (header and lines, status P); closing and opening the table again loads the same lines,
+        /// and the floor shows the table taken.</summary>
+        [Fact]
+        public void KotIsSavedAndReloadsWithTheTable()
+        {
+            var stt = OpenTable("D2", out _);
+            Add(stt, paneer);
+            Add(stt, paneer);
+            Ui.Click(stt, "btnKORDER_Click");
+            Assert.Empty(Boxes.Texts);
+            string order = Db.Scalar("select Order_No from APOS_OrderPrint where TableNo='D2' and Order_Status='P'");
+            Assert.Equal("500.00", Db.Scalar("select Amount from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal(paneer + " 2 476.2", string.Join(" ", Db.Query("select Item_Code,Quantity,Taxable_Amt from APOS_OrderBooking where Order_No=@o", "@o", order).Rows[0].ItemArray));
+
+            Ui.Click(stt, "btnCLS_Click");
+            var floor = Ui.Open<Table>();
+            var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith("D2"));
+            Assert.Equal(System.Drawing.Color.Red, button.BackColor);
+            Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty);
+            Ui.Pump(() => false, 1);
+            var again = Application.OpenForms.OfType<SALETABLETOUCH>().Last();
+            Assert.Equal(order, Text(again, "txtOrderNo"));
+            Assert.Equal("500.00", Text(again, "txtNAmount"));
+            Assert.Equal(1, Ui.Get<DataGridView>(again, "dgvITEM").Rows.Count);
+        }
+
+        /// <summary>Round-off of the bill total on its paise against RoundOffValue 50: Low only rounds down below it, Both rounds up at or
+        /// above it, High leaves an amount below it as it is; the bill carries the round-off.</summary>
+        [Theory]
+        [InlineData("Low", "120.40", "120.00", "-0.40")]
+        [InlineData("Both", "120.60", "121.00", "0.40")]
+        [InlineData("High", "120.40", "120.40", "0.00")]
+        public void RoundOffFollowsItsRule(string rule, string rate, string amount, string round)
+        {
+            Exec("delete from APOS_RoundOff");
+            Exec("insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type) values('0','50','',@v)", "@v", rule);
+            try
+            {
+                string table = "R" + rule;
+                var stt = OpenTable(table, out Login login);
+                string code = Item(login, "DINE SOUP " + rule, rate, "GST5");
+                Boxes.Texts.Clear();
+                Add(stt, code);
+                Assert.True(Text(stt, "txtNAmount") == amount, Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+                var pm = Tender(stt);
+                Ui.Click(pm, "btnTENDER_Click");
+                var bill = Db.Query("select Amount,Round_Value from APOS_BillPrint where BTableNo=@t", "@t", table).Rows[0];
+                Assert.Equal(amount + " " + round, bill[0] + " " + bill[1]);
+            }
+            finally { Exec("delete from APOS_RoundOff"); }
+        }
+
+        /// <summary>Tender with no item is refused before PAYMENTMODE opens; an emptied quantity in the quantity override is refused and the line stays.</summary>
+        [Fact]
+        public void TenderWithoutItemsAndEmptyQuantityAreRefused()
+        {
+            var stt = OpenTable("D3", out _);
+            Ui.Click(stt, "btnTENDER_Click");
+            Ui.Pump(() => false, 1);
+            Assert.Equal(new[] { "ORDER NO. SHOULDN'T EMPTY" }, Boxes.Texts);
+            Assert.Empty(Application.OpenForms.OfType<PAYMENTMODE>());
+
+            Add(stt, coffee);
+            Ui.Click(stt, "btnQTYOVER_Click");
+            var qo = Ui.Open<QUANTITYOVERRIDE>();
+            Ui.Get<TextBox>(qo, "txtVALUE").Text = "";
+            Ui.Click(qo, "btnOK_Click");
+            Assert.Contains("ENTER QUANTITY", Boxes.Texts);
+            Assert.Equal("1", Ui.Get<DataGridView>(stt, "dgvITEM")[4, 0].FormattedValue.ToString());
+            Assert.Equal("120.00", Text(stt, "txtNAmount"));
+        }
+    
+        /// <summary>Credit to a customer picked with F1 in ListofUser: the bill is Pending with the amount on the customer's account
+        /// (AR settlement) and, with bill printing on, the bill layout prints its lines.</summary>
+        [Fact]
+        public void CreditBillToChosenCustomerIsPendingAndPrinted()
+        {
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "DC001", "@Title", "Mr.", "@Cust_Name", "Dine Guest", "@Cust_MobileNo", "9000000011",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+            Exec("update APOS_SaleInfo set Bill_Printing='Y' where POS_Code=@p", "@p", PosFixture.Pos);
+            try
+            {
+                var stt = OpenTable("D4", out _);
+                Add(stt, coffee);
+                var pm = Tender(stt);
+                Ui.Call(pm, "PAYMENTMODE_KeyDown", pm, new KeyEventArgs(Keys.F1));
+                var help = Ui.Open<ListofUser>();
+                var grid = Ui.Get<DataGridView>(help, "dgvHELP");
+                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].FormattedValue.ToString() == "DC001");
+                grid.CurrentCell = row.Cells[0];
+                Ui.Call(help, "dataGridView1_RowHeaderMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(-1, row.Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Assert.Equal("Dine Guest", Text(pm, "txtCustName"));
+                Ui.Get<RadioButton>(pm, "rbtnCREDIT").Checked = true;
+                string spool = Path.Combine(Fx.RunDir, Db.Scalar("select Bill_Type from APOS_SaleInfo where POS_Code=@p", "@p", PosFixture.Pos) + ".spool.txt");
+                if (File.Exists(spool)) File.Delete(spool);
+                Ui.Click(pm, "btnTENDER_Click");
+
+                var bill = Db.Query("select Bill_No,Sett_Mode,Cust_Code,Cust_Credit,Cash,Bill_Status from APOS_BillPrint where BTableNo='D4'").Rows[0];
+                Assert.Equal("Credit DC001 120.00 0.00 Pending", string.Join(" ", bill.ItemArray.Skip(1)));
+                Assert.Equal("120.00", Db.Scalar("select Credit_Amt from APOS_AR_CustSettlement where AR_ReceiptNo=@b and Cust_Code='DC001'", "@b", bill[0]));
+                string printed = File.ReadAllText(spool);
+                Assert.Contains("TABLE  ROWS 1", printed);
+                Assert.Contains(bill[0] + "\t" + PosFixture.Pos, printed);
+                Assert.Contains("DINE COFFEE", printed);
+            }
+            finally { Exec("update APOS_SaleInfo set Bill_Printing='' where POS_Code=@p", "@p", PosFixture.Pos); }
+        }
+    }
+}
