@@ -861,8 +861,8 @@ namespace POS
                             // saved until the screen is set up again.
                             dateTimePicker2.Text = date;
                             dateTimePicker3.Text = date;
-                            dateTimePicker1.Text = (System.DateTime.Today).ToShortTimeString();
-                            dateTimePicker4.Text = (System.DateTime.Today).ToShortTimeString();
+                            dateTimePicker1.Text = (System.DateTime.Today).ToString(dateTimePicker1.CustomFormat);
+                            dateTimePicker4.Text = (System.DateTime.Today).ToString(dateTimePicker4.CustomFormat);
                             txtOrderNo.Text = "";
                             txtDiscount.Text = "";
                             txtSTotal.Text = "";
@@ -906,8 +906,8 @@ namespace POS
                         {
                             dateTimePicker2.Text = date;
                             dateTimePicker3.Text = date;
-                            dateTimePicker1.Text = (System.DateTime.Today).ToShortTimeString();
-                            dateTimePicker4.Text = (System.DateTime.Today).ToShortTimeString();
+                            dateTimePicker1.Text = (System.DateTime.Today).ToString(dateTimePicker1.CustomFormat);
+                            dateTimePicker4.Text = (System.DateTime.Today).ToString(dateTimePicker4.CustomFormat);
                             txtOrderNo.Text = "";
                             txtDiscount.Text = "";
                             txtSTotal.Text = "";

@@ -626,8 +626,8 @@ namespace POS
 				this.txtRemark.Text = "";
 				this.dateTimePicker2.Text = DateTime.Today.ToShortDateString();
 				this.dateTimePicker3.Text = DateTime.Today.ToShortDateString();
-				this.dateTimePicker1.Text = DateTime.Today.ToShortTimeString();
-				this.dateTimePicker4.Text = DateTime.Today.ToShortTimeString();
+				this.dateTimePicker1.Text = DateTime.Today.ToString(dateTimePicker1.CustomFormat);
+				this.dateTimePicker4.Text = DateTime.Today.ToString(dateTimePicker4.CustomFormat);
 				this.dgvORDER.DataSource = null;
 				this.cmbOBooking.Text = "";
 				// Ref_Auto = 1 means customer codes are proposed automatically as Prefix followed
@@ -695,8 +695,8 @@ namespace POS
 					this.txtBInst.Text = "";
 					this.dateTimePicker2.Text = DateTime.Today.ToShortDateString();
 					this.dateTimePicker3.Text = DateTime.Today.ToShortDateString();
-					this.dateTimePicker1.Text = DateTime.Today.ToShortTimeString();
-					this.dateTimePicker4.Text = DateTime.Today.ToShortTimeString();
+					this.dateTimePicker1.Text = DateTime.Today.ToString(dateTimePicker1.CustomFormat);
+					this.dateTimePicker4.Text = DateTime.Today.ToString(dateTimePicker4.CustomFormat);
 					// Only pending orders ("P") for the chosen POS, order type and current session
 					// are offered for modification.
 					this.query = "select distinct Order_No  from APOS_OrderBooking where POS_Code=@POS_Code and Order_Status='P' and Order_Type=@Order_Type and Session=@Session";
@@ -747,6 +747,18 @@ namespace POS
 
 		private void cmbOBooking_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if (this.cmbOBooking.SelectedIndex < 0)
+				return;
+			this.txtOrderNo.Text = this.cmbOBooking.Text;
+			this.da = new SqlDataAdapter("select Cust_Code from APOS_OrderBooking where Order_No=@Order_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm", this.con);
+			this.da.SelectCommand.Parameters.AddWithValue("@Order_No", this.txtOrderNo.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@Session", this.session);
+			this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
+			this.ds = new DataSet();
+			this.da.Fill(this.ds);
+			if (this.ds.Tables[0].Rows.Count > 0)
+				this.txtCustCode.Text = this.ds.Tables[0].Rows[0]["Cust_Code"].ToString();
 		}
 
 		/// <summary>

@@ -81,6 +81,7 @@ namespace POS
         private void GETRESET()
         {
             txtOrderNo.Text = "";
+            txtSNo.Text = "1";
             txtCustCode.Text = "";
             txtCustName.Text = "";
             txtCustPhoneNo.Text = "";
@@ -110,7 +111,6 @@ namespace POS
 
         private void ITEMRESET()
         {
-            txtSNo.Text = "";
             txtCode.Text = "";
             txtDescription.Text = "";
             txtRate.Text = "";
@@ -164,6 +164,8 @@ namespace POS
                 da.Fill(ds);
                 searchcustid = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["Active"].ToString() : "False";
                 cmbOType.SelectedIndex = 0;
+                oetype = cmbOType.Text.Trim();
+                cmbOOperation_TextChanged(cmbOOperation, EventArgs.Empty);
                 msmode = "N";
                 btransfer = "N";
                 cmbOOperation.Focus();

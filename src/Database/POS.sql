@@ -2455,6 +2455,8 @@ AS
 BEGIN
 SET NOCOUNT ON
 -- Day end: sold quantity and value of @Date into the day's AUTO_STOCK rows (Issued, SaleValue).
+-- ASBILL runs first: it makes the day's row for every item of the location, so the AS* procedures after it have rows to fill.
+INSERT INTO AUTO_STOCK(Item_Code, Item_Description, UOM, StockDate, Location, Session, Firm) SELECT P.Item_Code, P.Item_Description, P.UOM, CAST(@Date AS date), @Location, @Session, @Firm FROM APOS_PurchaseMaster P WHERE P.Location = @Location AND P.Firm = @Firm AND NOT EXISTS(SELECT Item_Code FROM AUTO_STOCK S WHERE S.Item_Code = P.Item_Code AND S.StockDate = CAST(@Date AS date) AND S.Location = @Location AND S.Session = @Session AND S.Firm = @Firm)
 UPDATE AUTO_STOCK SET Issued = CAST(CAST((SELECT ISNULL(SUM(CAST(ISNULL(NULLIF(B.Quantity,''),'0') AS float)),0) FROM APOS_Billing B WHERE B.Item_Code = AUTO_STOCK.Item_Code AND B.Date = CAST(@Date AS date) AND B.Location = @Location AND B.Session = @Session AND B.Firm = @Firm AND B.Bill_Status <> 'Cancelled') AS decimal(18,3)) AS nvarchar(30)),
 	SaleValue = CAST(CAST((SELECT ISNULL(SUM(CAST(ISNULL(NULLIF(B.NetAmount,''),'0') AS float)),0) FROM APOS_Billing B WHERE B.Item_Code = AUTO_STOCK.Item_Code AND B.Date = CAST(@Date AS date) AND B.Location = @Location AND B.Session = @Session AND B.Firm = @Firm AND B.Bill_Status <> 'Cancelled') AS decimal(18,3)) AS nvarchar(30))
 WHERE StockDate = CAST(@Date AS date) AND Location = @Location AND Session = @Session AND Firm = @Firm
@@ -2658,7 +2660,12 @@ CREATE PROCEDURE [dbo].[IAUTOSTOCK]
 AS
 BEGIN
 SET NOCOUNT ON
-DELETE FROM AUTO_STOCK WHERE Item_Code = @Item_Code AND StockDate = CAST(@StockDate AS date) AND Location = @Location AND Session = @Session AND Firm = @Firm
+-- The day's row made by ASBILL keeps the movements the AS* procedures wrote; the snapshot goes into it.
+IF EXISTS(SELECT Item_Code FROM AUTO_STOCK WHERE Item_Code = @Item_Code AND StockDate = CAST(@StockDate AS date) AND Location = @Location AND Session = @Session AND Firm = @Firm)
+BEGIN
+	UPDATE AUTO_STOCK SET Item_Description = @Item_Description, UOM = @UOM, OpnBal = @OpnBal, ClsQOHBal = @ClsQOHBal, ClsFQOHBal = @ClsFQOHBal, MRP = @MRP, StockRate = @StockRate, StockTax = @StockTax, StockPCost = @StockPCost, StockPTax = @StockPTax, Type = @Type WHERE Item_Code = @Item_Code AND StockDate = CAST(@StockDate AS date) AND Location = @Location AND Session = @Session AND Firm = @Firm
+	RETURN
+END
 INSERT INTO AUTO_STOCK(Item_Code, Item_Description, UOM, OpnBal, ClsQOHBal, ClsFQOHBal, MRP, StockRate, StockTax, StockPCost, StockPTax, StockDate, Type, Location, Session, Firm) VALUES(@Item_Code, @Item_Description, @UOM, @OpnBal, @ClsQOHBal, @ClsFQOHBal, @MRP, @StockRate, @StockTax, @StockPCost, @StockPTax, @StockDate, @Type, @Location, @Session, @Firm)
 END
 GO

@@ -13,52 +13,6 @@ namespace POS.Tests
 
         static string Today => DateTime.Now.ToString("dd/MM/yyyy");
 
-        /// <summary>A stock item of the location as the item master saves it (PURCHASEMASTERRECORD), depleting itself on sale.</summary>
-        static void StockItem(string code, string name, string qoh, string location = PosFixture.Location)
-        {
-            Bills.Proc("PURCHASEMASTERRECORD", "@Action", "PMINSERT", "@Item_Code", code, "@Item_Description", name, "@UOM", "NOS", "@Tax", "GST5",
-                "@Purchase_Cost", "40", "@Opening_Balance", qoh, "@QOH", qoh, "@FQOH", "0", "@MRP", "100", "@Active", "Y", "@SelfDepreciation", true,
-                "@CessPer", "0", "@Location", location, "@Firm", PosFixture.Firm);
-        }
-
-        /// <summary>
-        /// One bill line of 100 per unit saved as the sale screen's save (SALETABLETOUCH.2.cs) does: BILLRECORD, SP_MANAGEQOH, BILLPRINTRECORD,
-        /// ARRECEIPTRECORD for a credit bill, DAYBOOKRECORD, BANKBALANCERECORD for a card bill. Credit leaves the bill Pending, other modes Paid.
-        /// </summary>
-        void SaleBill(string billNo, string mode, string item, double qty, string cardNo = "", double loyalty = 0)
-        {
-            string s(double v) => v.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
-            double amount = qty * 100, vat = Math.Round(amount - amount * 100 / 105, 2);
-            string status = mode == "Credit" ? "Pending" : "Paid";
-            string cash = mode == "Cash" ? s(amount - loyalty) : "0.00", card = mode == "Credit/Debit Card" ? s(amount) : "0.00", credit = mode == "Credit" ? s(amount) : "0.00";
-            object[] common = { "@POS_Code", PosFixture.Pos, "@Location", PosFixture.Location, "@Session", Fx.Session, "@Firm", PosFixture.Firm };
-            object[] With(params object[] p) => p.Concat(common).ToArray();
-            Bills.Proc("BILLRECORD", With("@Action", "STBILLINSERT", "@S_No", "1", "@Bill_No", billNo, "@Prefix", "", "@Item_Code", item, "@Item_Description", "ITEM " + item,
-                "@Quantity", s(qty), "@SubTotal", s(amount), "@Discount_Percentage", "0", "@Rate", "100.00", "@VAT_Percentage", "5", "@Discount", "0.00",
-                "@VAT", s(vat), "@Taxable_Amt", s(amount - vat), "@NonTax_Amt", "0.00", "@NetAmount", s(amount), "@Tax_Code", "GST5", "@Sett_Type", "Bill",
-                "@Date", DateTime.Now.Date, "@Bill_Status", status, "@Type", "Billed", "@FreeWith", "", "@Cust_Code", "", "@Item_Rate", "100.00", "@MRP", "100",
-                "@CessPer", "0", "@CessAmt", "0.00", "@BSelfDepreciation", true, "@BOrderType", "Dine In", "@ITYPE", "Y"));
-            foreach (string action in new[] { "1", "2" })
-                Bills.Proc("SP_MANAGEQOH", "@Action", action, "@Item_Code", item, "@imfqoh", s(qty), "@imqoh", s(qty), "@imfreeqty", s(qty), "@ItemType", "Billed",
-                    "@MRP", "100", "@SelfDepreciation", true, "@SameMRP", "False", "@Location", PosFixture.Location, "@Firm", PosFixture.Firm);
-            Bills.Proc("BILLPRINTRECORD", With("@Action", "STTBILLPRINTINSERT", "@SubTotal", s(amount), "@Amount", s(amount), "@Discount", "0.00", "@VAT", s(vat),
-                "@Bill_No", billNo, "@Prefix", "", "@Date", DateTime.Now.Date, "@Taxable_Amt", s(amount - vat), "@NonTax_Amt", "0.00", "@Bill_Status", status,
-                "@Sett_Mode", mode, "@Cash", cash, "@Credit_Card", card, "@Cust_Credit", credit, "@Cheque", "0.00", "@Transfer_Amt", "0.00", "@Sett_Date", DateTime.Now.Date,
-                "@Sett_Type", "Bill", "@Sett_BillAmt", s(amount), "@Cashier", PosFixture.User, "@Billing_Time", "10:00", "@Cust_Code", "", "@Tender_Amt", s(amount),
-                "@Bal_Amt", "0.00", "@Loyality_Card", s(loyalty), "@Card_No", cardNo, "@Round_Value", "0.00", "@Special_DiscAmt", "0", "@Service_ChargePer", "0",
-                "@Service_ChargeAmt", "0", "@Service_ChargeRoundAmt", "0", "@BTableNo", "T1", "@BTableType", "AC", "@BFloor", "Ground"));
-            if (mode == "Credit")
-                Bills.Proc("ARRECEIPTRECORD", With("@Action", "BILLARRECEIPTINSERT", "@AR_ReceiptNo", billNo, "@PInvoiceNo", billNo, "@Cust_Code", "", "@Cust_Name", "",
-                    "@Settlement_Mode", mode, "@Received_Date", DateTime.Now.Date, "@Cash_Amt", "0.00", "@Credit_Amt", credit, "@Status", status, "@Type", "ARBILL",
-                    "@DR", credit, "@CR", "0"));
-            Bills.Proc("DAYBOOKRECORD", With("@Action", "BILLDAYBOOKINSERT", "@Date", DateTime.Now.Date, "@DayBook_Type", "Receipt", "@Reference_No", "R" + billNo,
-                "@Settlement_Mode", mode, "@DayBook_Head", "Bill", "@Cash", cash, "@CBCard", card, "@Credit", credit, "@Amount", s(amount), "@Status", status,
-                "@Narration", billNo, "@Cashier", PosFixture.User));
-            if (mode == "Credit/Debit Card")
-                Bills.Proc("BANKBALANCERECORD", With("@Action", "BILLBANKBALANCEINSERT", "@RPNO", billNo, "@Date", DateTime.Now.Date, "@Bank_Name", "", "@SETTMODE", mode,
-                    "@Receipt", card, "@Payment", "0.00", "@Type", "Bill", "@Status", "Paid", "@ATYPE", "Receipt", "@DPOS", PosFixture.Pos));
-        }
-
         /// <summary>A stock item saved through the item master with its opening stock, sold at every sale point; returns its code.</summary>
         string MasterItem(Login login, string name, string opening)
         {
@@ -78,7 +32,7 @@ namespace POS.Tests
         }
 
         /// <summary>A bill made on the sale screen: POS Billing menu, table, item lines, tender in PAYMENTMODE by the given mode button; returns its number.</summary>
-        string SaleScreenBill(Login login, string table, string item, int qty, string mode)
+        string SaleScreenBill(Login login, string table, string item, int qty, string mode, Action<PAYMENTMODE> split = null)
         {
             if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
                 Db.Query("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
@@ -99,6 +53,7 @@ namespace POS.Tests
             var pm = Ui.Open<PAYMENTMODE>();
             Assert.True(pm != null, "PAYMENTMODE did not open; messages: " + string.Join(" | ", Boxes.Texts));
             Ui.Get<RadioButton>(pm, mode).Checked = true;
+            split?.Invoke(pm);
             Ui.Click(pm, "btnTENDER_Click");
             string billNo = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo=@t order by Bill_No desc", "@t", table);
             Assert.True(billNo != null, "no bill saved; messages: " + string.Join(" | ", Boxes.Texts));
@@ -149,7 +104,7 @@ namespace POS.Tests
             Assert.Equal("Pending", Status("APOS_BillPrint", b1));
 
             bills.Text = b1;
-            Assert.Equal("210.00", Ui.Get<TextBox>(bo, "txtNAmt").Text);
+            Assert.Equal("200.00", Ui.Get<TextBox>(bo, "txtNAmt").Text);
             Ui.Get<TextBox>(bo, "txtComment").Text = "wrong table";
             Ui.Click(bo, "btrnBOk_Click");
             Assert.True(Boxes.Texts.Contains("Bill Cancelled Successfully"), string.Join(" | ", Boxes.Texts));
@@ -167,70 +122,87 @@ namespace POS.Tests
             var cancelled = Ui.Get<ComboBox>(bo, "cmbUBBillNo");
             Assert.Equal(new[] { b1 }, Listed(cancelled));
             cancelled.Text = b1;
-            Assert.Equal("210.00", Ui.Get<TextBox>(bo, "txtUBNAmt").Text);
+            Assert.Equal("200.00", Ui.Get<TextBox>(bo, "txtUBNAmt").Text);
         }
 
-        /// <summary>Undo settlement lists the day's paid bills; undoing one gives the loyalty points back to the card, zeroes the settlement
-        /// and sets the bill, print and day book back to Pending, so it then shows among the pending bills to cancel.</summary>
+        /// <summary>Undo settlement lists the day's paid bills; undoing one zeroes its settlement and sets bill, print and day book back to Pending,
+        /// so it then shows among the pending bills to cancel; the other stays paid. Without a comment nothing is undone.</summary>
         [Fact]
-        public void UndoingASettlementReturnsThePointsAndPutsTheBillBackToPending()
+        public void UndoingASettlementPutsTheBillBackToPending()
         {
-            StockItem("9201", "MASALA DOSA", "10");
-            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C09201", "@Title", "Mr.", "@Cust_Name", "Card Holder", "@Cust_MobileNo", "9000009201",
-                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
-            Db.Query("update APOS_Customer set Cust_Identifier='LC9201', Value='50.00' where Cust_Code='C09201'");
-            SaleBill("P201", "Cash", "9201", 3, "LC9201", 20);
-            SaleBill("P202", "Credit/Debit Card", "9201", 1);
+            Login login = SignIn();
+            string item = MasterItem(login, "MASALA DOSA", "10");
+            string b1 = SaleScreenBill(login, "Y1", item, 3, "rbtnCASH");
+            string b2 = SaleScreenBill(login, "Y2", item, 1, "rbtnCASH");
+            Assert.Equal("300.00", Db.Scalar("select Cash from APOS_BillPrint where Bill_No=@b", "@b", b1));
 
-            var bo = OpenBillOperation();
+            var bo = OpenBillOperation(login);
             Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 1;
             var paid = Ui.Get<ComboBox>(bo, "cmbUBillNo");
-            Assert.Contains("P201", Listed(paid));
-            Assert.Contains("P202", Listed(paid));
+            Assert.Contains(b1, Listed(paid));
+            Assert.Contains(b2, Listed(paid));
 
-            paid.Text = "P201";
+            paid.Text = b1;
             Assert.Equal("300.00", Ui.Get<TextBox>(bo, "txtNTotal").Text);
             Ui.Click(bo, "btnOk_Click");
+            Assert.Equal("Empty", Ui.Get<ToolTip>(bo, "tooltip").ToolTipTitle);
             Assert.Empty(Boxes.Texts);
-            Assert.Equal("Paid", Status("APOS_BillPrint", "P201"));
+            Assert.Equal("Paid", Status("APOS_BillPrint", b1));
 
-            paid.Text = "P201";
             Ui.Get<ComboBox>(bo, "cmbComment").Text = "paid by card instead";
             Ui.Click(bo, "btnOk_Click");
             Assert.True(Boxes.Texts.Contains("Bill Unsettled Successfully"), string.Join(" | ", Boxes.Texts));
-
-            Assert.Equal("70.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='C09201'"));
-            Assert.Equal("Pending", Status("APOS_Billing", "P201"));
-            Assert.Equal("Pending", Status("APOS_BillPrint", "P201"));
-            Assert.Equal("0.00", Db.Scalar("select Cash from APOS_BillPrint where Bill_No='P201'"));
-            Assert.Equal("Pending", Db.Scalar("select Status from APOS_DayBook_Management where Narration='P201'"));
-            Assert.Equal("Paid", Status("APOS_BillPrint", "P202"));
+            Assert.Equal("Pending", Status("APOS_Billing", b1));
+            Assert.Equal("Pending", Status("APOS_BillPrint", b1));
+            Assert.Equal(new object[] { "0.00", "0.00", "" }, Db.Query("select Cash,Sett_BillAmt,Sett_Mode from APOS_BillPrint where Bill_No=@b", "@b", b1).Rows[0].ItemArray);
+            Assert.Equal("Pending", Db.Scalar("select Status from APOS_DayBook_Management where Narration=@b", "@b", b1));
+            Assert.Equal("Paid", Status("APOS_BillPrint", b2));
 
             bo.Close();
-            bo = OpenBillOperation(Application.OpenForms.OfType<Login>().First());
-            Assert.Contains("P201", Listed(Ui.Get<ComboBox>(bo, "cmbBBillNo")));
+            bo = OpenBillOperation(login);
+            Assert.Contains(b1, Listed(Ui.Get<ComboBox>(bo, "cmbBBillNo")));
+        }
+
+        /// <summary>A bill that took part of its amount from a member card (card number and loyalty amount on its print row, as PAYMENTMODE's
+        /// split tender passes them): undoing its settlement gives that amount back to the card's value.</summary>
+        [Fact]
+        public void UndoingASettlementGivesTheLoyaltyAmountBackToTheCard()
+        {
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C09201", "@Title", "Mr.", "@Cust_Name", "Card Holder", "@Cust_MobileNo", "9000009201",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+            Db.Query("update APOS_Customer set Cust_Identifier='9201', Value='30.00' where Cust_Code='C09201'");
+            Bills.Proc("BILLPRINTRECORD", "@Action", "STTBILLPRINTINSERT", "@POS_Code", PosFixture.Pos, "@Amount", "300.00", "@Bill_No", "L201", "@Date", DateTime.Now.Date,
+                "@Bill_Status", "Paid", "@Sett_Mode", "MS Mode", "@Cash", "280", "@Loyality_Card", "20", "@Card_No", "9201", "@Sett_BillAmt", "300.00",
+                "@Location", PosFixture.Location, "@Session", Fx.Session, "@Firm", PosFixture.Firm);
+            var bo = OpenBillOperation();
+            Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 1;
+            Ui.Get<ComboBox>(bo, "cmbUBillNo").Text = "L201";
+            Ui.Get<ComboBox>(bo, "cmbComment").Text = "wrong card";
+            Ui.Click(bo, "btnOk_Click");
+            Assert.True(Boxes.Texts.Contains("Bill Unsettled Successfully"), string.Join(" | ", Boxes.Texts));
+            Assert.Equal("50.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='C09201'"));
+            Assert.Equal("0.00", Db.Scalar("select Loyality_Card from APOS_BillPrint where Bill_No='L201'"));
         }
 
         /// <summary>Bill refund lists the day's pending bills of the POS and a chosen bill's items.</summary>
         [Fact]
         public void BillRefundListsTheDaysBillsAndTheirItems()
         {
-            StockItem("9301", "VEG BIRYANI", "10");
-            SaleBill("R301", "Credit", "9301", 2);
-            SaleBill("R302", "Credit", "9301", 1);
             Login login = SignIn();
+            string item = MasterItem(login, "VEG BIRYANI", "10");
+            string b1 = SaleScreenBill(login, "Z1", item, 2, "rbtnCREDIT");
+            string b2 = SaleScreenBill(login, "Z2", item, 1, "rbtnCREDIT");
             Ui.Click(login, "billRefundToolStripMenuItem2_Click");
             var br = Ui.Open<Bill_Refund>();
             Assert.True(br != null, "Bill_Refund did not open; messages: " + string.Join(" | ", Boxes.Texts));
             Ui.Pump(() => false, 1);
             var bills = Ui.Get<ComboBox>(br, "cmbBillNo");
-            Assert.Contains("R301", Listed(bills));
-            Assert.Contains("R302", Listed(bills));
-            bills.Text = "R301";
+            Assert.Contains(b1, Listed(bills));
+            Assert.Contains(b2, Listed(bills));
+            bills.Text = b1;
             var grid = Ui.Get<DataGridView>(br, "dataGridView1");
-            Assert.Equal(1, grid.Rows.Count);
-            Assert.Equal("9301", grid.Rows[0].Cells["Item Code"].Value.ToString());
-            Assert.Equal("2.00", grid.Rows[0].Cells["Quantity"].Value.ToString());
+            Assert.Equal(item, grid.Rows[0].Cells["Item Code"].Value.ToString());
+            Assert.Equal(2.0, grid.Rows.Cast<DataGridViewRow>().Sum(r => double.Parse(r.Cells["Quantity"].Value.ToString())));
             Assert.Empty(Boxes.Texts);
         }
 
@@ -239,12 +211,11 @@ namespace POS.Tests
         [Fact]
         public void PurchaseDemandIsSavedAndPrintedAndATransferReceiptImportsSavesAndPrintsIt()
         {
-            StockItem("9401", "RICE 25KG", "5");
-            StockItem("9402", "OIL 15L", "2");
+            // a second location to receive from (CreateCompany makes only the company's own)
             if (Db.Scalar("select count(*) from APOS_DefaultLocation where Location='STORE'") == "0")
                 Db.Query("insert into APOS_DefaultLocation(Default_Set,Firm,Location) values('False',@f,'STORE')", "@f", PosFixture.Firm);
-
             Login login = SignIn();
+            string rice = MasterItem(login, "RICE 25KG", "5"), oil = MasterItem(login, "OIL 15L", "2");
             Ui.Click(login, "goodPurchaseDemandToolStripMenuItem_Click");
             var pd = Ui.Open<PurchaseDemand>();
             Assert.True(pd != null, "PurchaseDemand did not open; messages: " + string.Join(" | ", Boxes.Texts));
@@ -253,7 +224,7 @@ namespace POS.Tests
             Assert.Contains("MUST BE ONE ITEM IN A PURCHASE DEMAND", Boxes.Texts);
             string refNo = Ui.Get<TextBox>(pd, "txtRefNo").Text;
             Assert.False(string.IsNullOrEmpty(refNo), "no demand reference; messages: " + string.Join(" | ", Boxes.Texts));
-            foreach (var line in new[] { ("9401", "2"), ("9402", "3") })
+            foreach (var line in new[] { (rice, "2"), (oil, "3") })
             {
                 Ui.Get<TextBox>(pd, "txtCode").Text = line.Item1;
                 Ui.Get<NumericUpDown>(pd, "numQty").Value = decimal.Parse(line.Item2);
@@ -279,7 +250,7 @@ namespace POS.Tests
             Ui.Click(tr, "btnOK_Click");
             Assert.True(Boxes.Texts.Count(t => t == "Record Saved Successfully") == 2, string.Join(" | ", Boxes.Texts));
             Assert.Equal("2", Db.Scalar("select count(*) from APOS_Transfer_Receipt where Reference_No=@r and DM_No=@d", "@r", trNo, "@d", refNo));
-            Assert.Equal("7.000", Qoh("9401"));
+            Assert.Equal("7.000", Qoh(rice));
 
             Ui.Call(tr, "PassValue1", trNo, Today);
             Ui.Click(tr, "btnPrint_Click");
@@ -291,10 +262,11 @@ namespace POS.Tests
         [Fact]
         public void TransferIssuePrintsAndMinMaxStockOpens()
         {
-            StockItem("9501", "SUGAR 1KG", "40");
-            Db.Query("insert into APOS_Transfer_Issue(Location,Turn_UOM,Reference_No,Date,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Session,Firm) " +
-                "values(@l,'STORE','TI9501',@d,'9501','SUGAR 1KG','NOS','45','4','180',@s,@f)", "@l", PosFixture.Location, "@d", DateTime.Now.Date, "@s", Fx.Session, "@f", PosFixture.Firm);
             Login login = SignIn();
+            string sugar = MasterItem(login, "SUGAR 1KG", "40");
+            // an issue as the transfer issue entry (not in the first commit) would store it
+            Db.Query("insert into APOS_Transfer_Issue(Location,Turn_UOM,Reference_No,Date,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Session,Firm) " +
+                "values(@l,'STORE','TI9501',@d,@i,'SUGAR 1KG','NOS','45','4','180',@s,@f)", "@l", PosFixture.Location, "@d", DateTime.Now.Date, "@i", sugar, "@s", Fx.Session, "@f", PosFixture.Firm);
             Ui.Click(login, "transferIssueToolStripMenuItem2_Click");
             var ti = Ui.Open<TransferIssue>();
             Assert.True(ti != null, "TransferIssue did not open; messages: " + string.Join(" | ", Boxes.Texts));

@@ -18,13 +18,17 @@ namespace POS.Tests
 
         static string D(DateTime d) { return d.ToString("dd/MM/yyyy"); }
 
-        /// <summary>The day-end button closes yesterday: markers written, stock rolled (AUTO_STOCK snapshot,
-        /// opening balance = QOH), backup file written, running date and caption moved to today.</summary>
+        /// <summary>The day-end button closes yesterday: markers written, stock rolled (AUTO_STOCK row of the day with
+        /// its sales and snapshot, opening balance = QOH), order series reset, the day's sale report exported, backup file written by the
+        /// SQL Server stand-in, running date and caption moved to today.</summary>
         [Fact]
         public void DayEndMovesTheRunningDateAndRollsStock()
         {
             DateTime yday = DateTime.Today.AddDays(-1);
+            var ini = new POS.Class.IniFile("C:\\JALNOREX\\AJB.ini");
+            ini.IniWriteValue("AJB", "SENDEMAIL", "Y");
             Db.Query("update AUTO_Session set Running_Date=@d where Firm=@f", "@d", D(yday), "@f", PosFixture.Firm);
+            Db.Query("update APOS_Series_Master set Reset_Daily='Y',Current_No='7' where OrderBill='O-Order'");
             Db.Query("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Purchase_Cost,Location,Firm) values('901','Rice','KG','10','7','0','50','40',@l,@f)", "@l", PosFixture.Location, "@f", PosFixture.Firm);
             Db.Query("insert into APOS_Attributes(Attributes,Machine_Name,Firm,Active) values('Auto Backup',@m,@f,'True')", "@m", Environment.MachineName, "@f", PosFixture.Firm);
             Db.Query("update AUTO_Drive set Drive='bk/'");
@@ -35,16 +39,60 @@ namespace POS.Tests
             Ui.Click(login, "toolStripDayEnd_Click");
             var dc = Ui.Open<DateChange>();
             Ui.Get<DateTimePicker>(dc, "dateGET").Text = D(DateTime.Today);
-            Ui.Click(dc, "btnSave_Click");
+            try { Ui.Click(dc, "btnSave_Click"); } finally { ini.IniWriteValue("AJB", "SENDEMAIL", "N"); }
             Assert.Equal("Are you sure want to Day End|Date Change Successfully|DAY END SUCCSSFULLY", string.Join("|", Boxes.Texts));
             Assert.Contains("Running Date ->" + D(DateTime.Today), login.Text);
             Assert.Equal(D(DateTime.Today), Db.Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", PosFixture.Firm));
             Assert.Equal("Y", Db.Scalar("select DayEnd from AUTO_DAYENDINFO where Firm=@f", "@f", PosFixture.Firm));
-            var st = Db.Query("select OpnBal,ClsQOHBal,Issued,Type from AUTO_STOCK where Item_Code='901'");
-            Assert.Equal("10|7|OpnStock", st.Rows[0]["OpnBal"] + "|" + st.Rows[0]["ClsQOHBal"] + "|" + st.Rows[0]["Type"]);
+            var st = Db.Query("select OpnBal,ClsQOHBal,Type,Issued,SaleValue from AUTO_STOCK where Item_Code='901'");
+            Assert.Equal("10|7|OpnStock|3.000|150.000", string.Join("|", st.Rows.Cast<System.Data.DataRow>().Single().ItemArray));
             Assert.Equal("7", Db.Scalar("select Opening_Balance from APOS_PurchaseMaster where Item_Code='901'"));
+            Assert.Equal("1", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'"));
+            string report = File.ReadAllText("C:\\JALNOREX\\SaleReport.pdf");
+            Assert.Contains("PARAMETER Header = SALE(ALL) ON " + D(yday), report);
+            Assert.Contains("\tB901\t", report);
             Assert.Single(Directory.GetFiles("bk", PosFixture.Db + "*.bak"));
-            Assert.Equal(new[] { "Date Change Successfully", "DAY END SUCCSSFULLY" }, Boxes.Texts);
+        }
+
+        /// <summary>Day end refuses a date after today (DateChange), and a chosen date that is not the running date
+        /// (SelectedDateDayEnd opens on the session's end date); neither moves the running date.</summary>
+        [Fact]
+        public void DayEndRefusesFutureDateAndDateOtherThanRunningDate()
+        {
+            var login = SignIn();
+            string running = Db.Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", PosFixture.Firm);
+            Ui.Click(login, "toolStripDayEnd_Click");
+            var dc = Ui.Open<DateChange>();
+            Ui.Get<DateTimePicker>(dc, "dateGET").Text = D(DateTime.Today.AddDays(1));
+            Ui.Click(dc, "btnSave_Click");
+            dc.Close();
+            Ui.Click(login, "dateChangeToolStripMenuItem1_Click");
+            var sd = Ui.Open<SelectedDateDayEnd>();
+            Ui.Click(sd, "btnOK_Click");
+            Assert.Equal("Date Should be less or equal to System Date|Are you sure want to Day End|YOU CAN'T DAY END OF FIN YEAR...BECAUSE RUNNING DATE DOESN'T MATCH", string.Join("|", Boxes.Texts));
+            Assert.Equal(running, Db.Scalar("select Running_Date from AUTO_Session where Firm=@f", "@f", PosFixture.Firm));
+        }
+
+        /// <summary>Pole display set-up is saved for this machine and read back when the form opens again; the test
+        /// display on a port that is not there takes the form's own error path.</summary>
+        [Fact]
+        public void PoleDisplaySetupIsSavedAndReadBack()
+        {
+            var login = SignIn();
+            Ui.Click(login, "externalDeviceToolStripMenuItem1_Click");
+            var x = Ui.Open<External_Device>();
+            Assert.Equal("932", Ui.Get<TextBox>(x, "txtCodePage").Text);
+            Ui.Get<ComboBox>(x, "cmbPDCOMPORT").Text = "COM9";
+            Ui.Get<TextBox>(x, "txtMsgL1").Text = "WELCOME";
+            Ui.Get<CheckBox>(x, "chkActivatePD").Checked = true;
+            Ui.Click(x, "btnSave_Click");
+            x.Close();
+            Ui.Click(login, "externalDeviceToolStripMenuItem1_Click");
+            x = Ui.Open<External_Device>();
+            Assert.Equal("COM9 WELCOME True", Ui.Get<ComboBox>(x, "cmbPDCOMPORT").Text + " " + Ui.Get<TextBox>(x, "txtMsgL1").Text + " " + Ui.Get<CheckBox>(x, "chkActivatePD").Checked);
+            Ui.Click(x, "btnTPDisplay_Click");
+            Assert.Equal("Saved Successfully", Boxes.Texts[0]);
+            Assert.StartsWith("Display Error !!", Boxes.Texts[1]);
         }
 
         static void Sheet(string file, int columns, params string[][] rows)

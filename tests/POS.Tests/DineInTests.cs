@@ -13,6 +13,19 @@ namespace POS.Tests
 
         public DineInTests(PosFixture fx) : base(fx) { }
 
+        /// <summary>Removes the bills these tests saved, so the report tests still see only their own.</summary>
+        public override void Dispose()
+        {
+            base.Dispose();
+            foreach (System.Data.DataRow r in Db.Query("select Bill_No from APOS_BillPrint where BTableNo like 'D%' or BTableNo like 'R%'").Rows)
+            {
+                foreach (string t in new[] { "APOS_Billing", "APOS_BillPrint", "APOS_CustBill" })
+                    Exec("delete from " + t + " where Bill_No=@b", "@b", r[0]);
+                Exec("delete from APOS_DayBook_Management where Narration=@b", "@b", r[0]);
+            }
+            Exec("delete from APOS_AR_CustSettlement where Cust_Code='DC001'");
+        }
+
         /// <summary>An item saved through the item master; returns its code.</summary>
         string Item(Login login, string name, string rate, string tax)
         {

@@ -1,0 +1,156 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issue 10: orders booked through OrderBooking (menu goodsOrder), their totals, rounding and cancel.</summary>
+    public class OrderTests : PosTest
+    {
+        public OrderTests(PosFixture fx) : base(fx) { }
+
+        static void Text(Form f, string name, string value) { Ui.Get<Control>(f, name).Text = value; }
+
+        /// <summary>An item saved through ItemMaster as the program does; returns its code.</summary>
+        string Item(Login login, string name, string rate, string tax)
+        {
+            Ui.Click(login, "createItemToolStripMenuItem_Click");
+            var im = Ui.Open<ItemMaster>();
+            string code = Ui.Get<TextBox>(im, "txtICode").Text;
+            Text(im, "txtDescription", name);
+            Text(im, "cmbIGroup", "GENERAL");
+            Text(im, "cmbICategory", "GENERAL");
+            Text(im, "cmbUOM", "NOS");
+            Text(im, "cmbSTCODE", tax);
+            Text(im, "txtRate", rate);
+            Text(im, "txtMRP", rate);
+            foreach (DataGridViewRow r in Ui.Get<DataGridView>(im, "dgvPOSACTIVE").Rows)
+                if (!r.IsNewRow) { r.Cells[1].Value = rate; r.Cells[2].Value = tax; r.Cells[3].Value = true; }
+            Ui.Click(im, "btnSave_Click");
+            im.Close();
+            Assert.True(Db.Scalar("select Description from APOS_Item_Master where Item_Code=@c", "@c", code) == name, "item not saved: " + string.Join(" | ", Boxes.Texts));
+            return code;
+        }
+
+        OrderBooking Open(Login login)
+        {
+            Ui.Click(login, "goodsOrderToolStripMenuItem_Click");
+            var ob = Ui.Open<OrderBooking>();
+            Ui.Pump(() => false, 1);
+            return ob;
+        }
+
+        static void Line(OrderBooking ob, string code, int qty, string disc)
+        {
+            Text(ob, "txtCode", code);
+            Ui.Click(ob, "txtCode_Leave");
+            Ui.Get<NumericUpDown>(ob, "numericUpDown3").Value = qty;
+            Text(ob, "txtDisc", disc);
+            Ui.Click(ob, "button5_Click");
+        }
+
+        static void Exec(string sql)
+        {
+            var dlac = new DataLAccess();
+            dlac.CreateConnection();
+            using (var con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, con)) { con.Open(); cmd.ExecuteNonQuery(); }
+        }
+
+        static void Customer(string code, string name, string mobile)
+        {
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", code, "@Title", "Mr.", "@Cust_Name", name, "@Cust_MobileNo", mobile,
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+        }
+
+        /// <summary>Without lines the order is refused; the customer comes by phone, lines by code and by description,
+        /// with line discount and inclusive GST; saving writes the lines, the order's footer with its advance, and the customer.</summary>
+        [Fact]
+        public void OrderIsSavedWithItsComputedTotals()
+        {
+            var login = SignIn();
+            string tikka = Item(login, "ORDER TIKKA", "250", "GST5");
+            Item(login, "ORDER COFFEE", "120", "GST18");
+            Customer("OC001", "Ravi Kumar", "9876500001");
+            var ob = Open(login);
+
+            Ui.Click(ob, "btnSaveOrder_Click");
+            Assert.Contains("Order No. Should not Empty", Boxes.Texts);
+
+            Text(ob, "txtCustPhoneNo", "9876500001");
+            Assert.Equal("OC001", Ui.Get<TextBox>(ob, "txtCustCode").Text);
+            Line(ob, tikka, 2, "10");
+            Line(ob, "ORDER COFFEE", 2, "");
+            Assert.Equal(2, Ui.Get<DataGridView>(ob, "dgvORDER").Rows.Count);
+            Assert.Equal("631.96", Ui.Get<TextBox>(ob, "txtSTotal").Text);
+            Assert.Equal("-50.00", Ui.Get<TextBox>(ob, "txtDiscount").Text);
+            Assert.Equal("58.04", Ui.Get<TextBox>(ob, "txtVAT").Text);
+            Assert.Equal("690.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+            string order = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
+
+            Text(ob, "cmbTR", "T1");
+            Text(ob, "txtAdvanceAmt", "100");
+            Ui.Click(ob, "btnSaveOrder_Click");
+            var lines = Db.Query("select Item_Code,Quantity,Discount,VAT,NetAmount,Order_Status,Cust_Code from APOS_OrderBooking where Order_No=@o order by S_No", "@o", order);
+            Assert.Equal(2, lines.Rows.Count);
+            Assert.Equal(new[] { tikka, "2", "50.00", "21.43", "450.00", "P", "OC001" }, lines.Rows[0].ItemArray.Select(v => v.ToString()));
+            Assert.Equal("36.61", lines.Rows[1]["VAT"].ToString());
+            Assert.Equal("100", Db.Scalar("select Advance_Amt from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal("690.00", Db.Scalar("select Amount from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal("9876500001", Db.Scalar("select Mobile_No from APOS_CustOrder where Order_No=@o", "@o", order));
+        }
+
+        /// <summary>The bill round-off set in APOS_RoundOff: "Both" floors paise below the limit and ceils those above,
+        /// no row leaves the net as it is.</summary>
+        [Fact]
+        public void NetIsRoundedAsTheRoundOffSettingSays()
+        {
+            var login = SignIn();
+            string low = Item(login, "ROUND LOW", "120.40", "NT");
+            string high = Item(login, "ROUND HIGH", "80.70", "NT");
+            string Net(params string[] codes)
+            {
+                var ob = Open(login);
+                foreach (string c in codes) Line(ob, c, 1, "");
+                string net = Ui.Get<TextBox>(ob, "txtNAmount").Text;
+                ob.Close();
+                return net;
+            }
+            Assert.Equal("120.40", Net(low));
+            Exec("insert into APOS_RoundOff(RoundOffTax,RoundOffValue,Tax_Type,Value_Type) values('50','50','Both','Both')");
+            try
+            {
+                Assert.Equal("120.00", Net(low));
+                Assert.Equal("81.00", Net(high));
+            }
+            finally { Exec("delete from APOS_RoundOff"); }
+        }
+
+        /// <summary>A pending order picked under M-Modify and voided (F10, F9) is cancelled in its lines and its footer.</summary>
+        [Fact]
+        public void PendingOrderIsCancelled()
+        {
+            var login = SignIn();
+            string code = Item(login, "CANCEL SOUP", "90", "GST5");
+            Customer("OC002", "Anita", "9876500002");
+            var ob = Open(login);
+            Text(ob, "txtCustPhoneNo", "9876500002");
+            Line(ob, code, 1, "");
+            string order = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
+            Text(ob, "cmbTR", "T2");
+            Ui.Click(ob, "btnSaveOrder_Click");
+            Assert.Equal("P", Db.Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
+
+            Ui.Get<ComboBox>(ob, "cmbOOperation").Text = "M-Modify";
+            var orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
+            orders.SelectedIndex = orders.FindStringExact(order);
+            Assert.Equal(order, Ui.Get<TextBox>(ob, "txtOrderNo").Text);
+            Ui.Click(ob, "btnCANCELORDER_Click");
+            Ui.Click(ob, "btnSaveOrder_Click");
+            Assert.Contains("Order Cancelled Successfully", Boxes.Texts);
+            Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderBooking where Order_No=@o", "@o", order));
+            Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
+        }
+    }
+}
