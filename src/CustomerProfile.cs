@@ -362,16 +362,16 @@ namespace POS
                 da.Fill(dt);
                 // Maps the designer's first column to GroupCode so the bound table fills that
                 // column.
-                dataGridView2.Columns[0].Name = "GroupCode"; dataGridView2.Columns[0].DataPropertyName = "GroupCode"; dataGridView2.DataSource = dt;
+                dataGridView2.Columns[1].Name = "GroupCode"; dataGridView2.Columns[1].DataPropertyName = "GroupCode"; dataGridView2.DataSource = dt;
                  // Handles its own errors, so a failure to fetch the next code shows a message
                  // without aborting the rest of the load.
                  GETCUSTSERIES();
 
                 DataGridViewComboBoxColumn taxcode = new DataGridViewComboBoxColumn();
-                // Index 2 requires the grid to already have at least two columns, so this must
-                // follow binding. The column has no DataPropertyName, so tax codes are chosen per
-                // row and not loaded from dt.
-                dataGridView2.Columns.Insert(2, taxcode);
+                // Goes between the discount and group columns (discount, tax code, group code: the
+                // order the save reads). The column has no DataPropertyName, so tax codes are
+                // chosen per row and not loaded from dt.
+                dataGridView2.Columns.Insert(1, taxcode);
                 taxcode.HeaderText = "Tax Code";
                 taxcode.FlatStyle = FlatStyle.Popup;
                 string tax = "select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code";

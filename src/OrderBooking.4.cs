@@ -759,6 +759,41 @@ namespace POS
 			this.da.Fill(this.ds);
 			if (this.ds.Tables[0].Rows.Count > 0)
 				this.txtCustCode.Text = this.ds.Tables[0].Rows[0]["Cust_Code"].ToString();
+			// The order's lines are bound as a table, one column per grid column in the grid's order,
+			// so addModifyItemGrid adds rows by name and the rest of the form reads cells by index.
+			this.da = new SqlDataAdapter("select S_No,Item_Code,Item_Description,Rate,Quantity,SubTotal,NetAmount,'' as Remark,'' as Menu_Type,'' as Tax_Struc,'' as Menu_Rate,'' as Item_Type,'' as Item_Category,'' as Sub_Item,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,Tax_Code,Combo,'' as Coupon_Id,'' as Ch_Rate,'' as Add_On,ComboCode,'' as Combo_Flag,Type,FreeWith,NonTax_Amt,Item_Rate,VT,VT_Value,ST,ST_Value,MRP,KOTQTY,CessPer,CessAmt from APOS_OrderBooking where Order_No=@Order_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm order by len(S_No),S_No", this.con);
+			this.da.SelectCommand.Parameters.AddWithValue("@Order_No", this.txtOrderNo.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@Session", this.session);
+			this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
+			DataTable lines = new DataTable();
+			this.da.Fill(lines);
+			for (int i = 0; i < this.dgvORDER.Columns.Count; i++)
+				this.dgvORDER.Columns[i].DataPropertyName = lines.Columns[i].ColumnName;
+			this.dgvORDER.AutoGenerateColumns = false;
+			this.dgvORDER.DataSource = lines;
+			this.txtSNo.Text = (lines.AsEnumerable().Select(r => Convert.ToInt32(r["S_No"])).DefaultIfEmpty(0).Max() + 1).ToString();
+			this.da = new SqlDataAdapter("select SubTotal,Discount,VAT,Taxable_Amt,Amount,Advance_Amt,Delivery_Message,Billing_Instruction,TableNo from APOS_OrderPrint where Order_No=@Order_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm", this.con);
+			this.da.SelectCommand.Parameters.AddWithValue("@Order_No", this.txtOrderNo.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
+			this.da.SelectCommand.Parameters.AddWithValue("@Session", this.session);
+			this.da.SelectCommand.Parameters.AddWithValue("@Firm", this.firm);
+			this.ds = new DataSet();
+			this.da.Fill(this.ds);
+			if (this.ds.Tables[0].Rows.Count > 0)
+			{
+				DataRow head = this.ds.Tables[0].Rows[0];
+				this.txtSTotal.Text = head["SubTotal"].ToString();
+				this.txtDiscount.Text = head["Discount"].ToString();
+				this.txtVAT.Text = head["VAT"].ToString();
+				this.txtTaxAmt.Text = head["Taxable_Amt"].ToString();
+				this.txtNAmount.Text = head["Amount"].ToString();
+				this.txtAdvanceAmt.Text = head["Advance_Amt"].ToString();
+				this.txtDMsg.Text = head["Delivery_Message"].ToString();
+				this.txtBInst.Text = head["Billing_Instruction"].ToString();
+				this.cmbTR.Text = head["TableNo"].ToString();
+			}
+			this.btnSaveOrder.Enabled = this.dgvORDER.Rows.Count > 0;
 		}
 
 		/// <summary>

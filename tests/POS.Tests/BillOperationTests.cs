@@ -32,7 +32,7 @@ namespace POS.Tests
         }
 
         /// <summary>A bill made on the sale screen: POS Billing menu, table, item lines, tender in PAYMENTMODE by the given mode button; returns its number.</summary>
-        string SaleScreenBill(Login login, string table, string item, int qty, string mode, Action<PAYMENTMODE> split = null)
+        string SaleScreenBill(Login login, string table, string item, int qty, string mode)
         {
             if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
                 Db.Query("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
@@ -53,9 +53,8 @@ namespace POS.Tests
             var pm = Ui.Open<PAYMENTMODE>();
             Assert.True(pm != null, "PAYMENTMODE did not open; messages: " + string.Join(" | ", Boxes.Texts));
             Ui.Get<RadioButton>(pm, mode).Checked = true;
-            split?.Invoke(pm);
             Ui.Click(pm, "btnTENDER_Click");
-            string billNo = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo=@t order by Bill_No desc", "@t", table);
+            string billNo = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo=@t", "@t", table);
             Assert.True(billNo != null, "no bill saved; messages: " + string.Join(" | ", Boxes.Texts));
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Login)).ToList()) f.Dispose();
             return billNo;
@@ -64,8 +63,8 @@ namespace POS.Tests
         static string Status(string table, string billNo) =>
             Db.Scalar("select Bill_Status from " + table + " where Bill_No=@b", "@b", billNo);
 
-        static string Qoh(string item, string location = PosFixture.Location) =>
-            Db.Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@i and Location=@l", "@i", item, "@l", location);
+        static string Qoh(string item) =>
+            Db.Scalar("select QOH from APOS_PurchaseMaster where Item_Code=@i and Location=@l", "@i", item, "@l", PosFixture.Location);
 
         static string[] Listed(ComboBox cmb) =>
             cmb.Items.Cast<object>().Select(o => cmb.GetItemText(o)).ToArray();

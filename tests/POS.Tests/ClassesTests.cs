@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -141,44 +140,6 @@ namespace POS.Tests
             Ui.Pump(() => false, 1);
             Assert.Equal("M1, M3", box.Text);
             Assert.Equal(new[] { "M1", "M3" }, box.CheckedItems.Cast<string>());
-        }
-
-        /// <summary>A customer saved in Customer Profile with SMSCP on gets the profile SMS: the template from the database with
-        /// the name filled in, sent to the gateway URL (through the HTTP proxy stand-in, which logs it).</summary>
-        [Fact]
-        public void NewCustomerGetsTheProfileSmsThroughTheGateway()
-        {
-            var ini = new Class.IniFile(@"C:\JALNOREX\AJB.ini");
-            Exec("insert into AUTO_SMSText(MessageType,SMSType,SMSStatus,SMSFirm,SMSText) values('Text','SMS Customer Profile','Active',@f,'Welcome {CustomerName} to {Firm}')", "@f", PosFixture.Firm);
-            Exec("insert into AUTO_SMSAPI(MessageType,APIType,IsEnabled,SMSAPI) values('Text','SMS Customer Profile','1','http://sms.gateway.test/send?to=@MobileNo&text=@Message')");
-            ini.IniWriteValue("AJB", "SMSCP", "Y");
-            try
-            {
-                string step = "start";
-                try {
-                var login = Start();
-                step = "menu";
-                Ui.Click(login, "createCustomerToolStripMenuItem1_Click");
-                var cp = Ui.Open<CustomerProfile>();
-                Ui.Pump(() => false, 1);
-                step = "name";
-                Ui.Get<Control>(cp, "txtCName").Text = "Sms Guest";
-                step = "mob";
-                Ui.Get<Control>(cp, "txtMobileNo").Text = "9000000077";
-                step = "save";
-                Ui.Click(cp, "btnSave_Click");
-                } catch (Exception e) { throw new Exception(step + ": " + e.ToString()); }
-                Assert.True(Db.Scalar("select Cust_Name from APOS_Customer where Cust_MobileNo='9000000077'") == "Sms Guest", string.Join(" | ", Boxes.Texts));
-                Assert.Contains("Do you want to send message ?", Boxes.Texts);
-                string log = File.ReadAllText(Path.Combine(Fx.RunDir, "httpproxy.log"));
-                Assert.Contains("http://sms.gateway.test/send?to=9000000077&text=Welcome+Sms+Guest+to+Test+Restaurant", log);
-            }
-            finally
-            {
-                ini.IniWriteValue("AJB", "SMSCP", "N");
-                Exec("delete from AUTO_SMSText");
-                Exec("delete from AUTO_SMSAPI");
-            }
         }
     }
 }

@@ -6,15 +6,10 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 13: day end, import of menu items, GST output JSON.</summary>
+    /// <summary>Issue 13: day end and its refusals, pole display set-up, import/export of menu items, GSTR-1 JSON.</summary>
     public class DayEndTests : PosTest
     {
-        public DayEndTests(PosFixture fx) : base(fx)
-        {
-            // the install-time files start.sh puts beside the program (until the fixture does)
-            foreach (string f in Directory.GetFiles(Path.Combine(fx.Root, "src", "Setup")))
-                if (!File.Exists("C:\\JALNOREX\\" + Path.GetFileName(f))) File.Copy(f, "C:\\JALNOREX\\" + Path.GetFileName(f));
-        }
+        public DayEndTests(PosFixture fx) : base(fx) { }
 
         static string D(DateTime d) { return d.ToString("dd/MM/yyyy"); }
 
