@@ -43,10 +43,7 @@ namespace POS
                 byte[] img = new byte[ms.Length];
                 ms.Position = 0;
                 ms.Read(img, 0, img.Length);
-                // This branch adds the bytes under a different parameter name from the branch
-                // above, so the stored procedure or query receives a different parameter set
-                // depending on whether a customer image was present.
-                cmd.Parameters.AddWithValue("@PRDIMAGE", img);
+                cmd.Parameters.AddWithValue("@Cust_Image", img);
             }
         }
         /// <summary>

@@ -142,6 +142,7 @@ namespace POS
             this.txtTIN.Location = new System.Drawing.Point(188, 32);
             this.txtTIN.Size = new System.Drawing.Size(170, 23);
             this.Controls.Add(this.txtTIN);
+            this.cmbDEFCUST.Text = "N";
             this.cmbDEFCUST.Location = new System.Drawing.Point(368, 32);
             this.cmbDEFCUST.Size = new System.Drawing.Size(170, 23);
             this.Controls.Add(this.cmbDEFCUST);
@@ -289,6 +290,7 @@ namespace POS
             this.txtAADHARNO.Location = new System.Drawing.Point(188, 446);
             this.txtAADHARNO.Size = new System.Drawing.Size(170, 23);
             this.Controls.Add(this.txtAADHARNO);
+            this.txtDueDays.Text = "0";
             this.txtDueDays.Location = new System.Drawing.Point(368, 446);
             this.txtDueDays.Size = new System.Drawing.Size(170, 23);
             this.Controls.Add(this.txtDueDays);
@@ -359,6 +361,7 @@ namespace POS
             this.picCUSTIMAGE.Location = new System.Drawing.Point(368, 633);
             this.picCUSTIMAGE.Size = new System.Drawing.Size(120, 90);
             this.Controls.Add(this.picCUSTIMAGE);
+            this.txtOpnBal.Text = "0.00";
             this.txtOpnBal.Location = new System.Drawing.Point(498, 633);
             this.txtOpnBal.Size = new System.Drawing.Size(170, 23);
             this.Controls.Add(this.txtOpnBal);

@@ -561,8 +561,8 @@ namespace POS
                                     txtRLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["ReOrder_Level"].ToString();
                                     txtMinLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Minimum_Level"].ToString();
                                     txtMaxLevel.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Maximum_Level"].ToString();
-                                    dateEffect.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Effect_From"].ToString();
-                                    dateExpiry.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Expiry_Date"].ToString();
+                                    dateEffect.Value = Convert.ToDateTime(dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Effect_From"]);
+                                    dateExpiry.Value = Convert.ToDateTime(dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Expiry_Date"]);
                                     txtSCode.Text = dsITEMMASTER.Tables["APOS_Item_Master"].Rows[0]["Short_Code"].ToString();                                    
                                     // The selected outlet ends up as the last outlet in grid order
                                     // that stocks the item, since each matching row overwrites

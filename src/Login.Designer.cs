@@ -520,7 +520,7 @@ namespace POS
             this.attributesToolStripMenuItem1.Name = "attributesToolStripMenuItem1";
             this.attributesToolStripMenuItem1.Text = "Attributes";
             this.billTypeMasterToolStripMenuItem.Name = "billTypeMasterToolStripMenuItem";
-            this.billTypeMasterToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.billTypeMasterToolStripMenuItem.Text = "Bill Type Master";
             this.billTypeMasterToolStripMenuItem.Click += new System.EventHandler(this.billTypeMasterToolStripMenuItem_Click);
             this.changeItemCodeToolStripMenuItem1.Name = "changeItemCodeToolStripMenuItem1";
             this.changeItemCodeToolStripMenuItem1.Text = "Change Item Code";
@@ -557,7 +557,7 @@ namespace POS
             this.createUOMToolStripMenuItem.Name = "createUOMToolStripMenuItem";
             this.createUOMToolStripMenuItem.Text = "Create UOM";
             this.createUserToolStripMenuItem.Name = "createUserToolStripMenuItem";
-            this.createUserToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.createUserToolStripMenuItem.Text = "Create User";
             this.discountMasterToolStripMenuItem.Name = "discountMasterToolStripMenuItem";
             this.discountMasterToolStripMenuItem.Text = "Discount Master";
             this.discountMasterToolStripMenuItem.Click += new System.EventHandler(this.discountMasterToolStripMenuItem_Click);
@@ -774,7 +774,7 @@ namespace POS
             this.holdModifiedReportToolStripMenuItem.Text = "Hold Modified Report";
             this.holdModifiedReportToolStripMenuItem.Click += new System.EventHandler(this.holdModifiedReportToolStripMenuItem_Click);
             this.inventoryReportsToolStripMenuItem.Name = "inventoryReportsToolStripMenuItem";
-            this.inventoryReportsToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.inventoryReportsToolStripMenuItem.Text = "Inventory Reports";
             this.itemBillingHistoryToolStripMenuItem.Name = "itemBillingHistoryToolStripMenuItem";
             this.itemBillingHistoryToolStripMenuItem.Text = "Item Billing History";
             this.itemBillingHistoryToolStripMenuItem.Click += new System.EventHandler(this.itemBillingHistoryToolStripMenuItem_Click);
@@ -901,7 +901,7 @@ namespace POS
             this.stockStatusOnSaleRateOnDateToolStripMenuItem.Text = "Stock Status on Sale Rate on Date";
             this.stockStatusOnSaleRateOnDateToolStripMenuItem.Click += new System.EventHandler(this.stockStatusOnSaleRateOnDateToolStripMenuItem_Click);
             this.stockStatusOnSaleRateOnDateToolStripMenuItem1.Name = "stockStatusOnSaleRateOnDateToolStripMenuItem1";
-            this.stockStatusOnSaleRateOnDateToolStripMenuItem1.Text = "Return/Debit Note Supplier Wise";
+            this.stockStatusOnSaleRateOnDateToolStripMenuItem1.Text = "Stock Status on Sale Rate on Date";
             this.stockStatusWithItemSaleToolStripMenuItem1.Name = "stockStatusWithItemSaleToolStripMenuItem1";
             this.stockStatusWithItemSaleToolStripMenuItem1.Text = "Stock Status with Item Sale";
             this.stockStatusWithItemSaleToolStripMenuItem1.Click += new System.EventHandler(this.stockStatusWithItemSaleToolStripMenuItem1_Click);
@@ -966,10 +966,10 @@ namespace POS
             this.backDateUtilityToolStripMenuItem.Name = "backDateUtilityToolStripMenuItem";
             this.backDateUtilityToolStripMenuItem.Text = "BackDate Utility";
             this.billFoundNotFoundToolStripMenuItem.Name = "billFoundNotFoundToolStripMenuItem";
-            this.billFoundNotFoundToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.billFoundNotFoundToolStripMenuItem.Text = "Bill Found/Not Found";
             this.billFoundNotFoundToolStripMenuItem.Click += new System.EventHandler(this.billFoundNotFoundToolStripMenuItem_Click);
             this.billMismatchToolStripMenuItem.Name = "billMismatchToolStripMenuItem";
-            this.billMismatchToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.billMismatchToolStripMenuItem.Text = "Bill Mismatch";
             this.billMismatchToolStripMenuItem.Click += new System.EventHandler(this.billMismatchToolStripMenuItem_Click);
             this.billPrinterSetupToolStripMenuItem.Name = "billPrinterSetupToolStripMenuItem";
             this.billPrinterSetupToolStripMenuItem.Text = "Bill Printer Setup";
@@ -1033,10 +1033,10 @@ namespace POS
             this.reportPrinterSetupToolStripMenuItem1.Text = "Report Printer Setup";
             this.reportPrinterSetupToolStripMenuItem1.Click += new System.EventHandler(this.reportPrinterSetupToolStripMenuItem1_Click);
             this.sETLOCALDBToolStripMenuItem.Name = "sETLOCALDBToolStripMenuItem";
-            this.sETLOCALDBToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.sETLOCALDBToolStripMenuItem.Text = "Set Local DB";
             this.sETLOCALDBToolStripMenuItem.Click += new System.EventHandler(this.sETLOCALDBToolStripMenuItem_Click);
             this.sETPOSMACHINEWISEToolStripMenuItem.Name = "sETPOSMACHINEWISEToolStripMenuItem";
-            this.sETPOSMACHINEWISEToolStripMenuItem.Text = "Return/Debit Note Supplier Wise";
+            this.sETPOSMACHINEWISEToolStripMenuItem.Text = "Set POS Machine Wise";
             this.sETPOSMACHINEWISEToolStripMenuItem.Click += new System.EventHandler(this.sETPOSMACHINEWISEToolStripMenuItem_Click);
             // toolStrip1
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.toolStripSaleGoods, this.toolStripGoodsOrder, this.toolStripBillModify, this.toolStripBillOperate, this.toolStripGoodsPE, this.toolStripGoodsPO, this.toolStripGoodsWastage, this.toolStripChooseFirm, this.toolStripDayEnd, this.toolStripSeparator1, this.tsLBSaleCaption, this.tsLBSale, this.tsLBSReturnCaption, this.tsLBSReturn, this.tsLBPurchaseCaption, this.tsLBPurchase, this.tsLBPReturnCaption, this.tsLBPReturn, this.tslblTime, this.tslblClockSeparator, this.tslblDate });

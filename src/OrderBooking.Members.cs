@@ -21,6 +21,13 @@ namespace POS
         /// <summary>Customer picked in ListofUser ("Order Booking").</summary>
         public void PassValue(string get)
         {
+            // The picked customer goes into the phone / card box, whose handler fills the customer's fields.
+            da = new SqlDataAdapter("select Cust_MobileNo,Cust_Identifier from APOS_Customer where Cust_Code=@Cust_Code", con);
+            da.SelectCommand.Parameters.AddWithValue("@Cust_Code", get);
+            ds = new DataSet();
+            da.Fill(ds);
+            if (ds.Tables[0].Rows.Count > 0)
+                txtCustPhoneNo.Text = ds.Tables[0].Rows[0][searchcustid == "False" ? "Cust_MobileNo" : "Cust_Identifier"].ToString();
             txtCustCode.Text = get;
         }
 

@@ -84,8 +84,9 @@ namespace POS
                 // The first d/d/d found in the title seeds both pickers.
                 System.Text.RegularExpressions.Regex frmdate = new System.Text.RegularExpressions.Regex(@"(\d+)[/](\d+)[/](\d+)");
                 System.Text.RegularExpressions.Match f = frmdate.Match(firmname);
-                dateFrom.Text = f.Value;
-                dateTo.Text = f.Value;
+                // Mono's picker parses Text with its CustomFormat only, so the date goes in as a value.
+                dateFrom.Value = Convert.ToDateTime(f.Value);
+                dateTo.Value = Convert.ToDateTime(f.Value);
                 string s2 = "select POS_Code from APOS_SaleInfo where Firm=@Firm";
                 da = new SqlDataAdapter(s2, con);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);

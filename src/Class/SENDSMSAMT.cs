@@ -20,6 +20,11 @@ namespace POS.Class
         /// </summary>
         public static string SendSms(string mobno, string cnm, string amount, string billno, string passdefmsgtype, string firm, string session)
         {
+            return Send("SMS Amount", mobno, cnm, amount, billno, passdefmsgtype, firm);
+        }
+
+        internal static string Send(string smstype, string mobno, string cnm, string amount, string billno, string passdefmsgtype, string firm)
+        {
             try
             {
                 dlac.CreateConnection();
@@ -27,7 +32,7 @@ namespace POS.Class
                 cmd = new SqlCommand("CALLSMSTEXT", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@MessageType", passdefmsgtype);
-                cmd.Parameters.AddWithValue("@SMSType", "SMS Amount");
+                cmd.Parameters.AddWithValue("@SMSType", smstype);
                 cmd.Parameters.AddWithValue("@SMSStatus", "Active");
                 cmd.Parameters.AddWithValue("@SMSFirm", firm);
                 cmd.Parameters.Add("@SMSText", SqlDbType.VarChar, 520);
@@ -42,7 +47,7 @@ namespace POS.Class
                     cmd = new SqlCommand("CALLSMSAPI", con);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@MessageType", passdefmsgtype);
-                    cmd.Parameters.AddWithValue("@APIType", "SMS Amount");
+                    cmd.Parameters.AddWithValue("@APIType", smstype);
                     cmd.Parameters.AddWithValue("@IsEnabled", "1");
                     cmd.Parameters.Add("@SMSAPI", SqlDbType.VarChar, 1050);
                     cmd.Parameters["@SMSAPI"].Direction = ParameterDirection.Output;

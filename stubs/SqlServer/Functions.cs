@@ -254,13 +254,13 @@ static class Fn
         c.CreateFunction("like", (string p, string s) => p == null || s == null ? (bool?)null : Like(p, s));
         c.CreateFunction("like", (string p, string s, string e) => p == null || s == null ? (bool?)null : Like(p, s));
         c.CreateFunction("tsql_len", (object s) => s == null ? (long?)null : Str(s).TrimEnd(' ').Length);
-        c.CreateFunction("tsql_left", (object s, long n) => s == null ? null : Str(s)[..(int)Math.Clamp(n, 0, Str(s).Length)]);
-        c.CreateFunction("tsql_right", (object s, long n) => s == null ? null : Str(s)[^(int)Math.Clamp(n, 0, Str(s).Length)..]);
-        c.CreateFunction("tsql_substring", (object so, long start, long len) =>
+        c.CreateFunction("tsql_left", (object s, long? n) => s == null || n == null ? null : Str(s)[..(int)Math.Clamp(n.Value, 0, Str(s).Length)]);
+        c.CreateFunction("tsql_right", (object s, long? n) => s == null || n == null ? null : Str(s)[^(int)Math.Clamp(n.Value, 0, Str(s).Length)..]);
+        c.CreateFunction("tsql_substring", (object so, long? start, long? len) =>
         {
-            if (so == null) return null;
+            if (so == null || start == null || len == null) return null;
             string s = Str(so);
-            long from = start - 1, to = start - 1 + len;
+            long from = start.Value - 1, to = start.Value - 1 + len.Value;
             from = Math.Clamp(from, 0, s.Length); to = Math.Clamp(to, 0, s.Length);
             return to <= from ? "" : s[(int)from..(int)to];
         });
@@ -283,7 +283,7 @@ static class Fn
                     if (Like(inner, str[i..j]) && (p.EndsWith('%') || j == str.Length)) return i + 1;
             return 0;
         });
-        c.CreateFunction("tsql_space", (long n) => new string(' ', (int)Math.Max(0, n)));
+        c.CreateFunction("tsql_space", (long? n) => n == null ? null : new string(' ', (int)Math.Max(0, n.Value)));
         c.CreateFunction("tsql_replicate", (object s, long n) => s == null ? null : string.Concat(Enumerable.Repeat(Str(s), (int)Math.Max(0, n))));
         c.CreateFunction("tsql_replace", (object s, object f, object r) =>
             s == null || f == null || r == null ? null : Str(f) == "" ? Str(s) : Regex.Replace(Str(s), Regex.Escape(Str(f)), Str(r).Replace("$", "$$"), RegexOptions.IgnoreCase));

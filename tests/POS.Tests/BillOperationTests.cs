@@ -124,16 +124,17 @@ namespace POS.Tests
             Assert.Equal("200.00", Ui.Get<TextBox>(bo, "txtUBNAmt").Text);
         }
 
-        /// <summary>Undo settlement lists the day's paid bills; undoing one zeroes its settlement and sets bill, print and day book back to Pending,
-        /// so it then shows among the pending bills to cancel; the other stays paid. Without a comment nothing is undone.</summary>
+        /// <summary>Undo settlement lists the day's paid bills; undoing a card bill zeroes its settlement and sets bill, print and day book back
+        /// to Pending; the other stays paid. Without a comment nothing is undone. The unsettled bill is then among the pending bills, and
+        /// cancelling it also cancels its bank row.</summary>
         [Fact]
         public void UndoingASettlementPutsTheBillBackToPending()
         {
             Login login = SignIn();
             string item = MasterItem(login, "MASALA DOSA", "10");
-            string b1 = SaleScreenBill(login, "Y1", item, 3, "rbtnCASH");
+            string b1 = SaleScreenBill(login, "Y1", item, 3, "rbtnCARD");
             string b2 = SaleScreenBill(login, "Y2", item, 1, "rbtnCASH");
-            Assert.Equal("300.00", Db.Scalar("select Cash from APOS_BillPrint where Bill_No=@b", "@b", b1));
+            Assert.Equal("300.00", Db.Scalar("select Credit_Card from APOS_BillPrint where Bill_No=@b", "@b", b1));
 
             var bo = OpenBillOperation(login);
             Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 1;
@@ -148,18 +149,22 @@ namespace POS.Tests
             Assert.Empty(Boxes.Texts);
             Assert.Equal("Paid", Status("APOS_BillPrint", b1));
 
-            Ui.Get<ComboBox>(bo, "cmbComment").Text = "paid by card instead";
+            Ui.Get<ComboBox>(bo, "cmbComment").Text = "paid by cash instead";
             Ui.Click(bo, "btnOk_Click");
             Assert.True(Boxes.Texts.Contains("Bill Unsettled Successfully"), string.Join(" | ", Boxes.Texts));
             Assert.Equal("Pending", Status("APOS_Billing", b1));
             Assert.Equal("Pending", Status("APOS_BillPrint", b1));
-            Assert.Equal(new object[] { "0.00", "0.00", "" }, Db.Query("select Cash,Sett_BillAmt,Sett_Mode from APOS_BillPrint where Bill_No=@b", "@b", b1).Rows[0].ItemArray);
+            Assert.Equal(new object[] { "0.00", "0.00", "" }, Db.Query("select Credit_Card,Sett_BillAmt,Sett_Mode from APOS_BillPrint where Bill_No=@b", "@b", b1).Rows[0].ItemArray);
             Assert.Equal("Pending", Db.Scalar("select Status from APOS_DayBook_Management where Narration=@b", "@b", b1));
             Assert.Equal("Paid", Status("APOS_BillPrint", b2));
 
             bo.Close();
             bo = OpenBillOperation(login);
-            Assert.Contains(b1, Listed(Ui.Get<ComboBox>(bo, "cmbBBillNo")));
+            var pending = Ui.Get<ComboBox>(bo, "cmbBBillNo");
+            Assert.Contains(b1, Listed(pending));
+            pending.Text = b1;
+            Ui.Click(bo, "btrnBOk_Click");
+            Assert.Equal("Cancelled", Db.Scalar("select Status from AUTO_BANKBALANCE where RPNO=@b", "@b", b1));
         }
 
         /// <summary>A bill that took part of its amount from a member card (card number and loyalty amount on its print row, as PAYMENTMODE's

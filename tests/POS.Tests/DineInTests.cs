@@ -10,6 +10,7 @@ namespace POS.Tests
     public class DineInTests : PosTest
     {
         static string paneer, coffee;
+        Table floor;
 
         public DineInTests(PosFixture fx) : base(fx) { }
 
@@ -54,17 +55,24 @@ namespace POS.Tests
             }
             if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
                 Exec("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
-            Ui.Click(login, "saleDashboardToolStripMenuItem_Click");
-            var dash = Ui.Open<SaleDashBoard>();
-            Ui.Click(dash, "btnTABLE_Click");
-            var floor = Ui.Open<Table>();
+            var dash = Opened<SaleDashBoard>(() => Ui.Click(login, "saleDashboardToolStripMenuItem_Click"));
+            floor = Opened<Table>(() => Ui.Click(dash, "btnTABLE_Click"));
             Ui.Pump(() => false, 1);
             var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith(table));
-            Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty);
-            var stt = Ui.Open<SALETABLETOUCH>();
+            var stt = Opened<SALETABLETOUCH>(() => Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty));
             Assert.True(stt != null, "the table did not open; messages: " + string.Join(" | ", Boxes.Texts));
             Ui.Pump(() => false, 1);
             return stt;
+        }
+
+        /// <summary>The form of type T that the action opens (not one a test before left open).</summary>
+        static T Opened<T>(Action action) where T : Form
+        {
+            var before = Application.OpenForms.OfType<T>().ToList();
+            action();
+            T f = null;
+            Ui.Pump(() => (f = Application.OpenForms.OfType<T>().FirstOrDefault(x => !before.Contains(x))) != null, 20);
+            return f;
         }
 
         static void Exec(string sql, params object[] nameValues)
@@ -90,8 +98,7 @@ namespace POS.Tests
 
         PAYMENTMODE Tender(SALETABLETOUCH stt)
         {
-            Ui.Click(stt, "btnTENDER_Click");
-            var pm = Ui.Open<PAYMENTMODE>();
+            var pm = Opened<PAYMENTMODE>(() => Ui.Click(stt, "btnTENDER_Click"));
             Assert.True(pm != null, "PAYMENTMODE did not open; messages: " + string.Join(" | ", Boxes.Texts));
             return pm;
         }
@@ -143,12 +150,10 @@ namespace POS.Tests
             Assert.Equal(paneer + " 2 476.2", string.Join(" ", Db.Query("select Item_Code,Quantity,Taxable_Amt from APOS_OrderBooking where Order_No=@o", "@o", order).Rows[0].ItemArray));
 
             Ui.Click(stt, "btnCLS_Click");
-            var floor = Ui.Open<Table>();
             var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith("D2"));
             Assert.Equal(System.Drawing.Color.Red, button.BackColor);
-            Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty);
+            var again = Opened<SALETABLETOUCH>(() => Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty));
             Ui.Pump(() => false, 1);
-            var again = Application.OpenForms.OfType<SALETABLETOUCH>().Last();
             Assert.Equal(order, Text(again, "txtOrderNo"));
             Assert.Equal("500.00", Text(again, "txtNAmount"));
             Assert.Equal(1, Ui.Get<DataGridView>(again, "dgvITEM").Rows.Count);
@@ -191,8 +196,7 @@ namespace POS.Tests
             Assert.Empty(Application.OpenForms.OfType<PAYMENTMODE>());
 
             Add(stt, coffee);
-            Ui.Click(stt, "btnQTYOVER_Click");
-            var qo = Ui.Open<QUANTITYOVERRIDE>();
+            var qo = Opened<QUANTITYOVERRIDE>(() => Ui.Click(stt, "btnQTYOVER_Click"));
             Ui.Get<TextBox>(qo, "txtVALUE").Text = "";
             Ui.Click(qo, "btnOK_Click");
             Assert.Contains("ENTER QUANTITY", Boxes.Texts);
@@ -213,8 +217,7 @@ namespace POS.Tests
                 var stt = OpenTable("D4", out _);
                 Add(stt, coffee);
                 var pm = Tender(stt);
-                Ui.Call(pm, "PAYMENTMODE_KeyDown", pm, new KeyEventArgs(Keys.F1));
-                var help = Ui.Open<ListofUser>();
+                var help = Opened<ListofUser>(() => Ui.Call(pm, "PAYMENTMODE_KeyDown", pm, new KeyEventArgs(Keys.F1)));
                 var grid = Ui.Get<DataGridView>(help, "dgvHELP");
                 var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].FormattedValue.ToString() == "DC001");
                 grid.CurrentCell = row.Cells[0];

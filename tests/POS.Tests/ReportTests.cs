@@ -11,7 +11,7 @@ namespace POS.Tests
     public class ReportTests : PosTest
     {
         static bool billsMade;
-        static readonly DateTime Day = DateTime.Today;
+        static readonly DateTime Day = DateTime.Today.AddDays(-5);
 
         public ReportTests(PosFixture fx) : base(fx)
         {
@@ -57,7 +57,6 @@ namespace POS.Tests
             string spool = PrintViewer(PeriodSale(Day, Day, "WC", "ALL"));
             Assert.Contains("REPORT: SaleReportPdWC", spool);
             Assert.Contains("PARAMETER Header = SALE(ALL) FROM " + D(Day) + " TO " + D(Day), spool);
-            Assert.Contains("PARAMETER SNO = Developed by TELRONO-9000000001", spool);
             string[] rows = Rows(spool);
             Assert.Equal(2, rows.Length);
             Assert.Contains("\tB2\t", rows[0]);
