@@ -130,7 +130,7 @@ namespace POS
             INSERTROW("AUTO_Drive", "Drive", string.IsNullOrEmpty(drive) ? "D:\\" : drive);
             INSERTROW("APOS_SaleInfo", "POS_Code,Firm,Company_Code,Company_Name,SBS,Bill_Type,Copies,Order_Type,Order_Copies,Coupon_Type,Coupon_Copies,DayEnd_Type,DayEnd_Copies",
                 pos, firm, txtCompanyCode.Text.Trim(), firm, "Y", "GT3-B7", "1", "GT3-K1", "1", "GT3-TOKEN1", "1", "GT3-B7", "1");
-            foreach (string[] ser in new string[][] { new string[] { "B-Bill", "B" }, new string[] { "O-Order", "O" } })
+            foreach (string[] ser in new string[][] { new string[] { "B-Bill", "B" }, new string[] { "O-Order", "O" }, new string[] { "E-Estimate", "E" } })
             {
                 INSERTROW("APOS_Series_Master", "OrderBill,POS_Code,Session,Firm,Prefix,Current_No,Manual,Reset_Daily,Create_Date", ser[0], pos, session, firm, ser[1], "1", "N", "N", today);
             }

@@ -380,8 +380,8 @@ namespace POS
                         da.Fill(dsCUSTACT, "APOS_Customer_Disc");
                         if (dsCUSTACT.Tables["APOS_Customer_Disc"].Rows.Count > 0)
                         {
-                            dateTimePicker6.Text = dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Discount_Valid"].ToString();
-                            dateTimePicker7.Text = dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Valid_To"].ToString();
+                            dateTimePicker6.Value = Convert.ToDateTime(dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Discount_Valid"]);
+                            dateTimePicker7.Value = Convert.ToDateTime(dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Valid_To"]);
                             // Only the exact value "Y" counts as active; any other value,
                             // including null, clears the box.
                             if (dsCUSTACT.Tables["APOS_Customer_Disc"].Rows[0]["Active"].ToString().Equals("Y"))

@@ -320,6 +320,7 @@ namespace POS
             this.Controls.Add(this.chkTAXACTIVE);
             this.dataGridView2.Columns.Add("Discount", "Discount");
             this.dataGridView2.Columns.Add("GroupCode", "Group Code");
+            this.dataGridView2.AllowUserToAddRows = false;
             this.dataGridView2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbCustomerDisc.Controls.Add(this.dataGridView2);
             this.dateTimePicker6.Format = System.Windows.Forms.DateTimePickerFormat.Short;
@@ -341,6 +342,7 @@ namespace POS
             this.Controls.Add(this.checkedListBox1);
             this.dataGridView5.Columns.Add("Code", "Code");
             this.dataGridView5.Columns.Add("Credit", "Credit");
+            this.dataGridView5.AllowUserToAddRows = false;
             this.dataGridView5.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tbGrpCatCredit.Controls.Add(this.dataGridView5);
             this.rbtnGrp.Location = new System.Drawing.Point(448, 536);

@@ -624,7 +624,7 @@ namespace POS
                 // When searchcustid is "True", the expiry follows the effect date by two months.
                 // AddMonths clamps to the month's length, so an effect date on the 31st of
                 // December gives the last day of February.
-                dateExpiry.Text = DateTime.Parse(dateEffect.Value.ToString()).AddMonths(2).ToString();
+                dateExpiry.Value = DateTime.Parse(dateEffect.Value.ToString()).AddMonths(2);
             }
         }
 

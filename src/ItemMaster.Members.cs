@@ -104,6 +104,7 @@ namespace POS
             chk5 = chkPItem.Checked ? "Y" : "N";
             cmb1 = cmbType.Text.Trim().Length > 0 ? cmbType.Text.Trim().Substring(0, 1) : "";
             expire = chkExpire.Checked ? "Y" : "N";
+            active = chkActive.Checked ? "Y" : "N";
             secondrate = txtSecondRate.Text.Trim();
             mrp = string.IsNullOrEmpty(txtMRP.Text.Trim()) ? "0" : txtMRP.Text.Trim();
             pcost = string.IsNullOrEmpty(txtPCost.Text.Trim()) ? "0" : txtPCost.Text.Trim();

@@ -1010,7 +1010,7 @@ CREATE TABLE [dbo].[APOS_OTRATE](
 	[OIT_Type] [nvarchar](250) NULL,
 	[OT_Firm] [nvarchar](max) NULL,
 	[OT_ICode] [nvarchar](250) NULL,
-	[OT_Id] [nvarchar](250) NULL,
+	[OT_Id] [int] IDENTITY(1,1) NOT NULL,
 	[OT_POSCode] [nvarchar](250) NULL,
 	[OT_PurCost] [nvarchar](250) NULL,
 	[OT_PurGST] [nvarchar](250) NULL,
@@ -3531,7 +3531,7 @@ AS
 BEGIN
 SET NOCOUNT ON
 -- Recipe items: each ingredient of APOS_Menu is recorded against the bill and taken from stock.
-IF @Action <> '1' OR ISNULL(@ActiveSalesBOM,'') <> 'True' OR @SelfDepreciation = 1 RETURN
+IF @Action <> '1' OR ISNULL(@ActiveSalesBOM,'') <> 'Y' OR @SelfDepreciation = 1 RETURN
 INSERT INTO APOS_MenuDetail(Bill_No, Item_Code, Item_Name, MItemCode, MItem, MUom, Purchase_Cost, Quantity, Total_Amt, Location, POS_Code, Firm, Date, Session, Status)
 SELECT @BillNo, @Item_Code, @ItemDescription, M.MItemCode, M.MItem, M.MUOM, P.Purchase_Cost,
 	CAST(CAST(CAST(ISNULL(NULLIF(M.MQty,''),'0') AS float) * CAST(ISNULL(NULLIF(@imqoh,''),'0') AS float) AS decimal(18,3)) AS nvarchar(30)),

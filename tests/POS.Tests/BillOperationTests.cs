@@ -14,14 +14,14 @@ namespace POS.Tests
         static string Today => DateTime.Now.ToString("dd/MM/yyyy");
 
         /// <summary>A stock item saved through the item master with its opening stock, sold at every sale point; returns its code.</summary>
-        string MasterItem(Login login, string name, string opening)
+        string MasterItem(Login login, string name, string opening, bool selfDepreciation = true)
         {
             var im = Ui.Show(new ItemMaster { MdiParent = login });
             string code = Ui.Get<TextBox>(im, "txtICode").Text;
             foreach (var kv in new[] { ("txtDescription", name), ("cmbIGroup", "DINE"), ("cmbICategory", "DINE"), ("cmbUOM", "NOS"), ("cmbSTCODE", "GST5"),
                 ("cmbPurcTax", "GST5"), ("txtMRP", "100"), ("txtRate", "100"), ("txtOpnBal", opening) })
                 Ui.Get<Control>(im, kv.Item1).Text = kv.Item2;
-            Ui.Get<CheckBox>(im, "chkSelfDepreciation").Checked = true;
+            Ui.Get<CheckBox>(im, "chkSelfDepreciation").Checked = selfDepreciation;
             foreach (DataGridViewRow r in Ui.Get<DataGridView>(im, "dgvPOSACTIVE").Rows)
                 if (!r.IsNewRow) { r.Cells[1].Value = "100"; r.Cells[2].Value = "GST5"; r.Cells[3].Value = true; }
             Ui.Click(im, "btnSave_Click");
@@ -119,9 +119,38 @@ namespace POS.Tests
             bo = OpenBillOperation(login);
             Ui.Get<TabControl>(bo, "tabControl1").SelectedIndex = 2;
             var cancelled = Ui.Get<ComboBox>(bo, "cmbUBBillNo");
-            Assert.Equal(new[] { b1 }, Listed(cancelled));
+            Assert.Contains(b1, Listed(cancelled));
             cancelled.Text = b1;
             Assert.Equal("200.00", Ui.Get<TextBox>(bo, "txtUBNAmt").Text);
+        }
+
+        /// <summary>With recipe sale on (AJB.ini MNSL=Y), a recipe item's sale takes its ingredients from stock; cancelling the bill gives them back.</summary>
+        [Fact]
+        public void CancellingARecipeBillGivesItsIngredientsBack()
+        {
+            var ini = new POS.Class.IniFile("C:\\JALNOREX\\AJB.ini");
+            ini.IniWriteValue("AJB", "MNSL", "Y");
+            try
+            {
+                Login login = SignIn();
+                string atta = MasterItem(login, "ATTA", "20"), roti = MasterItem(login, "ROTI", "0", false);
+                // its recipe, half a unit of atta a roti (the program has no form that keeps recipes)
+                Db.Query("insert into APOS_Menu(Firm,Item,ItemCode,MItem,MItemCode,MQty,MUOM,POS_Code) values(@f,'ROTI',@r,'ATTA',@a,'0.5','NOS',@p)",
+                    "@f", PosFixture.Firm, "@r", roti, "@a", atta, "@p", PosFixture.Pos);
+                string bill = SaleScreenBill(login, "W1", roti, 4, "rbtnCREDIT");
+                Assert.Equal("18.000", Qoh(atta));
+
+                var bo = OpenBillOperation(login);
+                Ui.Get<ComboBox>(bo, "cmbBBillNo").Text = bill;
+                Ui.Click(bo, "btrnBOk_Click");
+                Assert.True(Boxes.Texts.Contains("Bill Cancelled Successfully"), string.Join(" | ", Boxes.Texts));
+                Assert.Equal("20.000", Qoh(atta));
+                Assert.Equal("Cancelled", Db.Scalar("select Status from APOS_MenuDetail where Bill_No=@b", "@b", bill));
+            }
+            finally
+            {
+                ini.IniWriteValue("AJB", "MNSL", "N");
+            }
         }
 
         /// <summary>Undo settlement lists the day's paid bills; undoing a card bill zeroes its settlement and sets bill, print and day book back

@@ -46,7 +46,7 @@ namespace POS.Tests
         /// <summary>Sign in, POS Billing menu, the dashboard's table button, then the table's button on the floor.</summary>
         SALETABLETOUCH OpenTable(string table, out Login login)
         {
-            login = SignIn();
+            var shell = login = SignIn();
             if (paneer == null)
             {
                 paneer = Item(login, "DINE PANEER", "250", "GST5");
@@ -55,7 +55,7 @@ namespace POS.Tests
             }
             if (Db.Scalar("select TableNo from APOS_Table where TableNo=@t", "@t", table) == null)
                 Exec("insert into APOS_Table(TableNo,TableType,Floor,WaiterId) values(@t,'AC','Ground','W1')", "@t", table);
-            var dash = Opened<SaleDashBoard>(() => Ui.Click(login, "saleDashboardToolStripMenuItem_Click"));
+            var dash = Opened<SaleDashBoard>(() => Ui.Click(shell, "saleDashboardToolStripMenuItem_Click"));
             floor = Opened<Table>(() => Ui.Click(dash, "btnTABLE_Click"));
             Ui.Pump(() => false, 1);
             var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith(table));

@@ -152,5 +152,76 @@ namespace POS.Tests
             Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderBooking where Order_No=@o", "@o", order));
             Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
         }
+
+        /// <summary>A pending order picked under M-Modify comes back with its lines and totals; a new item and more of
+        /// a booked one are added, and saving updates the booked line, adds the new one and keeps the advance.</summary>
+        [Fact]
+        public void PendingOrderIsModified()
+        {
+            var login = SignIn();
+            string naan = Item(login, "MODIFY NAAN", "60", "GST5");
+            string lassi = Item(login, "MODIFY LASSI", "80", "NT");
+            Customer("OC003", "Meena", "9876500003");
+            var ob = Open(login);
+            Text(ob, "txtCustPhoneNo", "9876500003");
+            Line(ob, naan, 1, "");
+            string order = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
+            Text(ob, "cmbTR", "T3");
+            Text(ob, "txtAdvanceAmt", "20");
+            Ui.Click(ob, "btnSaveOrder_Click");
+
+            Ui.Get<ComboBox>(ob, "cmbOOperation").Text = "M-Modify";
+            var orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
+            orders.SelectedIndex = orders.FindStringExact(order);
+            Assert.Equal(1, Ui.Get<DataGridView>(ob, "dgvORDER").Rows.Count);
+            Assert.Equal("60.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+            Line(ob, lassi, 1, "");
+            Line(ob, naan, 2, "");
+            Assert.DoesNotContain("RunTime Error 40003", Boxes.Texts);
+            Assert.Equal("260.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+            Ui.Click(ob, "btnSaveOrder_Click");
+            Assert.Contains("Order Modified Sucessfully", Boxes.Texts);
+            var lines = Db.Query("select Item_Code,Quantity,NetAmount from APOS_OrderBooking where Order_No=@o order by S_No", "@o", order);
+            Assert.Equal(new[] { naan, "3", "180.00", lassi, "1", "80.00" }, lines.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Select(v => v.ToString())));
+            Assert.Equal("260.00", Db.Scalar("select Amount from APOS_OrderPrint where Order_No=@o", "@o", order));
+            Assert.Equal("20", Db.Scalar("select Advance_Amt from APOS_OrderPrint where Order_No=@o", "@o", order));
+        }
+
+        /// <summary>With order printing on, a saved order prints the layout its outlet's order type names: A4 the order
+        /// with the customer picked from ListofUser, K1 the kitchen ticket.</summary>
+        [Fact]
+        public void OrderAndItsKotArePrintedAsTheOutletIsSet()
+        {
+            var login = SignIn();
+            string code = Item(login, "PRINT DOSA", "100", "GST5");
+            Customer("OC004", "Kavya", "9876500004");
+            string Print(string type, string report)
+            {
+                string spool = System.IO.Path.Combine(Fx.RunDir, report + ".spool.txt");
+                if (System.IO.File.Exists(spool)) System.IO.File.Delete(spool);
+                Exec("update APOS_SaleInfo set Order_Printing='Y', Order_Type='" + type + "'");
+                var ob = Open(login);
+                Ui.Click(ob, "pictureBox2_Click");
+                var help = Ui.Open<ListofUser>();
+                var grid = Ui.Get<DataGridView>(help, "dgvHELP");
+                int row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == "OC004").Index;
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                Ui.Call(help, "dataGridView1_RowHeaderMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Line(ob, code, 2, "");
+                Text(ob, "cmbTR", "T1");
+                Ui.Click(ob, "btnSaveOrder_Click");
+                ob.Close();
+                return System.IO.File.ReadAllText(spool);
+            }
+            try
+            {
+                string a4 = Print("A4", "ReprintOrderReport");
+                Assert.Contains("9876500004", a4);
+                Assert.Contains("Kavya", a4);
+                Assert.Contains("PRINT DOSA\t2\t", a4);
+                Assert.Contains("PRINT DOSA\t2\t", Print("K1", "KOT"));
+            }
+            finally { Exec("update APOS_SaleInfo set Order_Printing=NULL, Order_Type='GT3-K1'"); }
+        }
     }
 }

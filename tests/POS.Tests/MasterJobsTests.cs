@@ -1,0 +1,240 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace POS.Tests
+{
+    /// <summary>Issue 11: customers, item modify/delete, platform rates, bulk edit and the ListofUser lookups, opened from the menu.</summary>
+    public class MasterJobsTests : PosTest
+    {
+        public MasterJobsTests(PosFixture fx) : base(fx) { }
+
+        static void Text(Form f, string name, string value) { Ui.Get<Control>(f, name).Text = value; }
+
+        static T Open<T>(Login login, string handler) where T : Form
+        {
+            Ui.Click(login, handler);
+            var f = Ui.Open<T>();
+            Ui.Pump(() => false, 1);
+            return f;
+        }
+
+        static void Exec(string sql, params object[] nameValues)
+        {
+            var dlac = new DataLAccess();
+            dlac.CreateConnection();
+            using (var con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand(sql, con))
+            {
+                for (int i = 0; i < nameValues.Length; i += 2) cmd.Parameters.AddWithValue((string)nameValues[i], nameValues[i + 1]);
+                con.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Turns a terminal attribute (Attributes form) on for this machine; the returned action turns it off again.</summary>
+        static Action Attribute(string name)
+        {
+            Exec("insert into APOS_Attributes(Active,Attributes,Firm,Machine_Name) values('True',@a,@f,@m)", "@a", name, "@f", PosFixture.Firm, "@m", Environment.MachineName);
+            return () => Exec("delete from APOS_Attributes where Attributes=@a and Machine_Name=@m", "@a", name, "@m", Environment.MachineName);
+        }
+
+        /// <summary>Fills a new item in ItemMaster (its code from the series) and presses Save.</summary>
+        static string FillItem(ItemMaster im, string name, string rate)
+        {
+            string code = Ui.Get<TextBox>(im, "txtICode").Text;
+            Text(im, "txtDescription", name);
+            Text(im, "cmbIGroup", "GENERAL");
+            Text(im, "cmbICategory", "GENERAL");
+            Text(im, "cmbUOM", "NOS");
+            Text(im, "cmbSTCODE", "GST5");
+            Text(im, "txtRate", rate);
+            Text(im, "txtMRP", rate);
+            foreach (DataGridViewRow r in Ui.Get<DataGridView>(im, "dgvPOSACTIVE").Rows)
+                if (!r.IsNewRow) { r.Cells[1].Value = rate; r.Cells[2].Value = "GST5"; r.Cells[3].Value = true; }
+            Ui.Click(im, "btnSave_Click");
+            return code;
+        }
+
+        string Item(Login login, string name, string rate)
+        {
+            var im = Open<ItemMaster>(login, "createItemToolStripMenuItem_Click");
+            string code = FillItem(im, name, rate);
+            im.Close();
+            Assert.True(Db.Scalar("select Description from APOS_Item_Master where Item_Code=@c", "@c", code) == name, "item not saved: " + string.Join(" | ", Boxes.Texts));
+            return code;
+        }
+
+        /// <summary>A wrong GSTIN keeps the customer out; a right one saves it with its card value and points under the series code;
+        /// its mobile number finds it again and the save then updates it.</summary>
+        [Fact]
+        public void CustomerIsSavedAfterTheGstinCheckAndFoundByMobile()
+        {
+            var cp = Open<CustomerProfile>(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            string code = Ui.Get<ComboBox>(cp, "cmbCustCode").Text;
+            Assert.False(string.IsNullOrEmpty(code), "no customer code from the series; messages: " + string.Join(" | ", Boxes.Texts));
+            Text(cp, "txtCName", "RAVI KUMAR");
+            Text(cp, "txtMobileNo", "9811100001");
+            Text(cp, "txtIdentifier", "MJCARD1");
+            Text(cp, "txtValue", "100");
+            Text(cp, "txtPoint", "10");
+            Text(cp, "txtTIN", "33ABCDE1234F1Z5X");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Equal("0", Db.Scalar("select count(*) from APOS_Customer where Cust_MobileNo='9811100001'"));
+            Assert.Empty(Boxes.Texts);
+
+            Text(cp, "txtTIN", "33ABCDE1234F1Z5");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
+            var row = Db.Query("select Cust_Code,Cust_Name,Cust_TINNO,Cust_Identifier,Value,Point from APOS_Customer where Cust_MobileNo='9811100001'").Rows.Cast<System.Data.DataRow>().Single();
+            Assert.Equal(new object[] { code, "RAVI KUMAR", "33ABCDE1234F1Z5", "MJCARD1", "100.00", "10.00" }, row.ItemArray.Select(v => v.ToString()).ToArray());
+
+            Text(cp, "txtSMob", "9811100001");
+            Ui.Click(cp, "txtSMob_Leave");
+            Assert.Equal(code, Ui.Get<ComboBox>(cp, "cmbCustCode").Text);
+            Assert.True(Ui.Get<RadioButton>(cp, "rbtnCUSTM").Checked);
+            Text(cp, "txtCName", "RAVI K");
+            Text(cp, "txtMobileNo", "9811100001");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Updated Successfully", Boxes.Texts);
+            Assert.Equal("RAVI K", Db.Scalar("select Cust_Name from APOS_Customer where Cust_Code=@c", "@c", code));
+        }
+
+        /// <summary>An item typed in by code loads with its rate and tax, saves as an update, keeps its new picture, and is deleted with its purchase row.</summary>
+        [Fact]
+        public void ItemIsModifiedAndDeletedByCode()
+        {
+            var login = SignIn();
+            string code = Item(login, "DAL FRY", "150");
+            var im = Open<ItemMaster>(login, "createItemToolStripMenuItem_Click");
+            Text(im, "txtICode", code);
+            Ui.Pump(() => false, 1);
+            Assert.Equal("DAL FRY", Ui.Get<TextBox>(im, "txtDescription").Text);
+            Assert.Equal("GST5", Ui.Get<ComboBox>(im, "cmbSTCODE").Text);
+            Assert.Equal("150", Ui.Get<DataGridView>(im, "dgvPOSACTIVE")[1, 0].Value);
+            Text(im, "txtDescription", "DAL TADKA");
+            Text(im, "txtMRP", "160");
+            Ui.Get<DataGridView>(im, "dgvPOSACTIVE")[1, 0].Value = "160";
+            var pic = new System.Drawing.Bitmap(40, 30);
+            Ui.Get<PictureBox>(im, "PRODUCTPIC").Image = pic;
+            Ui.Click(im, "btnSave_Click");
+            var rows = Db.Query("select Description,MRP,Rate,Tax from APOS_Item_Master where Item_Code=@c", "@c", code).Rows;
+            Assert.Equal(1, rows.Count);
+            Assert.Equal(new[] { "DAL TADKA", "160", "160", "GST5" }, rows[0].ItemArray.Select(v => v.ToString()).ToArray());
+
+            Text(im, "txtICode", code);
+            Ui.Pump(() => false, 1);
+            Assert.Equal(pic.Size, Ui.Get<PictureBox>(im, "PRODUCTPIC").Image.Size);
+            Ui.Click(im, "btnDel_Click");
+            Assert.Contains("ITEM DELETED SUCCESSFULLY", Boxes.Texts);
+            Assert.Equal("0", Db.Scalar("select count(*) from APOS_Item_Master where Item_Code=@c", "@c", code));
+            Assert.Equal("0", Db.Scalar("select count(*) from APOS_PurchaseMaster where Item_Code=@c", "@c", code));
+        }
+
+        /// <summary>With "OT Item" on, saving an item asks for its per-platform rates first (SP_OTRATE_MASTER); the menu bulk edit
+        /// then changes one platform rate, and the online push ends in the central database's refusal.</summary>
+        [Fact]
+        public void PlatformRatesAreSavedWithTheItemAndChangedInTheMenuBulkEdit()
+        {
+            var login = SignIn();
+            Exec("insert into AUTO_ORDERTYPE(IsOnItem,Order_Id,Order_Type,Type) values(1,'81','MJ SWIGGY','ORDER')");
+            Exec("insert into AUTO_ORDERTYPE(IsOnItem,Order_Id,Order_Type,Type) values(1,'82','MJ ZOMATO','ORDER')");
+            var off = Attribute("OT Item");
+            string code;
+            try
+            {
+                code = FillItem(Open<ItemMaster>(login, "createItemToolStripMenuItem_Click"), "VEG BIRYANI", "180");
+                var pr = Ui.Open<PLATFORMITEMRATE>();
+                Assert.True(pr != null, "no platform rate window; messages: " + string.Join(" | ", Boxes.Texts));
+                foreach (var r in new[] { "MJ SWIGGY|200", "MJ ZOMATO|210" })
+                {
+                    Ui.Get<ComboBox>(pr, "cmbORDERITEMTYPE").Text = r.Split('|')[0];
+                    Ui.Get<ComboBox>(pr, "cmbORDERTYPE").Text = r.Split('|')[0];
+                    Text(pr, "txtRATE", r.Split('|')[1]);
+                    Ui.Click(pr, "btnADD_Click");
+                }
+                Ui.Click(pr, "btnOK_Click");
+            }
+            finally { off(); }
+            Assert.Contains("Item Saved Successfully", Boxes.Texts);
+            Assert.Equal("200,210", string.Join(",", Db.Query("select OT_Rate from APOS_OTRate where OT_ICode=@c order by OIT_Type", "@c", code).Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+
+            var eb = Open<EditBulkProductMenu>(login, "editBulkProductMenuToolStripMenuItem_Click");
+            var g = Ui.Get<DataGridView>(eb, "dgvSETOPNBAL");
+            var row = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == code && r.Cells[3].Value.ToString() == "MJ ZOMATO");
+            row.Cells[0].Value = true;
+            row.Cells[5].Value = "225";
+            Ui.Click(eb, "btnOk_Click");
+            Assert.Equal("200,225", string.Join(",", Db.Query("select OT_Rate from APOS_OTRate where OT_ICode=@c order by OIT_Type", "@c", code).Rows.Cast<System.Data.DataRow>().Select(r => r[0])));
+
+            g.Rows[0].Cells[0].Value = true;
+            Boxes.Texts.Clear();
+            Ui.Click(eb, "btnPUSHTOONLINE_Click");
+            Ui.Pump(() => Boxes.Texts.Count > 0, 60);
+            Assert.DoesNotContain(Boxes.Texts, t => t.Contains("SUCCESSFULLY") || t.Contains("Net Connection"));
+            Assert.Single(Boxes.Texts);
+        }
+
+        /// <summary>With "Same MRP" on, the item bulk edit writes the ticked row's new MRP and rate to the item and purchase masters.</summary>
+        [Fact]
+        public void BulkEditSavesTheTickedRowsRates()
+        {
+            var login = SignIn();
+            string code = Item(login, "JEERA RICE", "120");
+            string other = Item(login, "PLAIN RICE", "100");
+            var off = Attribute("Same MRP");
+            try
+            {
+                var eb = Open<EditBulkProduct>(login, "editBulkProductToolStripMenuItem_Click");
+                var rows = Ui.Get<DataGridView>(eb, "dgvSETOPNBAL").Rows.Cast<DataGridViewRow>().ToList();
+                var row = rows.Single(r => r.Cells[1].Value.ToString() == code);
+                rows.Single(r => r.Cells[1].Value.ToString() == other).Cells[7].Value = "999";
+                row.Cells[0].Value = true;
+                row.Cells[7].Value = "130";
+                row.Cells[8].Value = "125";
+                Ui.Click(eb, "btnOk_Click");
+            }
+            finally { off(); }
+            Assert.Equal("130|125", Db.Scalar("select MRP+'|'+Rate from APOS_Item_Master where Item_Code=@c", "@c", code));
+            Assert.Equal("130", Db.Scalar("select MRP from APOS_PurchaseMaster where Item_Code=@c", "@c", code));
+            Assert.Equal("100|100", Db.Scalar("select MRP+'|'+Rate from APOS_Item_Master where Item_Code=@c", "@c", other));
+        }
+
+        /// <summary>The row picked in ListofUser lands in its owner: a customer code (Enter) puts CustomerProfile into modify mode,
+        /// an item code (double click) loads the item into ItemMaster.</summary>
+        [Fact]
+        public void ListofUserPickLandsInItsOwner()
+        {
+            var login = SignIn();
+            string item = Item(login, "MASALA PAPAD", "60");
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C09001", "@Title", "Mr.", "@Cust_Name", "PICKED GUEST", "@Cust_MobileNo", "9811100009",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+
+            var cp = Open<CustomerProfile>(login, "createCustomerToolStripMenuItem1_Click");
+            Ui.Click(cp, "pictureBox5_Click");
+            var lu = Ui.Open<ListofUser>();
+            Ui.Pump(() => false, 1);
+            var g = Ui.Get<DataGridView>(lu, "dgvHELP");
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "C09001").Cells[0];
+            Ui.Call(lu, "dataGridView1_KeyDown", g, new KeyEventArgs(Keys.Enter));
+            Ui.Pump(() => false, 1);
+            Assert.Equal("C09001", Ui.Get<ComboBox>(cp, "cmbCustCode").Text);
+            Assert.True(Ui.Get<RadioButton>(cp, "rbtnCUSTM").Checked);
+            Assert.Empty(Application.OpenForms.OfType<ListofUser>());
+            cp.Close();
+
+            var im = Open<ItemMaster>(login, "createItemToolStripMenuItem_Click");
+            Ui.Click(im, "pictureBox5_Click");
+            lu = Ui.Open<ListofUser>();
+            Ui.Pump(() => false, 1);
+            g = Ui.Get<DataGridView>(lu, "dgvHELP");
+            int i = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == item).Index;
+            g.CurrentCell = g[0, i];
+            Ui.Call(lu, "dataGridView1_CellDoubleClick", g, new DataGridViewCellEventArgs(0, i));
+            Ui.Pump(() => false, 1);
+            Assert.Equal(item, Ui.Get<TextBox>(im, "txtICode").Text);
+            Assert.Equal("MASALA PAPAD", Ui.Get<TextBox>(im, "txtDescription").Text);
+        }
+    }
+}
