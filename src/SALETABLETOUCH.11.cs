@@ -117,7 +117,7 @@ namespace POS
             InitializeComponent();
             // a new bill's starting values, as getRESET sets them; index -1: no line is being edited
             index = -1; getsno = "1"; n = 1; cmbtp = "N"; combopckcode = ""; itemnoteremark = ""; weighttype = ""; savekotremark = "";
-            mstval = "0"; commper = "0"; commamt = "0.00"; overalldisc = "0"; overallamt = "0";
+            mstval = "0"; commper = "0"; commamt = "0.00"; overalldisc = "0"; overallamt = "0"; getitemkot = "N";
             defqr = ""; accountname = ""; accountno = ""; accountupi = ""; ifsccode = "";
         }
 

@@ -56,7 +56,7 @@ namespace POS.Tests
         {
             if (!customer)
             {
-                Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C00001", "@Title", "Mr.", "@Cust_Name", "Walk In", "@Cust_MobileNo", "9000000002",
+                Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C90001", "@Title", "Mr.", "@Cust_Name", "Walk In", "@Cust_MobileNo", "9000000002",
                     "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "Y", "@Cust_Status", "Active");
                 customer = true;
             }
@@ -65,13 +65,13 @@ namespace POS.Tests
             Proc("BILLRECORD", "@Action", "STBILLINSERT", "@S_No", "1", "@Bill_No", billNo, "@Prefix", "B", "@Item_Code", item, "@Item_Description", item,
                 "@Quantity", s(qty), "@SubTotal", s(amount), "@Discount_Percentage", "0", "@Rate", s(rate), "@VAT_Percentage", s(gstPer), "@Discount", "0",
                 "@VAT", s(vat), "@Taxable_Amt", s(taxable), "@NonTax_Amt", "0", "@NetAmount", s(amount), "@Tax_Code", "GST" + gstPer, "@POS_Code", PosFixture.Pos,
-                "@Sett_Type", "Cash", "@Date", date.Date, "@Bill_Status", "Paid", "@Type", "I", "@Cust_Code", "C00001", "@Item_Rate", s(rate),
+                "@Sett_Type", "Cash", "@Date", date.Date, "@Bill_Status", "Paid", "@Type", "I", "@Cust_Code", "C90001", "@Item_Rate", s(rate),
                 "@Location", PosFixture.Location, "@Session", fx.Session, "@Firm", PosFixture.Firm, "@MRP", s(rate), "@CessPer", "0", "@CessAmt", "0",
                 "@BSelfDepreciation", false, "@BOrderType", "Dine In", "@ITYPE", "Y");
             Proc("BILLPRINTRECORD", "@Action", "STTBILLPRINTINSERT", "@POS_Code", PosFixture.Pos, "@SubTotal", s(amount), "@Amount", s(amount), "@Discount", "0",
                 "@VAT", s(vat), "@Bill_No", billNo, "@Prefix", "B", "@Date", date.Date, "@Taxable_Amt", s(taxable), "@NonTax_Amt", "0", "@Bill_Status", "Paid",
                 "@Sett_Mode", "Cash", "@Cash", s(amount), "@Sett_Date", date.Date, "@Sett_Type", "Cash", "@Sett_BillAmt", s(amount), "@Cashier", PosFixture.User,
-                "@Cust_Code", "C00001", "@Location", PosFixture.Location, "@Session", fx.Session, "@Firm", PosFixture.Firm, "@Round_Value", "0",
+                "@Cust_Code", "C90001", "@Location", PosFixture.Location, "@Session", fx.Session, "@Firm", PosFixture.Firm, "@Round_Value", "0",
                 "@Special_DiscAmt", "0", "@Service_ChargePer", "0", "@Service_ChargeAmt", "0", "@Service_ChargeRoundAmt", "0", "@BTableNo", table, "@BTableType", "AC", "@BFloor", "Ground");
         }
     }
