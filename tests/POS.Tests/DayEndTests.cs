@@ -46,7 +46,7 @@ namespace POS.Tests
             string report = File.ReadAllText("C:\\JALNOREX\\SaleReport.pdf");
             Assert.Contains("PARAMETER Header = SALE(ALL) ON " + D(yday), report);
             Assert.Contains("\tB901\t", report);
-            Assert.Single(Directory.GetFiles("bk", PosFixture.Db + "*.bak"));
+            Assert.Single(Directory.GetFiles("bk", Fx.Database + "*.bak"));
         }
 
         /// <summary>Day end refuses a date after today (DateChange), and a chosen date that is not the running date

@@ -49,16 +49,15 @@ namespace POS.Tests
             }
         }
 
-        static bool customer;
+        static readonly System.Collections.Generic.HashSet<string> customer = new System.Collections.Generic.HashSet<string>();
 
         /// <summary>One settled cash bill of one line, at a table.</summary>
         public static void Save(PosFixture fx, string billNo, System.DateTime date, string table, string item, double qty, double rate, double gstPer)
         {
-            if (!customer)
+            if (customer.Add(fx.Database))
             {
                 Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C90001", "@Title", "Mr.", "@Cust_Name", "Walk In", "@Cust_MobileNo", "9000000002",
                     "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "Y", "@Cust_Status", "Active");
-                customer = true;
             }
             double amount = qty * rate, taxable = System.Math.Round(amount * 100 / (100 + gstPer), 2), vat = System.Math.Round(amount - taxable, 2);
             string s(double v) => v.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);

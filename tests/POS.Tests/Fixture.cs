@@ -25,6 +25,8 @@ namespace POS.Tests
         public int SqlPort { get; private set; }
         public int ProxyPort { get; private set; }
         readonly List<Process> procs = new List<Process>();
+        readonly HashSet<string> made = new HashSet<string>();
+        public string Database { get; private set; }
 
         public PosFixture()
         {
@@ -51,10 +53,18 @@ namespace POS.Tests
             Start("HttpProxy", ProxyPort + " \"" + Path.Combine(RunDir, "httpproxy.log") + "\"", ProxyPort);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ProxyPort + "/");
 
-            WriteTerminalFiles(DateTime.Now.AddDays(30));
             // the install-time files that ship in src/Setup (settings and blank pictures), where the code reads them
             foreach (string f in Directory.GetFiles(Path.Combine(Root, "src", "Setup")))
                 File.Copy(f, "C:\\JALNOREX\\" + Path.GetFileName(f), true);
+        }
+
+        /// <summary>Points the program at a company database of its own (one a test class, so their rows don't mix),
+        /// made through CreateCompany the first time.</summary>
+        public void Use(string db)
+        {
+            Database = db;
+            WriteTerminalFiles(DateTime.Now.AddDays(30));
+            if (!made.Add(db)) return;
             var cc = new CreateCompany();
             var drive = new ComboBox { Text = "C:\\" };
             var type = new ComboBox { Text = "Demo" };
@@ -69,7 +79,7 @@ namespace POS.Tests
         /// <summary>TerminalInfo.txt and TerminalDemoLic.txt as ConnectionString's Configure writes them.</summary>
         public void WriteTerminalFiles(DateTime expiry)
         {
-            string line = Db + ",127.0.0.1,sa,sa," + SqlPort + ",1,1,1,1,1";
+            string line = Database + ",127.0.0.1,sa,sa," + SqlPort + ",1,1,1,1,1";
             File.WriteAllText("C:\\JALNOREX\\TerminalInfo.txt", DataLAccess.Encrypt(line) + Environment.NewLine);
             string demo = "Demo,Restaurant," + DateTime.Now.ToString("dd/MM/yyyy") + "," + expiry.ToString("dd/MM/yyyy") + ",1,1,1,1,1,1";
             File.WriteAllText("C:\\JALNOREX\\TerminalDemoLic.txt", DataDemoLicAccess.Encrypt(demo) + Environment.NewLine);
@@ -142,6 +152,7 @@ namespace POS.Tests
         {
             Fx = fx;
             Environment.CurrentDirectory = fx.RunDir;
+            fx.Use(PosFixture.Db + "_" + GetType().Name.ToUpperInvariant());
             Thread.CurrentThread.CurrentCulture = Thread.CurrentThread.CurrentUICulture = PosFixture.Culture;
             Boxes = new MessageBoxes();
         }

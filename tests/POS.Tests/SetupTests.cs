@@ -70,12 +70,12 @@ namespace POS.Tests
         public void TerminalInfoWrittenBySetUpIsReadBackByDataLAccess()
         {
             string file = File.ReadAllText("C:\\JALNOREX\\TerminalInfo.txt");
-            Assert.DoesNotContain(PosFixture.Db, file);
+            Assert.DoesNotContain(Fx.Database, file);
             var dlac = new DataLAccess();
             dlac.CreateConnection();
             var b = new SqlConnectionStringBuilder(dlac.SqlCon.ConnectionString);
             Assert.Equal("127.0.0.1," + Fx.SqlPort, b.DataSource);
-            Assert.Equal(PosFixture.Db, b.InitialCatalog);
+            Assert.Equal(Fx.Database, b.InitialCatalog);
             Assert.Equal("sa", b.UserID);
             Assert.Equal(PosFixture.Firm, Db.Scalar("select Company_Name from PCS_INFO where User_Level='T'"));
         }
