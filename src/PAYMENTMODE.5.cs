@@ -202,6 +202,46 @@ namespace POS
             txtCARDNO.Focus();
         }
 
+        // Customer icons: the help icon opens the customer list as F1 does; the new icon starts a new customer
+        // under the next code, as an unknown loyalty card does.
+        private void pictureBox2_Click(object sender, EventArgs e) { PAYMENTMODE_KeyDown(sender, new KeyEventArgs(Keys.F1)); }
+
+        private void pictureBox1_Click(object sender, EventArgs e)
+        {
+            GETCUSTSERIES();
+            txtCustName.Text = "";
+            txtGSTIN.Text = "";
+            txtContactNo.Text = "";
+            txtCustName.Focus();
+        }
+
+        // A known mobile no. picks its customer; txtCustomer_TextChanged fills the rest.
+        private void txtContactNo_Leave(object sender, EventArgs e)
+        {
+            if (string.IsNullOrEmpty(txtContactNo.Text.Trim()))
+                return;
+            try
+            {
+                da = new SqlDataAdapter("select Cust_Code from APOS_Customer where Cust_MobileNo=@Cust_MobileNo", con);
+                da.SelectCommand.Parameters.AddWithValue("@Cust_MobileNo", txtContactNo.Text.Trim());
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Customer");
+                if (ds.Tables["APOS_Customer"].Rows.Count > 0 && txtCustomer.Text.Trim() != ds.Tables["APOS_Customer"].Rows[0]["Cust_Code"].ToString())
+                {
+                    txtCustomer.Text = ds.Tables["APOS_Customer"].Rows[0]["Cust_Code"].ToString();
+                    rbtnCUSTM.Checked = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                con.Close();
+            }
+        }
+
         private void txtGSTIN_Leave(object sender, EventArgs e)
         {
             txtGSTIN.Text = txtGSTIN.Text.Trim().ToUpper();

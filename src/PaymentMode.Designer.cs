@@ -549,6 +549,7 @@ namespace POS
             txtContactNo.Size = new Size(138, 25);
             txtContactNo.TabIndex = 8;
             txtContactNo.KeyPress += txtContactNo_KeyPress;
+            txtContactNo.Leave += txtContactNo_Leave;
             // 
             // label5
             // 
@@ -2347,6 +2348,7 @@ namespace POS
             pictureBox2.Size = new Size(24, 25);
             pictureBox2.TabIndex = 137;
             pictureBox2.TabStop = false;
+            pictureBox2.Click += pictureBox2_Click;
             // 
             // pictureBox1
             // 
@@ -2358,6 +2360,7 @@ namespace POS
             pictureBox1.Size = new Size(21, 22);
             pictureBox1.TabIndex = 136;
             pictureBox1.TabStop = false;
+            pictureBox1.Click += pictureBox1_Click;
             // 
             // btnCLOSE
             // 
