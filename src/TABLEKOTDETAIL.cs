@@ -319,10 +319,10 @@ namespace POS
                         }
 
                     }
-                    // optype picks the layout. A4 and A5 print a whole report in ocopies copies,
-                    // K1 to K4 print one kitchen slip per loop pass, and any other value falls
+                    // optype picks the layout. GA4-O1 and GA5-O1 print a whole report in ocopies copies,
+                    // GT3-K1 to GT3-K4 print one kitchen slip per loop pass, and any other value falls
                     // through to the reprint report at the end.
-                    if (optype == "A4")
+                    if (optype == "GA4-O1")
                     {
                         string constr = " SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate,APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date,APOS_OrderBooking.SubTotal,APOS_OrderPrint.Discount,APOS_OrderPrint.VAT,APOS_OrderPrint.Advance_Amt,APOS_CustOrder.Address,APOS_CustOrder.Mobile_No, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name,APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction,APOS_CustOrder.Cust_Name,APOS_CustOrder.OB_Date,APOS_CustOrder.OB_Time,APOS_CustOrder.OD_Date,APOS_CustOrder.OD_Time FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code INNER JOIN APOS_OrderPrint ON APOS_OrderBooking.Order_No = APOS_OrderPrint.Order_No INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No where APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Location=@Location and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm";
 
@@ -355,7 +355,7 @@ namespace POS
                     }
 
 
-                    else if (optype == "A5")
+                    else if (optype == "GA5-O1")
                     {
                         string constr = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate, APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name, APOS_OrderBooking.SubTotal, APOS_OrderPrint.Discount, APOS_OrderPrint.VAT, APOS_OrderPrint.Advance_Amt, APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction, APOS_OrderPrint.Service_ChargePer, APOS_OrderPrint.Service_ChargeAmt, APOS_OrderPrint.Order_Type, APOS_OrderPrint.Firm, APOS_OrderPrint.Location, APOS_OrderPrint.Session, APOS_OrderPrint.Amount, APOS_OrderBooking.Item_Rate, APOS_OrderBooking.NonTax_Amt, APOS_OrderBooking.Taxable_Amt,APOS_OrderBooking.Discount_Percentage, APOS_OrderBooking.VAT_Percentage, APOS_OrderBooking.VAT AS Expr1, APOS_OrderBooking.Discount AS Expr2, APOS_SaleInfo.Bill_Footer,  APOS_SaleInfo.Other_Info FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code INNER JOIN APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No where APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.Location=@Location and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm";
 
@@ -393,7 +393,7 @@ namespace POS
                         source.Dispose();
 
                     }
-                    else if (optype == "K1")
+                    else if (optype == "GT3-K1")
                     {
                         // Each pass re-runs the query and prints a single copy, so an ocopies of
                         // zero or less prints nothing.
@@ -432,7 +432,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K2")
+                    else if (optype == "GT3-K2")
                     {
                         // K2 differs from K1 only in the report file it loads.
                         for (int l = 0; l < ocopies; l++)
@@ -467,7 +467,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K3")
+                    else if (optype == "GT3-K3")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {
@@ -535,7 +535,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K4")
+                    else if (optype == "GT3-K4")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {
@@ -920,7 +920,7 @@ namespace POS
                         }
 
                     }
-                    if (optype == "A4")
+                    if (optype == "GA4-O1")
                     {
                         string constr = " SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate,APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date,APOS_OrderBooking.SubTotal,APOS_OrderPrint.Discount,APOS_OrderPrint.VAT,APOS_OrderPrint.Advance_Amt,APOS_CustOrder.Address,APOS_CustOrder.Mobile_No, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name,APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction,APOS_CustOrder.Cust_Name,APOS_CustOrder.OB_Date,APOS_CustOrder.OB_Time,APOS_CustOrder.OD_Date,APOS_CustOrder.OD_Time FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code INNER JOIN APOS_OrderPrint ON APOS_OrderBooking.Order_No = APOS_OrderPrint.Order_No INNER JOIN APOS_CustOrder ON APOS_OrderBooking.Order_No=APOS_CustOrder.Order_No where APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Location=@Location and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm";
 
@@ -951,7 +951,7 @@ namespace POS
                     }
 
 
-                    else if (optype == "A5")
+                    else if (optype == "GA5-O1")
                     {
                         string constr = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, APOS_OrderBooking.Item_Description, APOS_OrderBooking.Quantity, APOS_OrderBooking.Rate, APOS_OrderBooking.NetAmount, APOS_OrderBooking.Date, APOS_OrderBooking.POS_Code, APOS_Item_Master.UOM, APOS_SaleInfo.Company_Name, APOS_OrderBooking.SubTotal, APOS_OrderPrint.Discount, APOS_OrderPrint.VAT, APOS_OrderPrint.Advance_Amt, APOS_SaleInfo.Company_Code, APOS_OrderPrint.Delivery_Message, APOS_OrderPrint.Billing_Instruction, APOS_OrderPrint.Service_ChargePer, APOS_OrderPrint.Service_ChargeAmt, APOS_OrderPrint.Order_Type, APOS_OrderPrint.Firm, APOS_OrderPrint.Location, APOS_OrderPrint.Session, APOS_OrderPrint.Amount, APOS_OrderBooking.Item_Rate, APOS_OrderBooking.NonTax_Amt, APOS_OrderBooking.Taxable_Amt,APOS_OrderBooking.Discount_Percentage, APOS_OrderBooking.VAT_Percentage, APOS_OrderBooking.VAT AS Expr1, APOS_OrderBooking.Discount AS Expr2, APOS_SaleInfo.Bill_Footer,  APOS_SaleInfo.Other_Info FROM APOS_OrderBooking INNER JOIN APOS_Item_Master ON APOS_OrderBooking.Item_Code = APOS_Item_Master.Item_Code and APOS_OrderBooking.POS_Code=APOS_Item_Master.POS_Code INNER JOIN APOS_SaleInfo ON APOS_OrderBooking.POS_Code = APOS_SaleInfo.POS_Code INNER JOIN APOS_OrderPrint on APOS_OrderBooking.Order_No=APOS_OrderPrint.Order_No where APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Order_No=@Order_No and APOS_OrderBooking.Location=@Location and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm";
 
@@ -986,7 +986,7 @@ namespace POS
                         source.Dispose();
 
                     }
-                    else if (optype == "K1")
+                    else if (optype == "GT3-K1")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {
@@ -1016,7 +1016,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K2")
+                    else if (optype == "GT3-K2")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {
@@ -1050,7 +1050,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K3")
+                    else if (optype == "GT3-K3")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {
@@ -1107,7 +1107,7 @@ namespace POS
 
                         }
                     }
-                    else if (optype == "K4")
+                    else if (optype == "GT3-K4")
                     {
                         for (int l = 0; l < ocopies; l++)
                         {

@@ -103,6 +103,16 @@ namespace POS.Tests
             return pm;
         }
 
+        /// <summary>F1 in PAYMENTMODE opens ListofUser; double-clicking the customer's row takes it.</summary>
+        static void Customer(PAYMENTMODE pm, string code)
+        {
+            var help = Opened<ListofUser>(() => Ui.Call(pm, "PAYMENTMODE_KeyDown", pm, new KeyEventArgs(Keys.F1)));
+            var grid = Ui.Get<DataGridView>(help, "dgvHELP");
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].FormattedValue.ToString() == code);
+            grid.CurrentCell = row.Cells[0];
+            Ui.Call(help, "dataGridView1_RowHeaderMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(-1, row.Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+        }
+
         /// <summary>Two items of 5% and 18% GST (rates include tax): the lines' taxable value is rate*100/(100+GST), tax the rest, split
         /// half SGST half CGST; the bill saved from PAYMENTMODE's cash tender carries the totals, the balance, the day book receipt,
         /// and the table's order is closed so the floor shows it free.</summary>
@@ -217,11 +227,7 @@ namespace POS.Tests
                 var stt = OpenTable("D4", out _);
                 Add(stt, coffee);
                 var pm = Tender(stt);
-                var help = Opened<ListofUser>(() => Ui.Call(pm, "PAYMENTMODE_KeyDown", pm, new KeyEventArgs(Keys.F1)));
-                var grid = Ui.Get<DataGridView>(help, "dgvHELP");
-                var row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].FormattedValue.ToString() == "DC001");
-                grid.CurrentCell = row.Cells[0];
-                Ui.Call(help, "dataGridView1_RowHeaderMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(-1, row.Index, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
+                Customer(pm, "DC001");
                 Assert.Equal("Dine Guest", Text(pm, "txtCustName"));
                 Ui.Get<RadioButton>(pm, "rbtnCREDIT").Checked = true;
                 string spool = Path.Combine(Fx.RunDir, Db.Scalar("select Bill_Type from APOS_SaleInfo where POS_Code=@p", "@p", PosFixture.Pos) + ".spool.txt");
@@ -237,6 +243,176 @@ namespace POS.Tests
                 Assert.Contains("DINE COFFEE", printed);
             }
             finally { Exec("update APOS_SaleInfo set Bill_Printing='' where POS_Code=@p", "@p", PosFixture.Pos); }
+        }
+    
+        Control Button(Form f, string panel, string text)
+        {
+            var all = Ui.Get<FlowLayoutPanel>(f, panel).Controls.Cast<Control>();
+            var b = all.FirstOrDefault(x => x.Text == text);
+            Assert.True(b != null, panel + ": " + string.Join(",", all.Select(x => x.Text)) + "; messages: " + string.Join(" | ", Boxes.Texts));
+            return b;
+        }
+
+        /// <summary>Touch order: the group button lists its categories, the category its items, the item button adds the line; typing part
+        /// of a description (with suggestions on) lists the matching items and Enter on the list adds the chosen one.</summary>
+        [Fact]
+        public void ItemsAddedByTouchAndByDescriptionSuggestion()
+        {
+            var ini = new POS.Class.IniFile(Path.Combine(Fx.RunDir, "C:\\JALNOREX\\AJB.ini"));
+            ini.IniWriteValue("AJB", "STTPRODUCTKEYUP", "Y");
+            try
+            {
+                if (Db.Scalar("select GroupCode from APOS_Group_Master where GroupCode='DINE'") == null)
+                {
+                    Exec("insert into APOS_Group_Master(Firm,GroupCode) values(@f,'DINE')", "@f", PosFixture.Firm);
+                    Exec("insert into APOS_Item_Category_Master(Firm,Item_Code,Item_Color,Item_Description,Item_Group,POS_Balance) values(@f,'1','FFFFFF','DINE','DINE','N')", "@f", PosFixture.Firm);
+                }
+                var stt = OpenTable("D5", out _);
+                Ui.Call(stt, "OnGrpButtonClick", Button(stt, "flowLayoutPanel2", "DINE"), EventArgs.Empty);
+                Ui.Call(stt, "OnButtonClick", Button(stt, "flowLayoutPanel2", "DINE"), EventArgs.Empty);
+                Ui.Call(stt, "OnButtonItemClick", Button(stt, "flowLayoutPanel1", "DINE COFFEE"), EventArgs.Empty);
+                Assert.True(Text(stt, "txtNAmount") == "120.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+
+                stt.txtDescription.Text = "PANE";
+                Ui.Call(stt, "txtDescription_KeyUp", stt.txtDescription, new KeyEventArgs(Keys.E));
+                var list = Ui.Get<DataGridView>(stt, "dgvProductList");
+                Assert.Equal("DINE PANEER", list[0, 0].FormattedValue.ToString());
+                Ui.Call(stt, "dgvProductList_KeyDown", list, new KeyEventArgs(Keys.Enter));
+                Assert.True(Text(stt, "txtNAmount") == "370.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+            }
+            finally { ini.IniWriteValue("AJB", "STTPRODUCTKEYUP", "N"); }
+        }
+
+        /// <summary>The quantity override sets the line's quantity and the totals follow; F3 answered "No" (delete) removes the line.</summary>
+        [Fact]
+        public void QuantityChangeAndDeleteOfALine()
+        {
+            var stt = OpenTable("D6", out _);
+            Add(stt, coffee);
+            Add(stt, paneer);
+            var qo = Opened<QUANTITYOVERRIDE>(() => Ui.Click(stt, "btnQTYOVER_Click"));
+            Ui.Get<TextBox>(qo, "txtVALUE").Text = "3";
+            Ui.Click(qo, "btnOK_Click");
+            Assert.True(Text(stt, "txtNAmount") == "870.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+            var grid = Ui.Get<DataGridView>(stt, "dgvITEM");
+            grid.CurrentCell = grid[1, 0];
+            Boxes.Answer = DialogResult.No;
+            Ui.Call(stt, "Form1_KeyDown", stt, new KeyEventArgs(Keys.F3));
+            Boxes.Answer = DialogResult.OK;
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.True(Text(stt, "txtNAmount") == "750.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+        }
+
+        /// <summary>An item with an order-type rate opens OTITEM; its rate button puts the line at that rate.</summary>
+        [Fact]
+        public void OrderTypeRateFromOtItem()
+        {
+            var stt = OpenTable("D7", out _);
+            Exec("insert into APOS_OTRATE(OI_Type,OIT_Type,OT_Firm,OT_ICode,OT_POSCode,OT_PurCost,OT_PurGST,OT_Rate,OT_Type,OT_UOM) values('ITEM','HALF',@f,@c,@p,'0','GST18','60','DINE','NOS')",
+                "@f", PosFixture.Firm, "@c", coffee, "@p", PosFixture.Pos);
+            try
+            {
+                var ot = Opened<OTITEM>(() => Add(stt, coffee));
+                Assert.True(ot != null, "OTITEM did not open; messages: " + string.Join(" | ", Boxes.Texts));
+                var b = Ui.Get<FlowLayoutPanel>(ot, "flpOTITEM").Controls.Cast<Control>().Single();
+                Ui.Call(ot, "OnButtonItemClick", b, EventArgs.Empty);
+                Assert.True(Text(stt, "txtNAmount") == "60.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+            }
+            finally { Exec("delete from APOS_OTRATE"); }
+        }
+
+        /// <summary>With KOT Remark on, the KOT asks for a remark (HOLDKOTREMARK) and saves the order with it; the table reloads it.</summary>
+        [Fact]
+        public void KotWithRemarkIsHeldAndReloads()
+        {
+            Exec("insert into APOS_Attributes(Active,Attributes,Firm,Machine_Name) values('True','KOT Remark',@f,@m)", "@f", PosFixture.Firm, "@m", Environment.MachineName);
+            try
+            {
+                var stt = OpenTable("D8", out _);
+                Add(stt, paneer);
+                var hr = Opened<HOLDKOTREMARK>(() => Ui.Click(stt, "btnKORDER_Click"));
+                Ui.Get<TextBox>(hr, "txtHOLDKOTREMARK").Text = "NO ONION";
+                Ui.Click(hr, "btnOK_Click");
+                Assert.True(Db.Scalar("select Remark from APOS_OrderPrint where TableNo='D8' and Order_Status='P'") == "NO ONION", string.Join(" | ", Boxes.Texts));
+                Ui.Click(stt, "btnCLS_Click");
+                var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith("D8"));
+                var again = Opened<SALETABLETOUCH>(() => Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty));
+                Ui.Pump(() => false, 1);
+                Assert.Equal("250.00", Text(again, "txtNAmount"));
+            }
+            finally { Exec("delete from APOS_Attributes where Attributes='KOT Remark'"); }
+        }
+
+        /// <summary>With KOT series on, discard opens TABLEKOTDETAIL: the table's KOT is listed with its lines, reprinted, then discarded.</summary>
+        [Fact]
+        public void TableKotDetailViewReprintDiscard()
+        {
+            Exec("insert into APOS_Attributes(Active,Attributes,Firm,Machine_Name) values('True','KOT Series',@f,@m)", "@f", PosFixture.Firm, "@m", Environment.MachineName);
+            try
+            {
+                var stt = OpenTable("D9", out _);
+                Add(stt, coffee);
+                Ui.Click(stt, "btnKORDER_Click");
+                string kot = Db.Scalar("select Order_No from APOS_OrderPrint where TableNo='D9' and Order_Status='P' and OPType='STT-Kot'");
+                Assert.True(kot != null, string.Join(" | ", Boxes.Texts));
+                var kd = Opened<TABLEKOTDETAIL>(() => Ui.Click(stt, "btnDISCBILL_Click"));
+                Assert.True(kd != null, string.Join(" | ", Boxes.Texts));
+                var list = Ui.Get<ListBox>(kd, "listKOT");
+                list.SelectedIndex = 0;
+                Assert.Equal(1, Ui.Get<DataGridView>(kd, "dgvKOT").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+                foreach (string layout in new[] { "KOT", "KOTCANCEL" })
+                    File.Delete(Path.Combine(Fx.RunDir, layout + ".spool.txt"));
+                Ui.Click(kd, "btnPRINT_Click");
+                Ui.Click(kd, "btnDISCARD_Click");
+                Assert.Equal("Cancel", Db.Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o and TableNo='D9'", "@o", kot));
+                Assert.Equal(new[] { "Do you want to discard KOT ?" }, Boxes.Texts);
+                foreach (string layout in new[] { "KOT", "KOTCANCEL" })
+                    Assert.Contains("DINE COFFEE", File.ReadAllText(Path.Combine(Fx.RunDir, layout + ".spool.txt")));
+            }
+            finally { Exec("delete from APOS_Attributes where Attributes='KOT Series'"); }
+        }
+
+        /// <summary>The pro-forma invoice of a table's saved order prints its lines (PInvoice_Print on).</summary>
+        [Fact]
+        public void ProFormaBillPrintsTheOrder()
+        {
+            Exec("update APOS_SaleInfo set PInvoice_Print='True' where POS_Code=@p", "@p", PosFixture.Pos);
+            try
+            {
+                var stt = OpenTable("DA", out _);
+                Add(stt, paneer);
+                Ui.Click(stt, "btnKORDER_Click");
+                string spool = Path.Combine(Fx.RunDir, "1PIREPORT.spool.txt");
+                if (File.Exists(spool)) File.Delete(spool);
+                Ui.Click(stt, "rbtnPI_Click");
+                Assert.True(File.Exists(spool), string.Join(" | ", Boxes.Texts));
+                Assert.Contains("DINE PANEER", File.ReadAllText(spool));
+            }
+            finally { Exec("update APOS_SaleInfo set PInvoice_Print='' where POS_Code=@p", "@p", PosFixture.Pos); }
+        }
+
+        /// <summary>A table's bill reprinted from the Reprint Bill menu: the bill layout gets the bill's lines.</summary>
+        [Fact]
+        public void TableBillIsReprintedFromTheMenu()
+        {
+            // the bill layouts join the bill's customer, so the cash bill is made out to one
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "DC002", "@Title", "Mr.", "@Cust_Name", "Walk In", "@Cust_MobileNo", "9000000012",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+            var stt = OpenTable("DB", out Login login);
+            Add(stt, coffee);
+            var pm = Tender(stt);
+            Customer(pm, "DC002");
+            Ui.Click(pm, "btnTENDER_Click");
+            string billNo = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo='DB'");
+            var rp = Opened<RePrintBill>(() => Ui.Click(login, "reprintBillToolStripMenuItem_Click"));
+            Ui.Pump(() => false, 1);
+            Ui.Get<ComboBox>(rp, "cmbBill").Text = billNo;
+            var view = Opened<POS.Report.ReprintBillReport>(() => Ui.Call(rp, "OpenReport"));
+            Assert.True(view != null, string.Join(" | ", Boxes.Texts));
+            var doc = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Ui.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(view, "crystalReportViewer1").ReportSource;
+            var rows = Ui.Get<System.Collections.Generic.List<System.Data.DataTable>>(doc, "tables")[0].Rows;
+            Assert.True(rows.Count == 1, rows.Count + "; " + string.Join(" | ", Boxes.Texts));
+            Assert.Equal(coffee, rows[0]["Item_Code"].ToString());
         }
     }
 }
