@@ -1,23 +1,16 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace POS
 {
     /// <summary>
-    /// Edits the name and description an item prints with (Item_PrintName and
-    /// Item_PrintDescription of APOS_PurchaseMaster) for the item open in Item Master.
+    /// Edits the name and description an item prints with for the item open in Item Master;
+    /// Item Master's save writes them (Item_PrintName, Item_PrintDescription).
     /// </summary>
     public class ItemPrintName : Form
     {
         private ItemMaster ownerForm;
-        private SqlConnection con = new SqlConnection();
-        private DataLAccess dlac = new DataLAccess();
-        private SqlDataAdapter da;
-        private SqlCommand cmd;
-        private DataSet ds;
         private string frmnm, icode, poscode, defloc, session, firm;
         private Label lblITEM;
         private TextBox txtPRINTNAME, txtPRINTDESC;
@@ -26,8 +19,6 @@ namespace POS
         public ItemPrintName(ItemMaster ownerForm)
         {
             this.ownerForm = ownerForm;
-            dlac.CreateConnection();
-            con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
         }
 
@@ -44,56 +35,15 @@ namespace POS
 
         private void ItemPrintName_Load(object sender, EventArgs e)
         {
-            try
-            {
-                string str = "select Item_PrintName,Item_PrintDescription from APOS_PurchaseMaster where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
-                da = new SqlDataAdapter(str, con);
-                da.SelectCommand.Parameters.AddWithValue("@Item_Code", icode);
-                da.SelectCommand.Parameters.AddWithValue("@Location", defloc);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                ds = new DataSet();
-                da.Fill(ds, "APOS_PurchaseMaster");
-                if (ds.Tables["APOS_PurchaseMaster"].Rows.Count > 0)
-                {
-                    txtPRINTNAME.Text = ds.Tables["APOS_PurchaseMaster"].Rows[0]["Item_PrintName"].ToString();
-                    txtPRINTDESC.Text = ds.Tables["APOS_PurchaseMaster"].Rows[0]["Item_PrintDescription"].ToString();
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-            finally
-            {
-                con.Close();
-            }
+            txtPRINTNAME.Text = ownerForm.prdctprntnm;
+            txtPRINTDESC.Text = ownerForm.prdctprntdesc;
         }
 
         private void btnSAVE_Click(object sender, EventArgs e)
         {
-            try
-            {
-                con.Open();
-                string str = "update APOS_PurchaseMaster set Item_PrintName=@Item_PrintName,Item_PrintDescription=@Item_PrintDescription where Item_Code=@Item_Code and Location=@Location and Firm=@Firm";
-                cmd = new SqlCommand(str, con);
-                cmd.Parameters.AddWithValue("@Item_PrintName", txtPRINTNAME.Text.Trim());
-                cmd.Parameters.AddWithValue("@Item_PrintDescription", txtPRINTDESC.Text.Trim());
-                cmd.Parameters.AddWithValue("@Item_Code", icode);
-                cmd.Parameters.AddWithValue("@Location", defloc);
-                cmd.Parameters.AddWithValue("@Firm", firm);
-                int n = cmd.ExecuteNonQuery();
-                MessageBox.Show(n > 0 ? "PRINT NAME SAVED" : "SAVE THE ITEM FIRST");
-                if (n > 0)
-                    Close();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-            finally
-            {
-                con.Close();
-            }
+            ownerForm.prdctprntnm = txtPRINTNAME.Text.Trim();
+            ownerForm.prdctprntdesc = txtPRINTDESC.Text.Trim();
+            Close();
         }
 
         private void InitializeComponent()

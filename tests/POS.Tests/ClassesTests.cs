@@ -122,6 +122,21 @@ namespace POS.Tests
             Assert.Equal("CLS BRAND", Ui.Get<ComboBox>(im, "cmbBrand").Text);
         }
 
+        /// <summary>The print name typed in ItemPrintName (opened by the item master's check box) is the one the item master saves.</summary>
+        [Fact]
+        public void PrintNameIsSavedWithTheItem()
+        {
+            var login = Start();
+            var im = Ui.Show(new ItemMaster { MdiParent = login });
+            Ui.Get<TextBox>(im, "txtICode").Text = item;
+            Ui.Get<CheckBox>(im, "chkPNTNAME").Checked = true;
+            var pn = Ui.Open<ItemPrintName>();
+            Ui.Get<TextBox>(pn, "txtPRINTNAME").Text = "CLS PRINT TEA";
+            Ui.Click(pn, "btnSAVE_Click");
+            Ui.Click(im, "btnSave_Click");
+            Assert.Equal("CLS PRINT TEA", Db.Scalar("select Item_PrintName from APOS_PurchaseMaster where Item_Code=@i", "@i", item));
+        }
+
         /// <summary>Merge table's checked list: the tables checked in the drop-down are shown in the box, joined by its separator.</summary>
         [Fact]
         public void CheckedTablesAreShownInTheMergeBox()
