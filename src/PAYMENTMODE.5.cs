@@ -14,6 +14,7 @@ namespace POS
             // The billing form stays disabled until OK or X (btnCLOSE_Click) enables it again.
             Owner.Enabled = false;
             mname = Environment.MachineName;
+            string defcust = "";
             try
             {
                 da = new SqlDataAdapter("select RoundOffTax,RoundOffValue,Tax_Type,Value_Type from APOS_RoundOff", con);
@@ -26,6 +27,12 @@ namespace POS
                     taxtype = ds.Tables["APOS_RoundOff"].Rows[0]["Tax_Type"].ToString();
                     valuetype = ds.Tables["APOS_RoundOff"].Rows[0]["Value_Type"].ToString();
                 }
+                da = new SqlDataAdapter("select Cust_Code from APOS_Customer where DefCust=@DefCust", con);
+                da.SelectCommand.Parameters.AddWithValue("@DefCust", "Y");
+                ds = new DataSet();
+                da.Fill(ds, "APOS_Customer");
+                if (ds.Tables["APOS_Customer"].Rows.Count > 0)
+                    defcust = ds.Tables["APOS_Customer"].Rows[0]["Cust_Code"].ToString();
             }
             catch (Exception ex)
             {
@@ -38,6 +45,8 @@ namespace POS
             cmbORDERTYPE.Text = ordertype;
             // no customer chosen yet: the values txtLCARDNO_TextChanged gives an unknown card
             label60.Text = "0"; label62.Text = "0"; label31.Text = "SILVER"; label44.Text = ""; label47.Text = "N";
+            // the bill has no customer yet: the default customer (DefCust 'Y'), filled in by txtCustomer_TextChanged; a customer picked later replaces it
+            txtCustomer.Text = defcust;
             rbtnCASH.Checked = true;
             txtTENDER.Focus();
         }

@@ -2253,15 +2253,10 @@ CREATE PROCEDURE [dbo].[CUSTOMERDEFAULTUPDATE]
 AS
 BEGIN
 SET NOCOUNT ON
--- @DefaultCust is the combo text "code,name,...": the first part is the customer code.
-DECLARE @Code nvarchar(100)
-SET @Code = @DefaultCust
-IF CHARINDEX(',', @DefaultCust) > 0 SET @Code = LEFT(@DefaultCust, CHARINDEX(',', @DefaultCust) - 1)
-IF @Action = 'DEFAULTUPDATE'
-BEGIN
+-- @DefaultCust is the saved customer's DefCust ('Y' or 'N'): 'Y' clears the others' flag and the save then sets this one's;
+-- 'N' leaves the current default customer as it is.
+IF @Action = 'DEFAULTUPDATE' AND @DefaultCust = 'Y'
 	UPDATE APOS_Customer SET DefCust = 'N'
-	UPDATE APOS_Customer SET DefCust = 'Y' WHERE Cust_Code = @Code
-END
 END
 GO
 

@@ -245,6 +245,30 @@ namespace POS.Tests
             finally { Exec("update APOS_SaleInfo set Bill_Printing='' where POS_Code=@p", "@p", PosFixture.Pos); }
         }
     
+        /// <summary>A cash bill with no customer chosen carries the company's default customer (the walk-in CASH seeded with it), so the
+        /// bill layout, which joins the bill's customer, prints its lines.</summary>
+        [Fact]
+        public void WalkInCashBillCarriesTheDefaultCustomerAndPrints()
+        {
+            Exec("update APOS_SaleInfo set Bill_Printing='Y' where POS_Code=@p", "@p", PosFixture.Pos);
+            try
+            {
+                var stt = OpenTable("DC", out _);
+                Add(stt, paneer);
+                var pm = Tender(stt);
+                Assert.Equal("CASH", Text(pm, "txtCustName"));
+                string spool = Path.Combine(Fx.RunDir, Db.Scalar("select Bill_Type from APOS_SaleInfo where POS_Code=@p", "@p", PosFixture.Pos) + ".spool.txt");
+                if (File.Exists(spool)) File.Delete(spool);
+                Ui.Click(pm, "btnTENDER_Click");
+
+                Assert.Equal("C00001", Db.Scalar("select Cust_Code from APOS_BillPrint where BTableNo='DC'"));
+                string printed = File.ReadAllText(spool);
+                Assert.Contains("TABLE  ROWS 1", printed);
+                Assert.Contains("DINE PANEER", printed);
+            }
+            finally { Exec("update APOS_SaleInfo set Bill_Printing='' where POS_Code=@p", "@p", PosFixture.Pos); }
+        }
+    
         Control Button(Form f, string panel, string text)
         {
             var all = Ui.Get<FlowLayoutPanel>(f, panel).Controls.Cast<Control>();

@@ -112,6 +112,22 @@ namespace POS.Tests
             Assert.Equal("60.00", Row("select Credit_Amt from APOS_AR_CustSettlement where AR_ReceiptNo=@b and Cust_Code='TP001'", bill));
         }
 
+        /// <summary>A customer saved through the Customer Profile with default 'N' leaves the company's walk-in customer the default.</summary>
+        [Fact]
+        public void CustomerSavedWithDefaultNLeavesTheDefault()
+        {
+            Ui.Click(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            var cp = Ui.Open<CustomerProfile>();
+            Ui.Pump(() => false, 1);
+            Assert.Equal("N", Text(cp, "cmbDEFCUST"));
+            Ui.Get<Control>(cp, "txtCName").Text = "NOT DEFAULT";
+            Ui.Get<Control>(cp, "txtMobileNo").Text = "9000000023";
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
+            Assert.Equal("N", Db.Scalar("select DefCust from APOS_Customer where Cust_MobileNo='9000000023'"));
+            Assert.Equal("C00001", Db.Scalar("select Cust_Code from APOS_Customer where DefCust='Y'"));
+        }
+
         /// <summary>A 10% order discount through OVERALLDISCOUNT (with the Overall Discount attribute on) takes 10% off the line, its tax
         /// reckoned again; the discount box keeps to item discounts, and the bill keeps the order discount per line.</summary>
         [Fact]
