@@ -98,7 +98,7 @@ namespace POS
                     if (string.IsNullOrEmpty(cmd.Parameters["@TEXTRETURN"].Value.ToString()))
                     {
                         rbtnCUSTM.Checked = true;
-                        cmbCustCode.Text = cmd.Parameters["@GCust_Code"].Value.ToString();
+                        PassValue(cmd.Parameters["@GCust_Code"].Value.ToString());
                     }
                     else
                     {

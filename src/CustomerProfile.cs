@@ -60,8 +60,9 @@ namespace POS
         }
 
         /// <summary>
-        /// Shows the given code and, only when it matches a stored customer, checks rbtnCUSTM; an
-        /// unknown code leaves the radio buttons as they were.
+        /// Shows the given code and, only when it matches a stored customer, loads its saved fields
+        /// and checks rbtnCUSTM; an unknown code leaves the fields and radio buttons as they were.
+        /// Both picks reach it: the customer list (ListofUser) and the mobile search.
         /// </summary>
         public void PassValue(string get)
         {
@@ -76,6 +77,9 @@ namespace POS
                 da.Fill(dsCUSTINFO, "APOS_Customer");
                 if (dsCUSTINFO.Tables["APOS_Customer"].Rows.Count > 0)
                 {
+                    // The fields load before the mode is set: rbtnM shares the form with the mode
+                    // buttons, so checking it would clear rbtnCUSTM.
+                    GETCUSTDETAIL();
                     rbtnCUSTM.Checked = true;
                 }
             }
@@ -90,6 +94,100 @@ namespace POS
             finally
             {
                 con.Close();
+            }
+        }
+        /// <summary>
+        /// Fills the form with the stored customer in cmbCustCode: the columns the insert and the
+        /// modify update write, and its opening balance, so that a modify changes only what the
+        /// user edits. A date or number the customer has no value for shows as after a reset.
+        /// </summary>
+        void GETCUSTDETAIL()
+        {
+            String custdetail = "select * from APOS_Customer where Cust_Code=@Cust_Code";
+            daCUSTDETAIL = new SqlDataAdapter(custdetail, con);
+            daCUSTDETAIL.SelectCommand.Parameters.AddWithValue("@Cust_Code", cmbCustCode.Text.Trim());
+            dsCUSTDETAIL = new DataSet();
+            daCUSTDETAIL.Fill(dsCUSTDETAIL, "APOS_Customer");
+            if (dsCUSTDETAIL.Tables["APOS_Customer"].Rows.Count > 0)
+            {
+                DataRow row = dsCUSTDETAIL.Tables["APOS_Customer"].Rows[0];
+                cmbTitle.Text = row["Title"].ToString();
+                txtCName.Text = row["Cust_Name"].ToString();
+                cmbCustSource.Text = row["Cust_Source"].ToString();
+                txtAddress.Text = row["Cust_Address"].ToString();
+                cmbLocality.Text = row["Cust_Locality"].ToString();
+                cmbCity.Text = row["Cust_City"].ToString();
+                // Setting the state looks up its code, so the stored code is set after it.
+                cmbState.Text = row["Cust_State"].ToString();
+                txtSCode.Text = row["Cust_StateCode"].ToString();
+                cmbCountry.Text = row["Cust_Country"].ToString();
+                txtPincode.Text = row["Cust_PinCode"].ToString();
+                txtPhoneNo.Text = row["Cust_PhoneNo"].ToString();
+                txtMobileNo.Text = row["Cust_MobileNo"].ToString();
+                txtROUTE.Text = row["Cust_Route"].ToString();
+                txtEmailId.Text = row["Cust_EmailId"].ToString();
+                txtIdentifier.Text = row["Cust_Identifier"].ToString();
+                txtTIN.Text = row["Cust_TINNO"].ToString();
+                checkNO.Checked = true;
+                if (row["Cust_DOBTYPE"].ToString().Equals("YES"))
+                {
+                    checkYES.Checked = true;
+                }
+                dateDOB.Value = row["Cust_DOB"] != DBNull.Value ? Convert.ToDateTime(row["Cust_DOB"]) : DateTime.Today;
+                rbtnM.Checked = row["Cust_Gender"].ToString().Equals("M");
+                cmbMS.Text = row["Marital_Status"].ToString();
+                txtSpouseName.Text = row["Cust_SpouseName"].ToString();
+                dateSDOB.Value = row["Cust_SpouseDOB"] != DBNull.Value ? Convert.ToDateTime(row["Cust_SpouseDOB"]) : DateTime.Today;
+                dateMARRIAGE.Value = row["Cust_MarriageDate"] != DBNull.Value ? Convert.ToDateTime(row["Cust_MarriageDate"]) : DateTime.Today;
+                cmbCCRating.Text = row["Cust_CreditRating"].ToString();
+                dateTimePicker4.Value = row["Cust_InfoDate"] != DBNull.Value ? Convert.ToDateTime(row["Cust_InfoDate"]) : DateTime.Today;
+                dateTimePicker5.Value = row["Cust_LoyalityEffDate"] != DBNull.Value ? Convert.ToDateTime(row["Cust_LoyalityEffDate"]) : DateTime.Today;
+                txtCCredit.Text = row["Cust_Credit"].ToString();
+                cmbRCard.Text = row["Cust_RateCard"].ToString();
+                rtxtCustLike.Text = row["Cust_Like"].ToString();
+                rtxtCustDislike.Text = row["Cust_Dislike"].ToString();
+                cmbVType.Text = row["Vehical_Type"].ToString();
+                txtVNo.Text = row["Vehical_No"].ToString();
+                txtCompany.Text = row["Cust_Company"].ToString();
+                txtDesignation.Text = row["Cust_Designation"].ToString();
+                txtProfession.Text = row["Cust_Profession"].ToString();
+                txtEducation.Text = row["Cust_Education"].ToString();
+                NDTFMembers.Value = row["FamilyMember"] != DBNull.Value ? Convert.ToDecimal(row["FamilyMember"]) : 0;
+                txtLifeStyle.Text = row["LifeStyle"].ToString();
+                txtPersonality.Text = row["Personality"].ToString();
+                txtPANNO.Text = row["Cust_PANNo"].ToString();
+                txtRemarks.Text = row["Cust_Remark"].ToString();
+                rtxtComment.Text = row["Cust_Comment"].ToString();
+                cmbCategory.Text = row["Loyality_Code"].ToString();
+                txtValue.Text = row["Value"].ToString();
+                txtPoint.Text = row["Point"].ToString();
+                cmbMemType.Text = row["Member_Type"].ToString();
+                cmbGRT.Text = row["Cust_GRT"].ToString();
+                cmbCT.Text = row["Cust_CT"].ToString();
+                cmbStateType.Text = row["Cust_StateType"].ToString();
+                txtAADHARNO.Text = row["Cust_AADHAR"].ToString();
+                cmbDEFCUST.Text = row["DefCust"].ToString();
+                txtDueDays.Text = row["DueDays"] != DBNull.Value ? row["DueDays"].ToString() : "0";
+                chkSMS.Checked = row["Cust_SMS"] != DBNull.Value && Convert.ToBoolean(row["Cust_SMS"]);
+                chkPRINTMOBNO.Checked = row["Cust_PMBNo"] != DBNull.Value && Convert.ToBoolean(row["Cust_PMBNo"]);
+                if (row["Cust_Image"] != DBNull.Value)
+                {
+                    photo_aray = (byte[])row["Cust_Image"];
+                    ms = new MemoryStream(photo_aray);
+                    picCUSTIMAGE.Image = Image.FromStream(ms);
+                }
+
+                // The opening balance is kept apart, under the key SETOPNBAL writes it with.
+                String opnbal = "select OpnBalType,OpnBal from APOS_OpeningBalance where OpnType=@OpnType and OpnSCCode=@OpnSCCode and OpnSession=@OpnSession and OpnFirm=@OpnFirm";
+                da = new SqlDataAdapter(opnbal, con);
+                da.SelectCommand.Parameters.AddWithValue("@OpnType", "Customer");
+                da.SelectCommand.Parameters.AddWithValue("@OpnSCCode", cmbCustCode.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@OpnSession", session);
+                da.SelectCommand.Parameters.AddWithValue("@OpnFirm", firm);
+                dt = new DataTable();
+                da.Fill(dt);
+                cmbOpnBalType.Text = dt.Rows.Count > 0 ? dt.Rows[0]["OpnBalType"].ToString() : "";
+                txtOpnBal.Text = dt.Rows.Count > 0 ? dt.Rows[0]["OpnBal"].ToString() : "0.00";
             }
         }
         /// <summary>

@@ -101,6 +101,41 @@ namespace POS.Tests
             Assert.Equal("RAVI K", Db.Scalar("select Cust_Name from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
+        /// <summary>Issue 18: a customer picked by its code (as ListofUser hands it over) shows its saved fields, and a modify of
+        /// the mobile number alone leaves every other stored field as it was.</summary>
+        [Fact]
+        public void PickedCustomerLoadsAndAModifyKeepsItsOtherFields()
+        {
+            var cp = Open<CustomerProfile>(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            string code = Ui.Get<ComboBox>(cp, "cmbCustCode").Text;
+            Text(cp, "txtCName", "MEERA NAIR");
+            Text(cp, "txtAddress", "4 LAKE VIEW");
+            Text(cp, "txtPincode", "600020");
+            Text(cp, "txtMobileNo", "9811100002");
+            Text(cp, "txtEmailId", "meera@example.com");
+            Text(cp, "txtTIN", "33ABCDE1234F1Z5");
+            Text(cp, "txtIdentifier", "MJCARD2");
+            Text(cp, "txtDueDays", "15");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
+            Func<string> stored = () =>
+            {
+                var t = Db.Query("select * from APOS_Customer where Cust_Code=@c", "@c", code);
+                return string.Join("|", t.Columns.Cast<System.Data.DataColumn>().Where(c => c.ColumnName != "Cust_MobileNo" && c.ColumnName != "Cust_Image").Select(c => c.ColumnName + "=" + t.Rows[0][c]));
+            };
+            string before = stored();
+
+            Ui.Click(cp, "btnNew_Click");
+            cp.PassValue(code);
+            Assert.Equal(new[] { "MEERA NAIR", "4 LAKE VIEW", "600020", "9811100002", "meera@example.com", "33ABCDE1234F1Z5", "MJCARD2", "15" },
+                new[] { "txtCName", "txtAddress", "txtPincode", "txtMobileNo", "txtEmailId", "txtTIN", "txtIdentifier", "txtDueDays" }.Select(n => Ui.Get<TextBox>(cp, n).Text).ToArray());
+            Text(cp, "txtMobileNo", "9811100003");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Updated Successfully", Boxes.Texts);
+            Assert.Equal("9811100003", Db.Scalar("select Cust_MobileNo from APOS_Customer where Cust_Code=@c", "@c", code));
+            Assert.Equal(before, stored());
+        }
+
         /// <summary>An item typed in by code loads with its rate and tax, saves as an update, keeps its new picture, and is deleted with its purchase row.</summary>
         [Fact]
         public void ItemIsModifiedAndDeletedByCode()
