@@ -1,6 +1,7 @@
 using CrystalDecisions.Shared;
 using QRCoder;
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.Drawing.Imaging;
 using System.Net.NetworkInformation;
@@ -11,9 +12,38 @@ namespace POS
 {
     public partial class DiscountMaster : Form
     {
+        SqlConnection con = new SqlConnection();
+        DataLAccess dlac = new DataLAccess();
+
         public DiscountMaster()
         {
+            dlac.CreateConnection();
+            con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            this.Load += new EventHandler(this.DiscountMaster_Load);
+        }
+
+        private void DiscountMaster_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                // Firm is the text between "->" and "-@-" of the shell's title.
+                string firm = System.Text.RegularExpressions.Regex.Match(MdiParent.Text, @"->(.*?)-@-").Groups[1].Value.Trim();
+                SqlDataAdapter da = new SqlDataAdapter("select POS_Code from APOS_SaleInfo where Firm=@Firm", con);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                DataSet ds = new DataSet();
+                da.Fill(ds, "APOS_SaleInfo");
+                if (ds.Tables["APOS_SaleInfo"].Rows.Count > 0)
+                {
+                    cmbPCode.DataSource = ds.Tables["APOS_SaleInfo"];
+                    cmbPCode.DisplayMember = "POS_Code";
+                    cmbPCode.SelectedIndex = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
         #region FUNCTIONS 
         private void rbtnFixed_CheckedChanged(object sender, EventArgs e)
@@ -23,8 +53,6 @@ namespace POS
         }
         private void btnReset_Click(object sender, EventArgs e)
         {
-            // Setting SelectedIndex to 0 throws ArgumentOutOfRangeException if cmbPCode has no
-            // items.
             cmbPCode.SelectedIndex = 0;
             cmbDisc.Focus();
             cmbDisc.Text = "";

@@ -458,8 +458,15 @@ namespace POS
                             cmd.Parameters.AddWithValue("@Item_Code", cell1);
                             cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                             cmd.Parameters.AddWithValue("@Firm", firm);
+                            // The location's sale point, as APOS_LocationAssign maps them.
+                            SqlCommand pc = new SqlCommand("select POS_Code from APOS_LocationAssign where Location=@Location and Firm=@Firm", con);
+                            pc.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
+                            pc.Parameters.AddWithValue("@Firm", firm);
+                            cmd.Parameters.AddWithValue("@POS_Code", Convert.ToString(pc.ExecuteScalar()));
                             SqlDataReader rdr = cmd.ExecuteReader();
-                            bool hasRows = rdr != null && rdr.HasRows;
+                            bool hasRows = rdr != null && rdr.Read();
+                            // The rate row's quantities are kept before closing the connection closes the reader.
+                            object rqoh = hasRows ? rdr["QOH"] : null, rfqty = hasRows ? rdr["Free_Qty"] : null;
                             con.Close();
                             // The master tables change only when a TempRate row exists at the
                             // typed MRP.
@@ -485,10 +492,10 @@ namespace POS
                                     // quantity typed in the grid. Example: master QOH 50, this MRP
                                     // row 30, grid 35 gives 50 - 30 + 35 = 55. Quantities held at
                                     // other MRPs stay counted.
-                                    qoh = Convert.ToDouble(ds.Tables["APOS_PurchaseMaster"].Rows[0]["QOH"].ToString()) - Convert.ToDouble(rdr["QOH"]) + getfqoh;
+                                    qoh = Convert.ToDouble(ds.Tables["APOS_PurchaseMaster"].Rows[0]["QOH"].ToString()) - Convert.ToDouble(rqoh) + getfqoh;
                                     // Free quantity follows the same rule. Master Free_Qty 10,
                                     // this MRP row 4 and grid 6 give 10 - 4 + 6 = 12.
-                                    fqty = Convert.ToDouble(ds.Tables["APOS_PurchaseMaster"].Rows[0]["Free_Qty"].ToString()) - Convert.ToDouble(rdr["Free_Qty"]) + getfqty;
+                                    fqty = Convert.ToDouble(ds.Tables["APOS_PurchaseMaster"].Rows[0]["Free_Qty"].ToString()) - Convert.ToDouble(rfqty) + getfqty;
                                     // FQOH is always stock plus free quantity. Here it comes from
                                     // the adjusted totals, e.g. 55 + 12 = "67", sent as text.
                                     fqoh1 = (Convert.ToDouble(qoh) + Convert.ToDouble(fqty)).ToString();

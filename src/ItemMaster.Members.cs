@@ -126,7 +126,7 @@ namespace POS
                 {
                     if (row.IsNewRow || row.Cells[0].Value == null) continue;
                     poscode = row.Cells[0].Value.ToString();
-                    grate = row.Cells[1].FormattedValue.ToString() == "" ? txtRate.Text.Trim() : row.Cells[1].FormattedValue.ToString();
+                    row.Cells[1].Value = grate = txtRate.Text.Trim();
                     gtax = row.Cells[2].FormattedValue.ToString() == "" ? cmbSTCODE.Text.Trim() : row.Cells[2].FormattedValue.ToString();
                     active = Convert.ToBoolean(row.Cells[3].Value ?? false) ? "Y" : "N";
                     if (ROWEXISTS("select Item_Code from APOS_Item_Master where Item_Code=@Item_Code and POS_Code=@POS_Code and Firm=@Firm", poscode))

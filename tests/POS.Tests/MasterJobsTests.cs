@@ -101,7 +101,8 @@ namespace POS.Tests
             Assert.Equal("RAVI K", Db.Scalar("select Cust_Name from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>An item typed in by code loads with its rate and tax, saves as an update, keeps its new picture, and is deleted with its purchase row.</summary>
+        /// <summary>An item typed in by code loads with its rate and tax, saves as an update with the sale rate typed over the loaded one,
+        /// keeps its new picture, and is deleted with its purchase row.</summary>
         [Fact]
         public void ItemIsModifiedAndDeletedByCode()
         {
@@ -115,16 +116,17 @@ namespace POS.Tests
             Assert.Equal("150", Ui.Get<DataGridView>(im, "dgvPOSACTIVE")[1, 0].Value);
             Text(im, "txtDescription", "DAL TADKA");
             Text(im, "txtMRP", "160");
-            Ui.Get<DataGridView>(im, "dgvPOSACTIVE")[1, 0].Value = "160";
+            Text(im, "txtRate", "165");
             var pic = new System.Drawing.Bitmap(40, 30);
             Ui.Get<PictureBox>(im, "PRODUCTPIC").Image = pic;
             Ui.Click(im, "btnSave_Click");
             var rows = Db.Query("select Description,MRP,Rate,Tax from APOS_Item_Master where Item_Code=@c", "@c", code).Rows;
             Assert.Equal(1, rows.Count);
-            Assert.Equal(new[] { "DAL TADKA", "160", "160", "GST5" }, rows[0].ItemArray.Select(v => v.ToString()).ToArray());
+            Assert.Equal(new[] { "DAL TADKA", "160", "165", "GST5" }, rows[0].ItemArray.Select(v => v.ToString()).ToArray());
 
             Text(im, "txtICode", code);
             Ui.Pump(() => false, 1);
+            Assert.Equal("165", Ui.Get<DataGridView>(im, "dgvPOSACTIVE")[1, 0].Value);
             Assert.Equal(pic.Size, Ui.Get<PictureBox>(im, "PRODUCTPIC").Image.Size);
             Ui.Click(im, "btnDel_Click");
             Assert.Contains("ITEM DELETED SUCCESSFULLY", Boxes.Texts);
@@ -199,6 +201,25 @@ namespace POS.Tests
             Assert.Equal("130|125", Db.Scalar("select MRP+'|'+Rate from APOS_Item_Master where Item_Code=@c", "@c", code));
             Assert.Equal("130", Db.Scalar("select MRP from APOS_PurchaseMaster where Item_Code=@c", "@c", code));
             Assert.Equal("100|100", Db.Scalar("select MRP+'|'+Rate from APOS_Item_Master where Item_Code=@c", "@c", other));
+        }
+
+        /// <summary>With "Same MRP" off, the bulk edit finds each ticked row's rate row at its MRP for the location's sale point
+        /// and saves the new rates there and in the item master.</summary>
+        [Fact]
+        public void BulkEditWithoutSameMrpSavesTheTickedRows()
+        {
+            var login = SignIn();
+            var rates = new System.Collections.Generic.Dictionary<string, string> { { Item(login, "VEG PULAO", "140"), "145" }, { Item(login, "CURD RICE", "90"), "95" } };
+            foreach (var kv in rates)
+                Exec("insert into APOS_TempRate(Item_Code,MRP,Rate_F,QOH,Free_Qty,POS_Code,Location,Firm) select Item_Code,MRP,Rate,'0','0',POS_Code,Location,Firm from APOS_Item_Master where Item_Code=@c", "@c", kv.Key);
+            Boxes.Texts.Clear();
+            var eb = Open<EditBulkProduct>(login, "editBulkProductToolStripMenuItem_Click");
+            foreach (DataGridViewRow row in Ui.Get<DataGridView>(eb, "dgvSETOPNBAL").Rows)
+                if (rates.ContainsKey(row.Cells[1].Value.ToString())) { row.Cells[0].Value = true; row.Cells[8].Value = rates[row.Cells[1].Value.ToString()]; }
+            Ui.Click(eb, "btnOk_Click");
+            Assert.Empty(Boxes.Texts);
+            foreach (var kv in rates)
+                Assert.Equal(kv.Value + "|" + kv.Value, Db.Scalar("select i.Rate+'|'+t.Rate_F from APOS_Item_Master i join APOS_TempRate t on t.Item_Code=i.Item_Code where i.Item_Code=@c", "@c", kv.Key));
         }
 
         /// <summary>The row picked in ListofUser lands in its owner: a customer code (Enter) puts CustomerProfile into modify mode,
