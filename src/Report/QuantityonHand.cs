@@ -9,14 +9,14 @@ namespace POS
     /// <summary>Opens the quantity on hand by code, brand or supplier (QOHCodeForm), category (QOHCatForm) or group (QOHGrpForm).</summary>
     public class QuantityonHand : ReportLauncher
     {
-        ComboBox cmbPOS, cmbReport, cmbPaper;
+        ComboBox cmbLoc, cmbReport, cmbPaper;
         public ComboBox cmbfrmcode, cmbtocode;
         DateTimePicker dateON;
 
         public QuantityonHand()
         {
             Text = "QUANTITY ON HAND";
-            cmbPOS = POSList();
+            cmbLoc = LocationList();
             cmbReport = Choice("Report On", "Item Code", "Item Brand", "Item Supplier", "Item Category", "Item Group");
             cmbfrmcode = Field2("From");
             cmbtocode = Field2("To");
@@ -44,19 +44,19 @@ namespace POS
             if (cmbReport.Text == "Item Category")
             {
                 QOHCatForm f = new QOHCatForm();
-                f.FIDATA(cmbPOS.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
+                f.FIDATA(cmbLoc.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
                 f.Show();
             }
             else if (cmbReport.Text == "Item Group")
             {
                 QOHGrpForm f = new QOHGrpForm();
-                f.FIDATA(cmbPOS.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
+                f.FIDATA(cmbLoc.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
                 f.Show();
             }
             else
             {
                 QOHCodeForm f = new QOHCodeForm();
-                f.FIDATA(cmbPOS.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
+                f.FIDATA(cmbLoc.Text.Trim(), cmbfrmcode.Text.Trim(), cmbtocode.Text.Trim(), session, firm, dateON.Text, cmbReport.Text, cmbPaper);
                 f.Show();
             }
         }

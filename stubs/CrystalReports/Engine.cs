@@ -1,6 +1,7 @@
 // Stands for CrystalDecisions.CrystalReports.Engine (Crystal Reports runtime): a plain renderer.
 // It reads no .rpt layout; it keeps what the program hands it (report name, data tables, parameter
-// values, printer, copies) and writes that as plain text when the report is printed or exported.
+// values, printer, copies) and writes that as plain text when the report is printed or exported;
+// the viewer shows the same text.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -25,7 +26,12 @@ namespace CrystalDecisions.CrystalReports.Engine
         public DataDefinition DataDefinition { get; } = new DataDefinition();
         public Subreports Subreports { get; }
 
-        public ReportDocument() { Subreports = new Subreports(subreports); }
+        public ReportDocument() { Subreports = new Subreports(subreports, OnChanged); }
+
+        /// <summary>Raised when what ReportText shows changes (also by a subreport), so the viewer shows it anew.</summary>
+        internal event EventHandler Changed;
+
+        private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
 
         internal ReportDocument(string name) : this() { fileName = name; }
 
@@ -42,14 +48,15 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public string FileName { get { return fileName; } }
 
-        public virtual void Load(string filename) { fileName = filename; }
+        public virtual void Load(string filename) { fileName = filename; OnChanged(); }
 
-        public void SetDataSource(DataTable table) { tables.Clear(); tables.Add(table); }
+        public void SetDataSource(DataTable table) { tables.Clear(); tables.Add(table); OnChanged(); }
 
         public void SetParameterValue(string name, object value)
         {
             parameters.RemoveAll(p => string.Equals(p.Key, name, StringComparison.OrdinalIgnoreCase));
             parameters.Add(new KeyValuePair<string, object>(name, value));
+            OnChanged();
         }
 
         /// <summary>Sets a parameter of the subreport with that name.</summary>
@@ -94,6 +101,14 @@ namespace CrystalDecisions.CrystalReports.Engine
                 WriteText(sb);
             }
             File.WriteAllText(fileName, sb.ToString());
+        }
+
+        /// <summary>What the viewer shows: the text of WriteText, which a print spools.</summary>
+        internal string ReportText()
+        {
+            var sb = new StringBuilder();
+            WriteText(sb);
+            return sb.ToString();
         }
 
         /// <summary>What a print shows: report, parameters, then every table's columns and rows.</summary>
@@ -146,14 +161,24 @@ namespace CrystalDecisions.CrystalReports.Engine
     public class Subreports
     {
         private readonly List<ReportDocument> list;
-        internal Subreports(List<ReportDocument> list) { this.list = list; }
+        private readonly Action changed;
+        internal Subreports(List<ReportDocument> list, Action changed) { this.list = list; this.changed = changed; }
+
+        /// <summary>A subreport's changes are its report's changes.</summary>
+        private ReportDocument Add(ReportDocument r)
+        {
+            r.Changed += (s, e) => changed();
+            list.Add(r);
+            changed();
+            return r;
+        }
 
         /// <summary>The layout is not read, so a subreport comes into being when the program first uses it.</summary>
         public ReportDocument this[int index]
         {
             get
             {
-                while (list.Count <= index) list.Add(new ReportDocument());
+                while (list.Count <= index) Add(new ReportDocument());
                 return list[index];
             }
         }
@@ -163,7 +188,7 @@ namespace CrystalDecisions.CrystalReports.Engine
             get
             {
                 var r = list.Find(d => string.Equals(d.FileName, name, StringComparison.OrdinalIgnoreCase));
-                if (r == null) list.Add(r = new ReportDocument(name));
+                if (r == null) r = Add(new ReportDocument(name));
                 return r;
             }
         }

@@ -1,5 +1,7 @@
 // Stands for CrystalDecisions.Windows.Forms (Crystal Reports runtime): the viewer is a plain
-// control that shows only the name of the report it holds.
+// control that shows, read-only, the text a print of the report it holds spools (report name,
+// parameters, each table's columns and rows, subreports), kept up as the program fills the report.
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -16,6 +18,9 @@ namespace CrystalDecisions.Windows.Forms
     public class CrystalReportViewer : UserControl
     {
         private object reportSource;
+        private readonly TextBox box = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, Font = new Font(FontFamily.GenericMonospace, 9F) };
+
+        public CrystalReportViewer() { Controls.Add(box); }
 
         public int ActiveViewIndex { get; set; }
         public bool ShowCloseButton { get; set; }
@@ -28,17 +33,20 @@ namespace CrystalDecisions.Windows.Forms
             get { return reportSource; }
             set
             {
+                var old = reportSource as ReportDocument;
+                if (old != null) old.Changed -= ShowReport;
                 reportSource = value;
                 var doc = value as ReportDocument;
-                Text = doc != null ? doc.Name : System.Convert.ToString(value);
-                Invalidate();
+                if (doc != null) doc.Changed += ShowReport;
+                ShowReport(this, EventArgs.Empty);
             }
         }
 
-        protected override void OnPaint(PaintEventArgs e)
+        /// <summary>The program may set parameters after handing the report over, so the text follows each change.</summary>
+        private void ShowReport(object sender, EventArgs e)
         {
-            base.OnPaint(e);
-            TextRenderer.DrawText(e.Graphics, Text, Font, new Point(8, 8), ForeColor);
+            var doc = reportSource as ReportDocument;
+            Text = box.Text = doc != null ? doc.ReportText() : System.Convert.ToString(reportSource);
         }
     }
 }

@@ -117,5 +117,21 @@ namespace POS.Tests
             Assert.Equal(Fx.Session, Ui.Get<string>(report, "session"));
             Assert.Equal(2, Rows(PrintViewer(report)).Length);
         }
+
+        /// <summary>Quantity On Hand's launcher hands QOHCodeForm the location it takes, so the location's items are listed.</summary>
+        [Fact]
+        public void QuantityOnHandLauncherListsTheLocationsItems()
+        {
+            Db.Query("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Purchase_Cost,Location,Firm) values('00001','QOH RICE','KG','10','7','0','50','40',@l,@f)", "@l", PosFixture.Location, "@f", PosFixture.Firm);
+            var owner = new Form { Text = Caption(D(Day)) };
+            owner.Show();
+            Ui.Call(Ui.Show(new QuantityonHand(), owner), "OpenReport");
+            var report = Ui.Open<QOHCodeForm>();
+            Assert.NotNull(report);
+            Ui.Pump(() => false, 1);
+            string[] rows = Rows(PrintViewer(report));
+            Assert.Single(rows);
+            Assert.Contains("QOH RICE", rows[0]);
+        }
     }
 }
