@@ -47,6 +47,7 @@ namespace CrystalDecisions.Windows.Forms
         {
             var doc = reportSource as ReportDocument;
             Text = box.Text = doc != null ? doc.ReportText() : System.Convert.ToString(reportSource);
+            box.Select(0, 0);
         }
     }
 }
