@@ -303,6 +303,8 @@ namespace POS
                     sr.Close();
 
                     string connString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + pathString + @"\" + FileName + "_" + Stime + ";" + "Extended Properties=\"Excel 12.0 Xml;HDR=YES;\"";
+                    // Mono has no OleDb: its OleDbConnection throws from the constructor and again from the finalizer, which ends the process.
+                    if (Type.GetType("Mono.Runtime") != null) throw new NotSupportedException("OleDb is not implemented.");
                     OleDbConnection conn = new OleDbConnection();
                     OleDbCommand cmd1 = new OleDbCommand();
                     conn.ConnectionString = connString;

@@ -172,6 +172,7 @@ namespace POS
                 searchcustid = ds.Tables[0].Rows.Count > 0 ? ds.Tables[0].Rows[0]["Active"].ToString() : "False";
                 cmbOType.SelectedIndex = 0;
                 oetype = cmbOType.Text.Trim();
+                cmbOOperation.Enabled = true;
                 cmbOOperation_TextChanged(cmbOOperation, EventArgs.Empty);
                 msmode = "N";
                 btransfer = "N";

@@ -50,6 +50,14 @@ namespace POS.Tests
             Ui.Click(ob, "button5_Click");
         }
 
+        /// <summary>Picks an operation in the Operation box, as a user does from its list.</summary>
+        static void Operation(OrderBooking ob, string op)
+        {
+            var box = Ui.Get<ComboBox>(ob, "cmbOOperation");
+            Assert.True(box.Enabled, "the Operation box is disabled");
+            box.SelectedIndex = box.FindStringExact(op);
+        }
+
         static void Exec(string sql)
         {
             var dlac = new DataLAccess();
@@ -127,7 +135,8 @@ namespace POS.Tests
             finally { Exec("delete from APOS_RoundOff"); }
         }
 
-        /// <summary>A pending order picked under M-Modify and voided (F10, F9) is cancelled in its lines and its footer.</summary>
+        /// <summary>A pending order picked under M-Modify, then C-Cancel chosen in the Operation box and saved (F9), is
+        /// cancelled in its lines and its footer.</summary>
         [Fact]
         public void PendingOrderIsCancelled()
         {
@@ -142,11 +151,11 @@ namespace POS.Tests
             Ui.Click(ob, "btnSaveOrder_Click");
             Assert.Equal("P", Db.Scalar("select Order_Status from APOS_OrderPrint where Order_No=@o", "@o", order));
 
-            Ui.Get<ComboBox>(ob, "cmbOOperation").Text = "M-Modify";
+            Operation(ob, "M-Modify");
             var orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
             orders.SelectedIndex = orders.FindStringExact(order);
             Assert.Equal(order, Ui.Get<TextBox>(ob, "txtOrderNo").Text);
-            Ui.Click(ob, "btnCANCELORDER_Click");
+            Operation(ob, "C-Cancel");
             Ui.Click(ob, "btnSaveOrder_Click");
             Assert.Contains("Order Cancelled Successfully", Boxes.Texts);
             Assert.Equal("C", Db.Scalar("select Order_Status from APOS_OrderBooking where Order_No=@o", "@o", order));
@@ -170,7 +179,7 @@ namespace POS.Tests
             Text(ob, "txtAdvanceAmt", "20");
             Ui.Click(ob, "btnSaveOrder_Click");
 
-            Ui.Get<ComboBox>(ob, "cmbOOperation").Text = "M-Modify";
+            Operation(ob, "M-Modify");
             var orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
             orders.SelectedIndex = orders.FindStringExact(order);
             Assert.Equal(1, Ui.Get<DataGridView>(ob, "dgvORDER").Rows.Count);
