@@ -163,26 +163,19 @@ namespace POS.Tests
             Assert.Empty(Boxes.Texts);
         }
 
-        /// <summary>GST Output's CSV with type ALL writes the section files into the folder PATHGSTR1 names in the shipped
-        /// AJB.ini; the workbook merge of the folder's CSVs (under Mono the files land beside the literal folder, so one is
-        /// put in it) takes its error path, logs it, and leaves the program running once the finalizers have run.</summary>
+        /// <summary>GST Output's CSV with type ALL writes its section files, each with its header row, into the folder
+        /// PATHGSTR1 names in the shipped AJB.ini.</summary>
         [Fact]
         public void GstCsvExportWritesItsFiles()
         {
             var login = SignIn();
             Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
             var f = Ui.Open<GSTOUTPUTREPORT>();
-            string dir = "C:\\JALNOREX\\GSTR1\\";
-            Directory.CreateDirectory(dir);
-            File.WriteAllLines(Path.Combine(dir, "B2CS.csv"), new[] { "Type,Rate", "OE,5" });
             Ui.Get<ComboBox>(f, "cmbRPTTYPE").Text = "ALL";
             Ui.Click(f, "btnGNEXCEL_Click");
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             Assert.Equal("GSTR1 EXPORTED SUCCESSFULLY", string.Join("|", Boxes.Texts));
-            Assert.StartsWith("Type,Place of Supply,", File.ReadAllText(dir + "B2CS.csv"));
-            Assert.StartsWith("Type,HSN Code,", File.ReadAllText(dir + "HSNALLTYPE.csv"));
-            Assert.Contains(Directory.GetFiles("."), n => Path.GetFileName(n).StartsWith(dir + "\\Log\\\\ErrorLog_"));
+            Assert.StartsWith("Type,Place of Supply,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
+            Assert.StartsWith("Type,HSN Code,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\HSNALLTYPE.csv"));
         }
     }
 }
