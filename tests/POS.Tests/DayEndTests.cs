@@ -162,5 +162,20 @@ namespace POS.Tests
             Assert.False(File.Exists("gstr1/B2B_Cleaned.csv"));
             Assert.Empty(Boxes.Texts);
         }
+
+        /// <summary>GST Output's CSV with type ALL writes its section files, each with its header row, into the folder
+        /// PATHGSTR1 names in the shipped AJB.ini.</summary>
+        [Fact]
+        public void GstCsvExportWritesItsFiles()
+        {
+            var login = SignIn();
+            Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
+            var f = Ui.Open<GSTOUTPUTREPORT>();
+            Ui.Get<ComboBox>(f, "cmbRPTTYPE").Text = "ALL";
+            Ui.Click(f, "btnGNEXCEL_Click");
+            Assert.Equal("GSTR1 EXPORTED SUCCESSFULLY", string.Join("|", Boxes.Texts));
+            Assert.StartsWith("Type,Place of Supply,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
+            Assert.StartsWith("Type,HSN Code,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\HSNALLTYPE.csv"));
+        }
     }
 }
