@@ -192,8 +192,10 @@ namespace POS.Tests
         public virtual void Dispose()
         {
             Boxes.Dispose();
+            Ui.KeepFonts();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             Application.DoEvents();
+            Ui.FreeFonts();
         }
     }
 
@@ -208,6 +210,7 @@ namespace POS.Tests
         {
             timer.Tick += (s, e) =>
             {
+                Ui.KeepFonts();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                     if (f.GetType().Name == "MessageBoxForm")
                     {
@@ -254,6 +257,7 @@ namespace POS.Tests
             {
                 MethodInfo m = t.GetMethods(All | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
                 if (m == null) continue;
+                KeepFonts();
                 try { return m.Invoke(o, args); }
                 catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
             }
@@ -266,11 +270,37 @@ namespace POS.Tests
             Call(form, handler, form, EventArgs.Empty);
         }
 
+        static readonly FieldInfo FontField = typeof(Control).GetField("font", BindingFlags.NonPublic | BindingFlags.Instance);
+        static readonly HashSet<System.Drawing.Font> Fonts = new HashSet<System.Drawing.Font>();
+
+        /// <summary>Holds the fonts of the open forms' controls until the test ends, when FreeFonts frees them on this
+        /// thread. Under Mono, libgdiplus corrupts its heap when the finalizer thread frees a Font; the crash handler
+        /// then hangs, and the test host stays idle for good.</summary>
+        public static void KeepFonts()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) KeepFonts(f);
+        }
+
+        static void KeepFonts(Control c)
+        {
+            var fonts = new List<System.Drawing.Font> { FontField?.GetValue(c) as System.Drawing.Font };
+            if (c is DataGridView g) fonts.AddRange(new[] { g.DefaultCellStyle, g.ColumnHeadersDefaultCellStyle, g.RowHeadersDefaultCellStyle, g.RowsDefaultCellStyle, g.AlternatingRowsDefaultCellStyle }.Select(x => x.Font));
+            Fonts.UnionWith(fonts.Where(f => f != null && f != Control.DefaultFont && !f.IsSystemFont));
+            foreach (Control k in c.Controls) KeepFonts(k);
+        }
+
+        public static void FreeFonts()
+        {
+            foreach (var f in Fonts) f.Dispose();
+            Fonts.Clear();
+        }
+
         public static bool Pump(Func<bool> until, int seconds = 30)
         {
             for (var end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(10))
             {
                 Application.DoEvents();
+                KeepFonts();
                 if (until()) return true;
             }
             return false;
