@@ -271,11 +271,11 @@ namespace POS.Tests
         }
 
         static readonly FieldInfo FontField = typeof(Control).GetField("font", BindingFlags.NonPublic | BindingFlags.Instance);
-        static readonly HashSet<System.Drawing.Font> Fonts = new HashSet<System.Drawing.Font>();
+        static readonly HashSet<Control> Seen = new HashSet<Control>();
 
-        /// <summary>Holds the fonts of the open forms' controls until the test ends, when FreeFonts frees them on this
-        /// thread. Under Mono, libgdiplus corrupts its heap when the finalizer thread frees a Font; the crash handler
-        /// then hangs, and the test host stays idle for good.</summary>
+        /// <summary>Holds the open forms' controls, and so their fonts, until the test ends, when FreeFonts frees the fonts
+        /// on this thread. Under Mono, libgdiplus corrupts its heap when the finalizer thread frees a Font; the crash
+        /// handler then hangs, and the test host stays idle for good.</summary>
         public static void KeepFonts()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) KeepFonts(f);
@@ -283,16 +283,19 @@ namespace POS.Tests
 
         static void KeepFonts(Control c)
         {
-            var fonts = new List<System.Drawing.Font> { FontField?.GetValue(c) as System.Drawing.Font };
-            if (c is DataGridView g) fonts.AddRange(new[] { g.DefaultCellStyle, g.ColumnHeadersDefaultCellStyle, g.RowHeadersDefaultCellStyle, g.RowsDefaultCellStyle, g.AlternatingRowsDefaultCellStyle }.Select(x => x.Font));
-            Fonts.UnionWith(fonts.Where(f => f != null && f != Control.DefaultFont && !f.IsSystemFont));
+            Seen.Add(c);
             foreach (Control k in c.Controls) KeepFonts(k);
         }
 
         public static void FreeFonts()
         {
-            foreach (var f in Fonts) f.Dispose();
-            Fonts.Clear();
+            foreach (Control c in Seen)
+            {
+                var fonts = new List<System.Drawing.Font> { FontField?.GetValue(c) as System.Drawing.Font };
+                if (c is DataGridView g) fonts.AddRange(new[] { g.DefaultCellStyle, g.ColumnHeadersDefaultCellStyle, g.RowHeadersDefaultCellStyle, g.RowsDefaultCellStyle, g.AlternatingRowsDefaultCellStyle }.Select(x => x.Font));
+                foreach (var f in fonts.Where(f => f != null && f != Control.DefaultFont && !f.IsSystemFont)) f.Dispose();
+            }
+            Seen.Clear();
         }
 
         public static bool Pump(Func<bool> until, int seconds = 30)
