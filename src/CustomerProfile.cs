@@ -77,8 +77,6 @@ namespace POS
                 da.Fill(dsCUSTINFO, "APOS_Customer");
                 if (dsCUSTINFO.Tables["APOS_Customer"].Rows.Count > 0)
                 {
-                    // The fields load before the mode is set: rbtnM shares the form with the mode
-                    // buttons, so checking it would clear rbtnCUSTM.
                     GETCUSTDETAIL();
                     rbtnCUSTM.Checked = true;
                 }
@@ -135,6 +133,7 @@ namespace POS
                 }
                 dateDOB.Value = row["Cust_DOB"] != DBNull.Value ? Convert.ToDateTime(row["Cust_DOB"]) : DateTime.Today;
                 rbtnM.Checked = row["Cust_Gender"].ToString().Equals("M");
+                rbtnF.Checked = !rbtnM.Checked;
                 cmbMS.Text = row["Marital_Status"].ToString();
                 txtSpouseName.Text = row["Cust_SpouseName"].ToString();
                 dateSDOB.Value = row["Cust_SpouseDOB"] != DBNull.Value ? Convert.ToDateTime(row["Cust_SpouseDOB"]) : DateTime.Today;

@@ -136,6 +136,45 @@ namespace POS.Tests
             Assert.Equal(before, stored());
         }
 
+        /// <summary>Issue 25: Male chosen in New mode keeps the mode, so the customer is stored 'M'; picked again it shows Male in
+        /// Modify mode, and a modify keeps 'M'.</summary>
+        [Fact]
+        public void MaleCustomerSavedPickedAndModifiedStaysMale()
+        {
+            var cp = Open<CustomerProfile>(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            string code = Ui.Get<ComboBox>(cp, "cmbCustCode").Text;
+            Text(cp, "txtCName", "ARUN DAS");
+            Ui.Get<RadioButton>(cp, "rbtnM").Checked = true;
+            Assert.True(Ui.Get<RadioButton>(cp, "rbtnCUSTN").Checked);
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Equal("M", Db.Scalar("select Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
+
+            Ui.Click(cp, "btnNew_Click");
+            cp.PassValue(code);
+            Assert.True(Ui.Get<RadioButton>(cp, "rbtnM").Checked && Ui.Get<RadioButton>(cp, "rbtnCUSTM").Checked);
+            Text(cp, "txtCName", "ARUN K DAS");
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
+        }
+
+        /// <summary>Issue 25: a picked customer's bill is listed in Visit Detail, and picked in Bill History it shows its lines and
+        /// its paid amount.</summary>
+        [Fact]
+        public void PickedCustomersBillShowsItsLinesInBillHistory()
+        {
+            Bills.Save(Fx, "B25", DateTime.Today, "T25", "TEA", 2, 21, 5);
+            var cp = Open<CustomerProfile>(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            cp.PassValue("C90001");
+            var tabs = Ui.Get<TabControl>(cp, "tabControl1");
+            tabs.SelectedIndex = 2;
+            Assert.Equal("B25", Ui.Get<DataGridView>(cp, "dataGridView4").Rows[0].Cells["Bill_No"].Value.ToString());
+            tabs.SelectedIndex = 3;
+            Ui.Get<ListBox>(cp, "listBill").SelectedValue = "B25";
+            var line = Ui.Get<DataGridView>(cp, "dataGridView1").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString());
+            Assert.Equal("TEA TEA 21.00 2.00 42.00", string.Join(" ", line));
+            Assert.Equal("42.00", Ui.Get<Label>(cp, "label45").Text);
+        }
+
         /// <summary>An item typed in by code loads with its rate and tax, saves as an update with the sale rate typed over the loaded one,
         /// keeps its new picture, and is deleted with its purchase row.</summary>
         [Fact]
