@@ -135,7 +135,7 @@ namespace POS
                 INSERTROW("APOS_Series_Master", "OrderBill,POS_Code,Session,Firm,Prefix,Current_No,Manual,Reset_Daily,Create_Date", ser[0], pos, session, firm, ser[1], "1", "N", "N", today);
             }
             // the walk-in customer, the default (DefCust 'Y') of a bill with no customer chosen, under the customer series' first code
-            INSERTROW("APOS_Customer", "Cust_Code,Cust_Source,Cust_Name,POS_Code,Member_Type,Value,Point,Previous_Value,DefCust,DueDays,Cust_Status", "C00001", "D - Direct", "CASH", pos, "SILVER", "0.00", "0.00", "0.00", "Y", "0", "Active");
+            INSERTROW("APOS_Customer", "Cust_Code,Cust_Source,Cust_Name,Cust_TINNO,POS_Code,Member_Type,Value,Point,Previous_Value,DefCust,DueDays,Cust_Status", "C00001", "D - Direct", "CASH", "", pos, "SILVER", "0.00", "0.00", "0.00", "Y", "0", "Active");
             foreach (string[] tt in new string[][] { new string[] { "Customer Code", "C", "00002" }, new string[] { "Item Code", "", "00001" }, new string[] { "KOT", "K", "1" },
                 new string[] { "Voucher", "V", "1" }, new string[] { "Receipt", "R", "1" }, new string[] { "Demand Order", "DM", "1" }, new string[] { "DM Reference", "DR", "1" } })
             {

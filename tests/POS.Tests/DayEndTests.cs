@@ -177,5 +177,24 @@ namespace POS.Tests
             Assert.StartsWith("Type,Place of Supply,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
             Assert.StartsWith("Type,HSN Code,", File.ReadAllText("C:\\JALNOREX\\GSTR1\\HSNALLTYPE.csv"));
         }
+
+        /// <summary>A walk-in bill (no customer chosen, so it carries the CASH customer C00001 that CreateCompany writes, with
+        /// Sett_Type "Bill" as SALETABLETOUCH.2.cs passes) is a B2CS row of GST Output's CSV.</summary>
+        [Fact]
+        public void WalkInBillIsInTheB2csExport()
+        {
+            Bills.Proc("BILLRECORD", "@Action", "STBILLINSERT", "@S_No", "1", "@Bill_No", "B961", "@Item_Code", "961", "@Quantity", "1", "@VAT_Percentage", "5",
+                "@VAT", "4.76", "@Taxable_Amt", "95.24", "@NonTax_Amt", "0", "@Tax_Code", "GST5", "@POS_Code", PosFixture.Pos, "@Sett_Type", "Bill", "@Date", DateTime.Today,
+                "@Bill_Status", "Paid", "@Type", "I", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm, "@ITYPE", "Y");
+            Bills.Proc("BILLPRINTRECORD", "@Action", "STTBILLPRINTINSERT", "@POS_Code", PosFixture.Pos, "@Amount", "100.00", "@Bill_No", "B961", "@Date", DateTime.Today,
+                "@Bill_Status", "Paid", "@Sett_Type", "Bill", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm);
+            var login = SignIn();
+            Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
+            var f = Ui.Open<GSTOUTPUTREPORT>();
+            Ui.Get<ComboBox>(f, "cmbRPTTYPE").Text = "B2CS";
+            Ui.Click(f, "btnGNEXCEL_Click");
+            Assert.Equal("B2CS REPORT FOR GSTR1 EXPORT SUCCESSFULLY", string.Join("|", Boxes.Texts));
+            Assert.Contains("\"5\",\"95.24\",\"0\",\"4.76\",\"GST5\"", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
+        }
     }
 }
