@@ -700,8 +700,7 @@ namespace POS
                         con.Close();
 
                         // recordsone1 is always true inside this branch, so this block never runs,
-                        // and neither does the else branch further down that writes scash and
-                        // scash1 to the labels.
+                        // and neither does the else branch further down.
                         if (!recordsone1)
                         {
                             label6.Text = "";
@@ -737,10 +736,11 @@ namespace POS
                             string seacheque = dtBT.Rows[0]["TotalCheque"].ToString(), seatransfer = dtBT.Rows[0]["TotalTransferAmt"].ToString();
                             // Cash, card, cheque and transfer are added into one paid figure,
                             // while customer credit is kept apart in scash1. For example, 100 + 50
-                            // + 0 + 25 gives 175. Both are only computed here; nothing in this
-                            // method displays them.
+                            // + 0 + 25 gives 175. Paid (label6) and Credit Sale (label44) show them.
                             scash = Convert.ToDouble(seacash) + Convert.ToDouble(seacredit) + Convert.ToDouble(seacheque) + Convert.ToDouble(seatransfer);
                             scash1 = (Convert.ToDouble(seaChequeCredit));
+                            label6.Text = scash.ToString("0.00");
+                            label44.Text = scash1.ToString("0.00");
 
                             string sql = "select top(1) Date from APOS_BillPrint where Cust_Code=@Cust_Code and Bill_Status<>'Cancelled' and Session=@Session and Firm=@Firm order by Date desc";
                             da = new SqlDataAdapter(sql, con);

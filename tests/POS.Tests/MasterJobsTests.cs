@@ -157,7 +157,7 @@ namespace POS.Tests
             Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>Issue 25: a picked customer's bill is listed in Visit Detail, and picked in Bill History it shows its lines and
+        /// <summary>Issues 25, 29: a picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
         /// its paid amount.</summary>
         [Fact]
         public void PickedCustomersBillShowsItsLinesInBillHistory()
@@ -169,6 +169,7 @@ namespace POS.Tests
             tabs.SelectedIndex = 2;
             Assert.Equal("B25", Ui.Get<DataGridView>(cp, "dataGridView4").Rows[0].Cells["Bill_No"].Value.ToString());
             tabs.SelectedIndex = 3;
+            Assert.Equal(new[] { "42.00", "0.00" }, new[] { Ui.Get<Label>(cp, "label6").Text, Ui.Get<Label>(cp, "label44").Text });
             Ui.Get<ListBox>(cp, "listBill").SelectedValue = "B25";
             var line = Ui.Get<DataGridView>(cp, "dataGridView1").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString());
             Assert.Equal("TEA TEA 21.00 2.00 42.00", string.Join(" ", line));
