@@ -749,10 +749,10 @@ namespace POS
                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                             dslbdr = new DataSet();
                             da.Fill(dslbdr, "APOS_BillPrint");
-                            // Rows[0] throws when the customer has no uncancelled bill in this
-                            // session. The latest date is read into the sql variable and is not
-                            // displayed anywhere here.
-                            sql = dslbdr.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
+                            // The latest date, read only when the customer has an uncancelled bill
+                            // in this session, goes into the sql variable and is not displayed anywhere here.
+                            if (dslbdr.Tables["APOS_BillPrint"].Rows.Count > 0)
+                                sql = dslbdr.Tables["APOS_BillPrint"].Rows[0]["Date"].ToString();
                         }
                         else
                         {
@@ -790,6 +790,7 @@ namespace POS
                     else
                     {
                         listBill.DataSource = null;
+                        dataGridView1.DataSource = null;
                     }
 
                 }

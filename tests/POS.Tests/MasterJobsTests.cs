@@ -157,8 +157,8 @@ namespace POS.Tests
             Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>Issues 25, 29: a picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
-        /// its paid amount.</summary>
+        /// <summary>Issues 25, 29, 32: a picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
+        /// its paid amount; a customer with no bill then gets an empty list and no bill lines.</summary>
         [Fact]
         public void PickedCustomersBillShowsItsLinesInBillHistory()
         {
@@ -174,6 +174,11 @@ namespace POS.Tests
             var line = Ui.Get<DataGridView>(cp, "dataGridView1").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString());
             Assert.Equal("TEA TEA 21.00 2.00 42.00", string.Join(" ", line));
             Assert.Equal("42.00", Ui.Get<Label>(cp, "label45").Text);
+            cp.PassValue("C00001");
+            tabs.SelectedIndex = 2;
+            tabs.SelectedIndex = 3;
+            Assert.Equal(0, Ui.Get<ListBox>(cp, "listBill").Items.Count);
+            Assert.Null(Ui.Get<DataGridView>(cp, "dataGridView1").DataSource);
         }
 
         /// <summary>An item typed in by code loads with its rate and tax, saves as an update with the sale rate typed over the loaded one,
