@@ -595,11 +595,12 @@ namespace POS
 
         private void txtMRD_TextChanged(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(txtMRP.Text.Trim()) && !string.IsNullOrEmpty(txtMRD.Text.Trim()))
+            double mrp, mrd;
+            if (double.TryParse(txtMRP.Text.Trim(), out mrp) && double.TryParse(txtMRD.Text.Trim(), out mrd))
             {
                 // Same derivation as in txtMRP_TextChanged. Example: MRP 50 with MRD 20 gives
                 // 40.00.
-                txtRate.Text = (Convert.ToDouble(txtMRP.Text.Trim()) - ((Convert.ToDouble(txtMRP.Text.Trim()) * Convert.ToDouble(txtMRD.Text.Trim())) / 100)).ToString("0.00");
+                txtRate.Text = (mrp - ((mrp * mrd) / 100)).ToString("0.00");
             }
         }
 
@@ -643,7 +644,9 @@ namespace POS
                     else
                     {
                         var tax = Regex.Match(cmbPurcTax.Text.Trim(), @"\d+").Value;
-                        txtLPCost.Text = (Convert.ToDouble(txtPCost.Text.Trim()) + ((Convert.ToDouble(txtPCost.Text.Trim()) * Convert.ToDouble(tax)) / 100)).ToString("0.00");
+                        double pcost, taxv;
+                        if (double.TryParse(txtPCost.Text.Trim(), out pcost) && double.TryParse(tax, out taxv))
+                            txtLPCost.Text = (pcost + ((pcost * taxv) / 100)).ToString("0.00");
                     }
                 }
                 else
