@@ -169,14 +169,18 @@ namespace POS
                     this.da.Fill(this.ds, "APOS_BillPrint");
                     if (this.ds.Tables["APOS_BillPrint"].Rows.Count > 0)
                     {
-                        // When no pending bills are found, DataSource is left unchanged, so the
-                        // previous terminal's bill list stays in the drop-down.
+                        // When pending bills are found, they replace the drop-down's list.
+                        // Otherwise the list is emptied below.
                         this.cmbBBillNo.DataSource = this.ds.Tables["APOS_BillPrint"];
                         this.cmbBBillNo.DisplayMember = "Bill_No";
                         // With SelectedIndex at -1, no bill is chosen until the user picks one.
                         // The Text reset below then clears the box so the detail fields stay
                         // blank.
                         this.cmbBBillNo.SelectedIndex = -1;
+                    }
+                    else
+                    {
+                        this.cmbBBillNo.DataSource = null;
                     }
                     // These fields are cleared whether or not any bills were found, so details
                     // from the previous terminal never stay on screen.
@@ -203,6 +207,10 @@ namespace POS
                         this.cmbBBillNo.DataSource = this.ds.Tables["APOS_BillPrint"];
                         this.cmbBBillNo.DisplayMember = "Bill_No";
                         this.cmbBBillNo.SelectedIndex = -1;
+                    }
+                    else
+                    {
+                        this.cmbBBillNo.DataSource = null;
                     }
                     this.txtNAmt.Text = "";
                     this.cmbBBillNo.Text = "";
@@ -394,6 +402,10 @@ namespace POS
                         this.cmbUBBillNo.DisplayMember = "Bill_No";
                         this.cmbUBBillNo.SelectedIndex = -1;
                     }
+                    else
+                    {
+                        this.cmbUBBillNo.DataSource = null;
+                    }
                     this.txtUBNAmt.Text = "";
                     this.cmbUBBillNo.Text = "";
                     this.txtUBCustId.Text = "";
@@ -415,6 +427,10 @@ namespace POS
                         this.cmbUBBillNo.DataSource = this.ds.Tables["APOS_BillPrint"];
                         this.cmbUBBillNo.DisplayMember = "Bill_No";
                         this.cmbUBBillNo.SelectedIndex = -1;
+                    }
+                    else
+                    {
+                        this.cmbUBBillNo.DataSource = null;
                     }
                     this.txtUBNAmt.Text = "";
                     this.cmbUBBillNo.Text = "";
