@@ -326,8 +326,10 @@ namespace POS
                     da.Fill(ds, "APOS_BillPrint");
                     con.Close();
 
-                    // With no matching row, the four values keep whatever they already held.
-                    // cashamt stays null in that case.
+                    // With no matching row, the card values are cleared and bdate keeps whatever
+                    // it already held. cashamt stays null in that case.
+                    getmemcard = null;
+                    getmemamt = null;
                     if (ds.Tables[0].Rows.Count > 0)
                     {
                         DataRow r = ds.Tables["APOS_BillPrint"].Rows[0];
