@@ -298,8 +298,8 @@ namespace POS
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 ds = new System.Data.DataSet();
                 da.Fill(ds, "APOS_CustBill");
-                // The customer fields are set only when the bill has a customer row. For a bill
-                // without one, the previous bill's customer values remain.
+                // The customer fields are set from the bill's customer row. For a bill
+                // without one, they are cleared.
                 if (ds.Tables["APOS_CustBill"].Rows.Count > 0)
                 {
                     custcode = ds.Tables["APOS_CustBill"].Rows[0]["Cust_Code"].ToString();
@@ -310,6 +310,15 @@ namespace POS
                     creditlimit = ds.Tables["APOS_CustBill"].Rows[0]["Credit_Limit"].ToString();
 
 
+                }
+                else
+                {
+                    custcode = "";
+                    custname = "";
+                    address = "";
+                    emailid = "";
+                    mobileno = "";
+                    creditlimit = "";
                 }
 
             }
@@ -338,9 +347,9 @@ namespace POS
 
                 // These lines read the item code, description and rate of the selected row, using
                 // the column names assigned when the bill was loaded.
-                cell2 = row.Cells["Item Code"].Value.ToString();
-                cell3 = row.Cells["Item Description"].Value.ToString();
-                cell4 = row.Cells["Rate"].Value.ToString();
+                cell2 = Convert.ToString(row.Cells["Item Code"].Value);
+                cell3 = Convert.ToString(row.Cells["Item Description"].Value);
+                cell4 = Convert.ToString(row.Cells["Rate"].Value);
 
             }
         }
