@@ -300,10 +300,8 @@ namespace POS
             {
                 if (e.KeyCode == Keys.Enter)
                 {
-                    // Both cells of a row must be selected, because index 1 is read below. With
-                    // only one cell selected, that index throws before Owner.Text is assigned. The
-                    // catch then discards the exception, and the dialog stays open with the
-                    // caption unchanged.
+                    // Firm and session are read from the row that owns the first selected cell, so
+                    // one selected cell is enough.
                     if ( dgvFirm.SelectedCells.Count > 0)
                     {
 
@@ -314,7 +312,7 @@ namespace POS
                         // show as Admin, and any other value, null included, shows as Operator.
                         // The date is the one Load read for the firm and session already in the
                         // caption. It is not read again for the chosen row.
-                        Owner.Text = alogintext + " -> " +  dgvFirm.SelectedCells[0].Value.ToString() + "-@-Running Date ->" + date + " " + (DateTime.Now.ToString("hh:mm:ss tt")) + "--" + dgvFirm.SelectedCells[1].Value.ToString() + "---" + (userlevel == "Admin" ? "Admin" : (userlevel == "T" ? "Admin" : "Operator"));
+                        Owner.Text = alogintext + " -> " +  dgvFirm.SelectedCells[0].OwningRow.Cells[0].Value.ToString() + "-@-Running Date ->" + date + " " + (DateTime.Now.ToString("hh:mm:ss tt")) + "--" + dgvFirm.SelectedCells[0].OwningRow.Cells[1].Value.ToString() + "---" + (userlevel == "Admin" ? "Admin" : (userlevel == "T" ? "Admin" : "Operator"));
                         // Runs only after the caption already carries the chosen firm and session,
                         // and before the dialog closes.
                         frm.RELOGINCURRDATE();
