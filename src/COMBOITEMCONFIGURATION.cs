@@ -443,9 +443,8 @@ namespace POS
 
         private void dgvCONFIGCOMBO_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Only Choose changes recompute here. Quantity and price edits recompute in
-            // CellValidating.
-            if (e.ColumnIndex != 0)
+            // Choose, quantity and price changes recompute here, once the new value is committed.
+            if (e.ColumnIndex != 0 && e.ColumnIndex != 5 && e.ColumnIndex != 6)
                 return;
 
             var row = dgvCONFIGCOMBO.Rows[e.RowIndex];
