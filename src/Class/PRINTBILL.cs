@@ -80,10 +80,10 @@ namespace POS.Class
                         // Prints one collated copy; a page range of 0 to 0 prints all pages.
                         BillReportDocument.PrintToPrinter(1, true, 0, 0);
 
-                        // This sits inside the copies loop, so the PDF is exported, sent and
-                        // deleted once per printed copy. path is joined by plain concatenation
-                        // here, so it must end with a directory separator.
-                        if (wasaletabill == "Y")
+                        // This sits inside the copies loop but runs only on the first copy, so the
+                        // PDF is exported, sent and deleted once per bill. path is joined by plain
+                        // concatenation here, so it must end with a directory separator.
+                        if (wasaletabill == "Y" && cnt == 0)
                         {
                             // The file name is the bill number after REPLACEPATTERN, then
                             // "-Bill-", then the date as day, full month name and year in the
@@ -131,7 +131,7 @@ namespace POS.Class
                         BillReportDocument.PrintOptions.PrinterName = printername;
                         BillReportDocument.PrintToPrinter(1, true, 0, 0);
 
-                        if (wasaletabill == "Y")
+                        if (wasaletabill == "Y" && cnt == 0)
                         {
                             BillReportDocument.ExportToDisk(ExportFormatType.PortableDocFormat, path + REPLACEPATTERN.GetReplaceValue(billno) + "-Bill-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy") + ".pdf");
                             WHATSAPPAUTOMATION.SendSaleBillSms(path + REPLACEPATTERN.GetReplaceValue(billno) + "-Bill-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy") + ".pdf", getcntno, defmsgtype, firm, session);
