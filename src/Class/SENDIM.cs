@@ -85,24 +85,26 @@ namespace POS.Class
                 // and the method still returns "MAIL SEND".
                 if (CheckInternetConnection())
                 {
-                    mailMessage = new MailMessage(eid, seid);
-                    mailMessage.Subject = subject;
-                    mailMessage.Body = "PLEASE FIND AN ATTACHMENT";
-                    mailMessage.IsBodyHtml = true;
-                    SmtpClient SmtpServer = new SmtpClient
+                    using (mailMessage = new MailMessage(eid, seid))
+                    using (SmtpClient SmtpServer = new SmtpClient
                     {
                         Host = "smtp.gmail.com",
                         Port = 587,
                         UseDefaultCredentials = true,
                         Credentials = new System.Net.NetworkCredential(eid, epwd)
-                    };
-                    Attachment att = new Attachment(body);
-                    if (att != null)
+                    })
                     {
-                        mailMessage.Attachments.Add(att);
+                        mailMessage.Subject = subject;
+                        mailMessage.Body = "PLEASE FIND AN ATTACHMENT";
+                        mailMessage.IsBodyHtml = true;
+                        Attachment att = new Attachment(body);
+                        if (att != null)
+                        {
+                            mailMessage.Attachments.Add(att);
+                        }
+                        SmtpServer.EnableSsl = true;
+                        SmtpServer.Send(mailMessage);
                     }
-                    SmtpServer.EnableSsl = true;
-                    SmtpServer.Send(mailMessage);
                 }
                 return "MAIL SEND";
             }
