@@ -71,8 +71,8 @@ namespace POS.Class
             catch (Exception ex)
             {
                 string serr = ex.ToString();
-                // Returns "SMS SEND" even when the send failed.
-                return "SMS SEND";
+                // Returns "SMS NOT SEND" when the send failed.
+                return "SMS NOT SEND";
             }
         }
 
