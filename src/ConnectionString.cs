@@ -466,7 +466,7 @@ namespace POS
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message);
                 return;
             }
             finally
