@@ -260,9 +260,13 @@ namespace POS
                 Class.IniFile myIni = new Class.IniFile(@"C:\JALNOREX\AJB.ini");
                 ucpnt = myIni.IniReadValue("AJB", "UCPNT");
                 smscp = myIni.IniReadValue("AJB", "SMSCP");
-                // Sits before all lookups, so a MOBNOLEN value that is not an integer throws here
-                // and leaves every combo below unfilled.
-                mobnolength = Convert.ToInt32(myIni.IniReadValue("AJB", "MOBNOLEN"));
+                // Sits before all lookups; a MOBNOLEN value that is not an integer keeps the
+                // current length.
+                int iniMobLen;
+                if (int.TryParse(myIni.IniReadValue("AJB", "MOBNOLEN"), out iniMobLen))
+                {
+                    mobnolength = iniMobLen;
+                }
                 txtMobileNo.MaxLength = mobnolength;
 
 
