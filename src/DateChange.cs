@@ -1138,8 +1138,13 @@ namespace POS
                                         cmd.Parameters.AddWithValue("@Session", session);
                                         cmd.Parameters.AddWithValue("@Firm", firm);
                                         con.Open();
-                                        cmd.ExecuteNonQuery();
+                                        int updatedRows = cmd.ExecuteNonQuery();
                                         con.Close();
+                                        if (updatedRows == 0)
+                                        {
+                                            MessageBox.Show("Running Date has already been changed. Please reopen Date Change.");
+                                            return;
+                                        }
                                         MessageBox.Show("Date Change Successfully");
                                         Owner.Text = alogintext + " -> " + firm + "-@-Running Date ->" + changedate + " " + DateTime.Now.ToString("hh:mm:ss tt") + "--" + session + "---" + (userlevel == "Admin" ? "Admin" : userlevel == "T" ? "Admin" : "Operator");
 
@@ -1345,7 +1350,7 @@ namespace POS
         {
             try
             {
-                conn = new ServerConnection(servername, dbuid, dbpwd);
+                conn = string.IsNullOrEmpty(dbuid) ? new ServerConnection(servername) : new ServerConnection(servername, dbuid, dbpwd);
                 srv = new Server(conn);
                 bkp = new Backup();
                 // The file name is folder + database name + 14-digit local timestamp + ".bak"; for
@@ -1822,18 +1827,19 @@ namespace POS
 
         }
         /// <summary>
-        /// Restarts the order series at 1, dated with the picked date. The filter has no Firm, so
-        /// every firm's order series in this session is reset. Runs only when Reset_Daily is "Y".
+        /// Restarts the order series at 1, dated with the picked date. Only this firm's order
+        /// series in this session is reset. Runs only when Reset_Daily is "Y".
         /// </summary>
         private void ORD()
         {
             try
             {
-                string updord = "update APOS_Series_Master set Current_No=@Current_No,Create_Date=@Create_Date where OrderBill='O-Order' and Session=@Session";
+                string updord = "update APOS_Series_Master set Current_No=@Current_No,Create_Date=@Create_Date where OrderBill='O-Order' and Session=@Session and Firm=@Firm";
                 cmd = new SqlCommand(updord, con);
                 cmd.Parameters.AddWithValue("@Current_No", "1");
                 cmd.Parameters.AddWithValue("@Create_Date", dateGET.Text);
                 cmd.Parameters.AddWithValue("@Session", session);
+                cmd.Parameters.AddWithValue("@Firm", firm);
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();
@@ -1982,12 +1988,12 @@ namespace POS
 
                 if (rptfmt == "Excel")
                 {
-                    body = path + Convert.ToDateTime(sdate).ToString("dd MMMM yyyy") + ".xls";
+                    body = path + (string.IsNullOrEmpty(poscode) ? "SaleReport" : Convert.ToDateTime(sdate).ToString("dd MMMM yyyy")) + ".xls";
 
                 }
                 else
                 {
-                    body = path + Convert.ToDateTime(sdate).ToString("dd MMMM yyyy") + ".pdf";
+                    body = path + (string.IsNullOrEmpty(poscode) ? "SaleReport" : Convert.ToDateTime(sdate).ToString("dd MMMM yyyy")) + ".pdf";
                 }
 
                 // Mail goes out only when a sender, recipients and a reachable network are all

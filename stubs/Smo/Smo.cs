@@ -18,6 +18,11 @@ namespace Microsoft.SqlServer.Management.Common
             Login = userName;
             Password = password;
         }
+
+        public ServerConnection(string serverInstance)
+        {
+            ServerInstance = serverInstance;
+        }
     }
 }
 
@@ -56,7 +61,11 @@ namespace Microsoft.SqlServer.Management.Smo
         public void SqlBackup(Server srv)
         {
             var c = srv.ConnectionContext;
-            var csb = new SqlConnectionStringBuilder { DataSource = c.ServerInstance, UserID = c.Login, Password = c.Password };
+            // A connection made with the server name alone logs in as the current Windows user, which
+            // Mono's SqlClient cannot do without Kerberos: the current user's name goes as the login.
+            var csb = c.Login == null
+                ? new SqlConnectionStringBuilder { DataSource = c.ServerInstance, UserID = System.Environment.UserName, Password = "" }
+                : new SqlConnectionStringBuilder { DataSource = c.ServerInstance, UserID = c.Login, Password = c.Password };
             using (var con = new SqlConnection(csb.ConnectionString))
             using (var cmd = new SqlCommand("", con))
             {
