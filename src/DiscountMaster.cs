@@ -67,11 +67,11 @@ namespace POS
             // rows.
             dgvDISCOUNT.DataSource = null;
             chkAllItems.Checked = false;
-            // This runs after chkAllItems is unticked, so every list item ends up ticked even
-            // though the box shows unticked.
+            // This runs after chkAllItems is unticked, so every list item ends up unticked to
+            // match the box.
             for (int i = 0; i < checkedListBox2.Items.Count; i++)
             {
-                checkedListBox2.SetItemCheckState(i, CheckState.Checked);
+                checkedListBox2.SetItemCheckState(i, CheckState.Unchecked);
             }
         }
         #endregion FUNCTIONS
