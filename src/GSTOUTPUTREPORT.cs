@@ -353,6 +353,7 @@ namespace POS
             {
                 // Any failure stops the whole run, including files not yet processed, and only the
                 // message is written to the Log folder under the configured path.
+                Directory.CreateDirectory(LogPath);
                 using (StreamWriter sw = File.CreateText(LogPath + "\\" + "ErrorLog" + "_" + Stime + ".log"))
                 {
                     sw.WriteLine(ex.Message.ToString());
