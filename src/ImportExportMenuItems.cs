@@ -717,9 +717,9 @@ namespace POS
                             insertdataintoTemp(Item_Code, Description, MRP, Rate_F, Rate_S, Rate_T, Opening_Balance, Free_Qty, Purchase_Cost,
                                 expirydate, POS_Code, deflocation);
                             // This runs after the master and rate writes whatever happened in
-                            // them. Each of the three methods catches its own errors, so a failure
-                            // in one never stops the others or the loop. Only the master write
-                            // shows a message.
+                            // them. Each of the three methods catches its own errors and shows
+                            // them in a message box, so a failure in one never stops the others
+                            // or the loop.
                             insertdataintopurchasemaster(Item_Code, Description, UOM, BarCode, BarCode_Print, Item_Category,
                                 Item_Group, Company, Tax, Purchase_Cost, Opening_Balance, QOH, Free_Qty, FQOH, Expire, expirydate, ReOrder_Qty, ReOrder_Level,
                                 Minimum_Level, Maximum_Level, MRP, cessper, hsn, idisctype, deflocation, suppcode);
@@ -727,8 +727,8 @@ namespace POS
 
                     }
                 }
-                // Shown whenever the loop ends normally, including when errors were swallowed
-                // inside the write methods.
+                // Shown whenever the loop ends normally, including when errors were caught and
+                // shown inside the write methods.
                 MessageBox.Show("Menu Items Import Successfully");
             }
             catch (System.Data.DataException de)
@@ -764,7 +764,7 @@ namespace POS
         /// <summary>
         /// Adds or updates the APOS_TempRate row keyed by item code, trimmed description, POS code,
         /// location and firm. A changed description therefore adds a new row rather than updating
-        /// the old one. Errors are swallowed here and shown nowhere.
+        /// the old one. Errors are shown in a message box.
         /// </summary>
         public void insertdataintoTemp(string Item_Code, string Description, string MRP, string Rate_F, string Rate_S, string Rate_T, string Opening_Balance, string Free_Qty, string Purchase_Cost, string expirydate, string POS_Code, string Location)
         {
@@ -836,12 +836,12 @@ namespace POS
             }
             catch (SqlException myerror)
             {
-                myerror.ToString();
+                MessageBox.Show(myerror.Message.ToString());
 
             }
             catch (Exception fm)
             {
-                fm.ToString();
+                MessageBox.Show(fm.Message.ToString());
             }
             finally
             { con.Close(); }
@@ -1110,12 +1110,12 @@ namespace POS
             }
             catch (SqlException myerror)
             {
-                myerror.ToString();
+                MessageBox.Show(myerror.Message.ToString());
 
             }
             catch (Exception fm)
             {
-                fm.ToString();
+                MessageBox.Show(fm.Message.ToString());
             }
             finally
             { con.Close(); }
