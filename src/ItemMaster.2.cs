@@ -17,14 +17,15 @@ namespace POS
         #region   DISPLAY INFORMATION
         /// <summary>
         /// timer1 and timer2 hand off to each other every 3 seconds to blink the toolbar. Each tick
-        /// adds its partner's handler again, so the partner accumulates one more handler per cycle
-        /// and the handler count keeps growing.
+        /// re-attaches its partner's handler after removing the earlier one, so each timer keeps a
+        /// single handler.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
             timer1.Stop();
             toolStrip1.Visible = false;
             timer2.Interval = 3000;
+            timer2.Tick -= new EventHandler(timer2_Tick);
             timer2.Tick += new EventHandler(timer2_Tick);
             timer2.Start();
             Application.DoEvents();
@@ -34,6 +35,7 @@ namespace POS
             timer2.Stop();
             toolStrip1.Visible = true;
             timer1.Interval = 3000;
+            timer1.Tick -= new EventHandler(timer1_Tick);
             timer1.Tick += new EventHandler(timer1_Tick);
             timer1.Start();
             Application.DoEvents();
@@ -313,7 +315,7 @@ namespace POS
             try
             {
                 // Lists alternate MRPs for the item at this outlet. When no row comes back, the
-                // list keeps its previous data source, which may belong to another item.
+                // list is cleared.
                 string qry = "select MRP from APOS_TempRate where Item_Code=@Item_Code and POS_Code=@POS_Code and Location=@Location and Firm=@Firm";
                 da = new SqlDataAdapter(qry, con);
                 da.SelectCommand.Parameters.AddWithValue("@Item_Code", txtICode.Text.Trim());
@@ -326,6 +328,10 @@ namespace POS
                 {
                     listMRP.DataSource = dsmrp.Tables["APOS_TempRate"];
                     listMRP.DisplayMember = "MRP";
+                }
+                else
+                {
+                    listMRP.DataSource = null;
                 }
             }
             catch (SqlException ex)
