@@ -244,8 +244,9 @@ namespace POS
 			}
 
 			// The code must parse as Int32 and not exceed itemcode; non-numeric or too-long text
-			// makes Convert.ToInt32 throw here.
-			if (Convert.ToInt32(this.txtICode.Text.Trim()) > Convert.ToInt32(this.itemcode)) {
+			// is rejected here as wrong input.
+			int enteredCode;
+			if (!int.TryParse(this.txtICode.Text.Trim(), out enteredCode) || enteredCode > Convert.ToInt32(this.itemcode)) {
 				this.tooltip.ToolTipTitle = "Wrong Input";
 				this.tooltip.Show("You can't enter Item Code bigger than Current Code", this.txtICode);
 				this.txtICode.Focus();
