@@ -533,7 +533,7 @@ namespace POS
                     // load.
                     string q4 = "delete from APOS_ChangeTaxStructure where Effect_Date=Convert(DateTime,@Effect_Date,103)";
                     cmd = new SqlCommand(q4, con);
-                    cmd.Parameters.AddWithValue("@Effect_Date", dr["Effect_Date"].ToString());
+                    cmd.Parameters.AddWithValue("@Effect_Date", date);
                     con.Open();
                     cmd.ExecuteNonQuery();
                     con.Close();
