@@ -534,14 +534,12 @@ namespace POS
                         // Date search puts Date first and sorts by it. The match runs against
                         // however the server converts Date to text, so the pattern the user types
                         // has to follow that text form.
-                        string sql = "select Date, Reference_No from APOS_DayBook_Management where POS_Code=@POS_Code and Date like '%'+@Search+'%' and DayBook_Type=@DayBook_Type and Status<>'Cancelled' and Status<>'Canceled' and Session=@Session order by Date";
+                        string sql = "select Date, Reference_No from APOS_DayBook_Management where POS_Code=@POS_Code and Date like '%'+@Search+'%' and DayBook_Type=@DayBook_Type and Status<>'Cancelled' and Status<>'Canceled' and Session=@Session and Firm=@Firm order by Date";
                         da = new SqlDataAdapter(sql, con);
                         da.SelectCommand.Parameters.AddWithValue("@Search", txtSearch.Text.Trim());
                         da.SelectCommand.Parameters.AddWithValue("@POS_Code", pos);
                         da.SelectCommand.Parameters.AddWithValue("@DayBook_Type", dbtype);
                         da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                        // Parameters that a statement does not reference are still sent with the
-                        // command. The statement text decides which ones act as filters.
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         dt = new DataTable();
                         da.Fill(dt);
