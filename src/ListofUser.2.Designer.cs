@@ -665,7 +665,7 @@ namespace POS
                 }
                 if (this.Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(this.id, this.nm);
+                    ownerForm37.PassValue2(this.id, this.nm);
                     this.Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();

@@ -28,6 +28,11 @@ namespace POS
             cmbFrmCode.Text = id;
         }
 
+        public void PassValue2(string id, string nm)
+        {
+            cmbtoCode.Text = id;
+        }
+
         protected override void OpenReport()
         {
             StockStatusForm f = new StockStatusForm();
