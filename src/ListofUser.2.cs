@@ -1306,9 +1306,8 @@ namespace POS
                         dgvHELP.ClearSelection();
                     }
                     // Transfer receipts in code mode. Both the count and the list below are scoped
-                    // by location, session and firm, but only the count applies the
-                    // TRSTATUS='Completed' filter, so the list can show receipts in other states
-                    // as well.
+                    // by location, session and firm, and both apply the TRSTATUS='Completed'
+                    // filter.
                     if (Text == "Help Ref No for Transfer Receipt")
                     {
                         this.ActiveControl = txtSearch;
@@ -1326,10 +1325,9 @@ namespace POS
                         txtSearch.Text.Trim();
                         rbtnCode.Text = "Reference No";
                         rbtnDesc.Text = "Date";
-                        // This list has no status filter, so the rows can outnumber the completed
-                        // count shown.
+                        // This list uses the same completed-status filter as the count shown.
                         String sql1 = "select distinct Reference_No,Date from APOS_Transfer_Receipt where Location=@Location" +
-                            " and Session=@Session and Firm=@Firm";
+                            " and TRSTATUS='Completed' and Session=@Session and Firm=@Firm";
                         da = new SqlDataAdapter(sql1, con);
                         da.SelectCommand.Parameters.AddWithValue("@Location", pos);
                         da.SelectCommand.Parameters.AddWithValue("@Session", session);
