@@ -63,12 +63,10 @@ namespace POS
                             dgvHELP.Columns[0].DataPropertyName = "Cust_Name";
                             dgvHELP.Columns[1].HeaderText = "Code";
                             dgvHELP.Columns[1].DataPropertyName = "Cust_Code";
-                            // This looks up a grid column by the name "Cust_ID". That name must
-                            // already exist on a column, either from the designer or from the
-                            // rename in rbtnCustId_CheckedChanged, or the indexer returns null and
-                            // the assignment throws.
-                            dgvHELP.Columns["Cust_ID"].HeaderText = "Cust. ID.";
-                            dgvHELP.Columns["Cust_ID"].DataPropertyName = "Cust_Identifier";
+                            // The ID goes in the third column, which must already be defined on
+                            // the grid. Indexing a grid with fewer than three columns throws.
+                            dgvHELP.Columns[2].HeaderText = "Cust. ID.";
+                            dgvHELP.Columns[2].DataPropertyName = "Cust_Identifier";
                             dgvHELP.DataSource = dt;
                             dgvHELP.ClearSelection();
                         }
@@ -442,9 +440,8 @@ namespace POS
                         da.SelectCommand.Parameters.AddWithValue("@Cust_Status", "InActive");
                         dt = new DataTable();
                         da.Fill(dt);
-                        // Renaming column 0 to "Cust_ID" is what later lets the description view
-                        // find that column by name. After this, the name points at the first
-                        // column, which the description view rebinds to Cust_Name.
+                        // Column 0 is renamed to "Cust_ID". The code and description views address
+                        // their ID column by index, so this name does not affect those views.
                         dgvHELP.Columns[0].Name = "Cust_ID";
                         dgvHELP.Columns[0].HeaderText = "Cust. ID.";
                         dgvHELP.Columns[0].DataPropertyName = "Cust_Identifier";
