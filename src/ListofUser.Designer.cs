@@ -22,7 +22,7 @@ namespace POS
                         id = cell1;
                         nm = cell2;
                     }
-                    if (Text == "Order Booking")
+                    if (Text == "Order Booking" || Text == "From Code Help for Stock Item" || Text == "To Code Help for Stock Item")
                     {
                         id = cell1;
                         nm = cell2;
@@ -672,7 +672,7 @@ namespace POS
                     }
                     if (Text == "To Code Help for Stock Status on Date")
                     {
-                        ownerForm37.PassValue1(id, nm);
+                        ownerForm37.PassValue2(id, nm);
                         Owner.Enabled = true;
                         ownerForm37.cmbtoCode.Focus();
                         this.Close();
