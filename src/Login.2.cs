@@ -32,7 +32,8 @@ namespace POS
         /// Runs after sign-in. It starts the clock timers, then sets which menu entries are visible
         /// based on userlevel. Non-admins get one lookup per module in APOS_ActiveFeature. Admins
         /// get every entry switched on and their shortcut keys assigned. Any exception skips the
-        /// remaining menu settings and timer4, but the connection is still closed in finally.
+        /// remaining menu settings and is shown to the user; timer4 still starts, and the
+        /// connection is still closed in finally.
         /// </summary>
         private void btnNext_Click(object sender, EventArgs e)
         {
@@ -2421,19 +2422,21 @@ namespace POS
                     KEYASSIGN();
                 }
 
-                // timer4 starts only if every step above completed. An exception in any lookup or
-                // conversion skips this line.
+                // timer4 starts here when every step above completed. After an exception in any
+                // lookup or conversion it is started from the catch blocks instead.
                 timer4.Start();
             }
             catch (SqlException ex)
             {
                 // Exceptions are caught and the method returns normally. The menu is left partly
-                // set, and nothing is shown to the user.
-                ex.ToString();
+                // set, and the error is shown to the user.
+                MessageBox.Show(ex.Message);
+                timer4.Start();
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
+                timer4.Start();
             }
             finally
             {
