@@ -878,8 +878,8 @@ namespace POS
                 da = new SqlDataAdapter(cmdText, con);
                 da.SelectCommand.Parameters.AddWithValue("@User_Id", uid);
                 // The lookup compares this literal with the stored Menu_Name character for
-                // character, including every quote mark.
-                da.SelectCommand.Parameters.AddWithValue("@Menu_Name", "DGWIR-Daily Group Wise Item Report'");
+                // character.
+                da.SelectCommand.Parameters.AddWithValue("@Menu_Name", "DGWIR-Daily Group Wise Item Report");
                 dsUP = new DataSet();
                 da.Fill(dsUP, "APOS_UserPermission");
 
