@@ -237,7 +237,7 @@ namespace POS
                 {
                     // A merge needs an order number plus a match on code, description and "Billed"
                     // type. The values compared are the ones the loop above captured.
-                    if ((this.code == this.txtCode.Text.Trim()) && (itemdesc == this.txtDescription.Text.Trim() && (billtype == "Billed")))
+                    if ((rowIndex != -1) && (this.code == this.txtCode.Text.Trim()) && (itemdesc == this.txtDescription.Text.Trim() && (billtype == "Billed")))
                     {
                         // The merged quantity is the quantity entered now plus the quantity
                         // already on the line. Example: 2 already billed plus 3 entered gives 5.
@@ -641,11 +641,10 @@ namespace POS
                                 {
                                     if (str == "Extra")
                                     {
-                                        // This branch uses the field total, not stotal. In this
-                                        // merge path, total keeps whatever value it was last
-                                        // given.
-                                        subvalue = total;
-                                        totalVAT = ((total * vat) / 100);
+                                        // This branch uses the merged subtotal stotal as its
+                                        // base.
+                                        subvalue = stotal;
+                                        totalVAT = ((stotal * vat) / 100);
                                         // calVAT1 is never rounded. Only totalVAT and, where
                                         // configured, calVAT2 go through the rounding rule.
                                         calVAT1 = (subvalue * vat1) / 100;
@@ -1211,6 +1210,7 @@ namespace POS
                         vel = Convert.ToDouble(subvalue1);
 
                         txtNAmount.Text = vel.ToString("0.00");
+                        double lineSubvalue = subvalue;
                         // A line with no tax moves its base into the non-dutiable column and
                         // reports 0 taxable, so the taxable and non-taxable totals below never
                         // count the same amount twice.
@@ -1232,7 +1232,7 @@ namespace POS
                                 // shown is the taxable value per unit rounded to a whole number.
                                 // Math.Round uses banker's rounding by default, so 12.5 becomes
                                 // 12.
-                                dgvORDER[3, rowIndex].Value = Math.Round(subvalue / Convert.ToDouble(tqty)); // rate
+                                dgvORDER[3, rowIndex].Value = Math.Round(lineSubvalue / Convert.ToDouble(tqty)); // rate
                             }
                             else
                             {
@@ -1252,7 +1252,7 @@ namespace POS
                         {
                             if (discount1 == 0)
                             {
-                                dgvORDER[5, rowIndex].Value = Math.Round(subvalue, 2); //subtotal
+                                dgvORDER[5, rowIndex].Value = Math.Round(lineSubvalue, 2); //subtotal
                             }
                             else
                             {
@@ -1339,12 +1339,11 @@ namespace POS
                                     if (ds.Tables["APOS_Item_Master"].Rows.Count > 0)
                                     {
                                         dr = ds.Tables["APOS_Item_Master"].Rows[0];
-                                        // Integer division counts how many whole lots the quantity
-                                        // entered now covers. Example: buy 3 get 1 with 7 entered
-                                        // gives 7 / 3 = 2, so 2 × 1 = 2 free. Note that the merged
-                                        // quantity is not used here.
-                                        int ass = Convert.ToInt32(numericUpDown3.Value) / Convert.ToInt32(billed);
-                                        // When the entered quantity no longer reaches one full
+                                        // Integer division counts how many whole lots the merged
+                                        // quantity covers. Example: buy 3 get 1 with 7 on the line
+                                        // gives 7 / 3 = 2, so 2 × 1 = 2 free.
+                                        int ass = Convert.ToInt32(tqty) / Convert.ToInt32(billed);
+                                        // When the merged quantity no longer reaches one full
                                         // lot, the free row linked to this item through column 27
                                         // is removed.
                                         if (ass == 0)
@@ -1369,7 +1368,7 @@ namespace POS
                                             // The free row is overwritten as a zero-value,
                                             // non-taxable line tied to this item through FreeWith
                                             // (column 27).
-                                            if (Convert.ToDouble(billed) * ass <= Convert.ToDouble(numericUpDown3.Value))
+                                            if (Convert.ToDouble(billed) * ass <= tqty)
                                             {
                                                 dgvORDER[1, rowIndex].Value = freeitem;
                                                 dgvORDER[2, rowIndex].Value = fdescription;
@@ -1420,12 +1419,12 @@ namespace POS
                                     if (ds.Tables["APOS_Item_Master"].Rows.Count > 0)
                                     {
                                         dr = ds.Tables["APOS_Item_Master"].Rows[0];
-                                        int assa = Convert.ToInt32(numericUpDown3.Value) / Convert.ToInt32(billed);
+                                        int assa = Convert.ToInt32(tqty) / Convert.ToInt32(billed);
                                         if (assa != 0)
                                         {
 
 
-                                            if (Convert.ToDouble(billed) * assa <= Convert.ToDouble(numericUpDown3.Value))
+                                            if (Convert.ToDouble(billed) * assa <= tqty)
                                             {
                                                 // This requires the grid to be bound to a DataTable.
                                                 // Adding to the table is what makes the new row
@@ -2333,6 +2332,7 @@ namespace POS
 
 
                         txtNAmount.Text = rt.ToString("0.00");
+                        double lineSubvalue = subvalue;
 
 
 
@@ -2361,7 +2361,7 @@ namespace POS
                             {
                                 // The shown rate is the taxable value per unit of the entered
                                 // quantity, rounded to a whole number with banker's rounding.
-                                todaySalesRow1["Rate"] = Math.Round(subvalue / Convert.ToDouble(this.numericUpDown3.Value)); // rate
+                                todaySalesRow1["Rate"] = Math.Round(lineSubvalue / Convert.ToDouble(this.numericUpDown3.Value)); // rate
 
                             }
                             else
@@ -2379,7 +2379,7 @@ namespace POS
                         {
                             if (discount1 == 0)
                             {
-                                todaySalesRow1["SubTotal"] = Math.Round(subvalue, 2);
+                                todaySalesRow1["SubTotal"] = Math.Round(lineSubvalue, 2);
                             }
                             else
                             {
