@@ -783,8 +783,8 @@ namespace POS
                             else if (optype == "K1")
                             {
                                 
-                                // Each pass of this loop prints `copies` copies itself. With
-                                // Order_Copies = 2 the ticket therefore comes out 4 times.
+                                // Each pass of this loop prints one copy, so the ticket
+                                // comes out Order_Copies times.
                                 for (int i = 0; i < copies; i++)
                                 {
                                     string uc3 = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, " +
@@ -816,7 +816,7 @@ namespace POS
 
                                     System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
                                     cr26.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
-                                    cr26.PrintToPrinter(copies, true, 0, 0);
+                                    cr26.PrintToPrinter(1, true, 0, 0);
                                     cr26.Close();
                                     cr26.Dispose();
                                 }
@@ -1189,8 +1189,8 @@ namespace POS
                         {
                             if (optype == "K1")
                             {
-                                // As with new orders, each of the `copies` passes prints `copies`
-                                // copies.
+                                // As with new orders, each of the `copies` passes prints one
+                                // copy.
                                 for (int i = 0; i < copies; i++)
                                 {
                                     string qurry123 = "SELECT APOS_OrderBooking.Order_No, APOS_OrderBooking.Item_Code, " +
@@ -1222,7 +1222,7 @@ namespace POS
 
                                     System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
                                     cr567.PrintOptions.PrinterName = pd.PrinterSettings.PrinterName;
-                                    cr567.PrintToPrinter(copies, true, 0, 0);
+                                    cr567.PrintToPrinter(1, true, 0, 0);
                                     cr567.Close();
                                     cr567.Dispose();
                                 }
