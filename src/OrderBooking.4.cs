@@ -37,9 +37,8 @@ namespace POS
 							this.txtCode.Text = this.dgvORDER[1, e.RowIndex].Value.ToString();
 							this.txtDescription.Text = this.dgvORDER[2, e.RowIndex].Value.ToString();
 							this.txtRate.Text = this.dgvORDER[3, e.RowIndex].Value.ToString();
-							// In new mode the quantity goes in as a decimal, but in modify mode it
-							// goes through Convert.ToInt32. A fractional grid quantity therefore
-							// only survives in new mode.
+							// The quantity goes in as a decimal in both new and modify mode, so a
+							// fractional grid quantity survives.
 							this.numericUpDown3.Value = Convert.ToDecimal(this.dgvORDER[4, e.RowIndex].Value.ToString());
 							this.txtDisc.Text = this.dgvORDER[14, e.RowIndex].Value.ToString();
 							// Column 36 carries the cess percent. It is kept in a field rather
@@ -57,15 +56,14 @@ namespace POS
 						int serialNo = 1;
 						foreach (DataGridViewRow selectedRow in this.dgvORDER.SelectedRows)
 						{
-							// The status, code and amounts are read from the current cell's row,
-							// which was captured before the dialog opened, not from selectedRow.
-							if (this.dgvORDER.Rows[index].Cells[26].Value.ToString().Equals("Billed"))
+							// The status, code and amounts are read from selectedRow itself.
+							if (selectedRow.Cells[26].Value.ToString().Equals("Billed"))
 							{
-								string itemCode = this.dgvORDER.Rows[index].Cells[1].Value.ToString();
-								double rate = Convert.ToDouble(this.dgvORDER.Rows[index].Cells[3].Value.ToString());
-								double qty = Convert.ToDouble(this.dgvORDER.Rows[index].Cells[4].Value.ToString());
-								double discPer = Convert.ToDouble(this.dgvORDER.Rows[index].Cells[14].Value.ToString());
-								double taxPer = Convert.ToDouble(this.dgvORDER.Rows[index].Cells[15].Value.ToString());
+								string itemCode = selectedRow.Cells[1].Value.ToString();
+								double rate = Convert.ToDouble(selectedRow.Cells[3].Value.ToString());
+								double qty = Convert.ToDouble(selectedRow.Cells[4].Value.ToString());
+								double discPer = Convert.ToDouble(selectedRow.Cells[14].Value.ToString());
+								double taxPer = Convert.ToDouble(selectedRow.Cells[15].Value.ToString());
 								double subTotal = Convert.ToDouble(this.txtSTotal.Text.Trim());
 								double discount = Convert.ToDouble(this.txtDiscount.Text.Trim());
 								double taxAmount = Convert.ToDouble(this.txtTaxAmt.Text.Trim());
@@ -347,7 +345,7 @@ namespace POS
 						this.txtCode.Text = this.dgvORDER[1, e.RowIndex].Value.ToString();
 						this.txtDescription.Text = this.dgvORDER[2, e.RowIndex].Value.ToString();
 						this.txtRate.Text = this.dgvORDER[3, e.RowIndex].Value.ToString();
-						this.numericUpDown3.Value = Convert.ToInt32(this.dgvORDER[4, e.RowIndex].Value.ToString());
+						this.numericUpDown3.Value = Convert.ToDecimal(this.dgvORDER[4, e.RowIndex].Value.ToString());
 						this.txtDisc.Text = this.dgvORDER[14, e.RowIndex].Value.ToString();
 						this.cessper = Convert.ToDouble(this.dgvORDER[36, e.RowIndex].Value.ToString());
 						this.numericUpDown3.Focus();
@@ -359,14 +357,14 @@ namespace POS
 						{
 							// This path has no free-item lookup. Only the "Billed" check applies
 							// before deletion.
-							if (this.dgvORDER.Rows[currentRow].Cells[26].Value.ToString().Equals("Billed"))
+							if (selectedRow.Cells[26].Value.ToString().Equals("Billed"))
 							{
-								string itemCode = this.dgvORDER.Rows[currentRow].Cells[1].Value.ToString();
-								string itemDescription = this.dgvORDER.Rows[currentRow].Cells[2].Value.ToString();
-								double rate = Convert.ToDouble(this.dgvORDER.Rows[currentRow].Cells[3].Value.ToString());
-								double qty = Convert.ToDouble(this.dgvORDER.Rows[currentRow].Cells[4].Value.ToString());
-								double discPer = Convert.ToDouble(this.dgvORDER.Rows[currentRow].Cells[14].Value.ToString());
-								double taxPer = Convert.ToDouble(this.dgvORDER.Rows[currentRow].Cells[15].Value.ToString());
+								string itemCode = selectedRow.Cells[1].Value.ToString();
+								string itemDescription = selectedRow.Cells[2].Value.ToString();
+								double rate = Convert.ToDouble(selectedRow.Cells[3].Value.ToString());
+								double qty = Convert.ToDouble(selectedRow.Cells[4].Value.ToString());
+								double discPer = Convert.ToDouble(selectedRow.Cells[14].Value.ToString());
+								double taxPer = Convert.ToDouble(selectedRow.Cells[15].Value.ToString());
 								double subTotal = Convert.ToDouble(this.txtSTotal.Text.Trim());
 								double discount = Convert.ToDouble(this.txtDiscount.Text.Trim());
 								double taxAmount = Convert.ToDouble(this.txtTaxAmt.Text.Trim());
