@@ -516,9 +516,8 @@ namespace POS
                         txtCode.Text = dgvORDER[1, x].Value.ToString();
                         txtDescription.Text = dgvORDER[2, x].Value.ToString();
                         txtRate.Text = dgvORDER[3, x].Value.ToString();
-                        // This reads the quantity with Convert.ToInt32 where type "N" uses
-                        // ToDecimal, so a fractional value in column 4 throws here.
-                        numericUpDown3.Value = Convert.ToInt32(dgvORDER[4, x].Value.ToString());
+                        // This reads the quantity with Convert.ToDecimal, as type "N" does.
+                        numericUpDown3.Value = Convert.ToDecimal(dgvORDER[4, x].Value.ToString());
                         txtDisc.Text = dgvORDER[14, x].Value.ToString();
                         cessper = Convert.ToDouble(dgvORDER[36, x].Value.ToString());
 
@@ -1081,6 +1080,7 @@ namespace POS
             if (disctype == "Fixed")
             {
                 e.Handled = true;
+                e.SuppressKeyPress = true;
             }
             else
             {
