@@ -55,7 +55,9 @@ namespace POS
                     }
                     else
                     {
-                        orderNo = settlementdate;
+                        // An order keeps the number it was given when its first line was added.
+                        bool newOrder = dgvORDER.Rows.Count == 0 || string.IsNullOrEmpty(txtOrderNo.Text.Trim());
+                        orderNo = newOrder ? settlementdate : txtOrderNo.Text.Trim();
                         txtOrderNo.Text = orderNo;
                         // The next order number is built from the stored one. The first run of
                         // digits is incremented and zero-padded to its original width, and every
@@ -73,18 +75,21 @@ namespace POS
                         // run of "007" gives format "000", and 8 prints as "008".
                         nu = (Convert.ToInt32(nu) + 1).ToString(s.ToString());
                         string letters = new string(orderNo.Where(char.IsLetter).ToArray()) + nu.ToString();
-                        // The series counter is advanced as soon as the current number has been
-                        // read, before any item or tax work. Every call that gets this far
-                        // consumes a number, even if a later step fails or returns early.
+                        // For the first line of an order, the series counter is advanced as soon
+                        // as the current number has been read, before any item or tax work. Such a
+                        // call consumes a number, even if a later step fails or returns early.
                         SqlCommand cmd1 = new SqlCommand("update APOS_Series_Master set Current_No=@CurrentNo where POS_Code=@POSCode and OrderBill=@OrderBill and Session=@Session and Firm=@Firm", con);
                         cmd1.Parameters.AddWithValue("@CurrentNo", letters);
                         cmd1.Parameters.AddWithValue("@POSCode", cmbPOS.Text.Trim());
                         cmd1.Parameters.AddWithValue("@OrderBill", oetype ?? "");
                         cmd1.Parameters.AddWithValue("@Session", session ?? "");
                         cmd1.Parameters.AddWithValue("@Firm", firm);
-                        con.Open();
-                        cmd1.ExecuteNonQuery();
-                        con.Close();
+                        if (newOrder)
+                        {
+                            con.Open();
+                            cmd1.ExecuteNonQuery();
+                            con.Close();
+                        }
                         string taxfree = "select Active from APOS_Attributes where Attributes='Enable Tax Free Sale' and Machine_Name=@MachineName";
                         da = new SqlDataAdapter(taxfree, con);
                         da.SelectCommand.Parameters.AddWithValue("@MachineName", mname ?? "");
@@ -286,11 +291,12 @@ namespace POS
 
                         foreach (DataGridViewRow row in dgvORDER.Rows)
                         {
-                            // Rows are matched on both code and description, and the last matching
-                            // row wins. The values pulled here are kept in fields, so when nothing
-                            // matches they hold whatever the previous call left.
+                            // Billed rows are matched on both code and description, and the last
+                            // matching row wins. The values pulled here are kept in fields, so when
+                            // nothing matches they hold whatever the previous call left.
                             if (row.Cells[1].Value.ToString().Equals(searchcode)
-                                && row.Cells[2].Value.ToString().Equals(txtDescription.Text.Trim()))
+                                && row.Cells[2].Value.ToString().Equals(txtDescription.Text.Trim())
+                                && row.Cells[26].Value.ToString().Equals("Billed"))
                             {
                                 rowIndex = row.Index;
                                 code = dgvORDER[1, rowIndex].Value.ToString();
@@ -306,8 +312,8 @@ namespace POS
                         {
                             // The existing-row path runs only for a matched row billed as
                             // "Billed". rowIndex is checked because code, itemdesc and billtype
-                            // may be stale from an earlier call. A matched row billed as "Free"
-                            // falls through both branches and only the totals below are refreshed.
+                            // may be stale from an earlier call. Free rows are never matched
+                            // above, so they are left to the promotion logic.
                             if (code == txtCode.Text.Trim() & itemdesc == txtDescription.Text.Trim() & billtype == "Billed" & rowIndex != -1)
                             {
                                 // The entered quantity replaces the row's quantity rather than
@@ -1102,10 +1108,11 @@ namespace POS
                                 {
                                     if (taxon == "On Value")
                                     {
-                                        // "On Value" with a flat amount leaves the tax unrounded
-                                        // and cessamt unchanged from before.
+                                        // "On Value" with a flat amount leaves the tax unrounded,
+                                        // and cess is a percentage of the same base.
                                         calculatedvalue1 = total;
                                         totalVAT = vat;
+                                        cessamt = calculatedvalue1 * cessper / 100;
                                     }
 
                                     if (taxon == "On Discounted Value")
@@ -2326,6 +2333,7 @@ namespace POS
                                     {
                                         calculatedvalue1 = total;
                                         taxValue = vat;
+                                        cessamt = calculatedvalue1 * cessper / 100;
                                     }
                                     if (taxon == "On Discounted Value")
                                     {
