@@ -151,7 +151,7 @@ namespace POS
                     }
                     chequeno = "";
 
-                    lcardno = "";
+                    lcardno = txtLCARDNO.Text.Trim();
                     gcash = "0.00";
                     gcbcard = label43.Text.Trim();
                     gbtransfer = "0.00";
