@@ -468,6 +468,7 @@ namespace POS
             this.cmbPOS.Name = "cmbPOS";
             this.cmbPOS.Size = new Size(133, 27);
             this.cmbPOS.TabIndex = 1;
+            this.cmbPOS.SelectedIndexChanged += (s, ev) => QEBIND();
             this.cmbPOS.KeyDown += new KeyEventHandler(this.cmbPOS_KeyDown);
             this.cmbPOS.KeyPress += new KeyPressEventHandler(this.cmbPOS_KeyPress);
             // 
