@@ -326,6 +326,21 @@ namespace POS
                 cmbUOM.Focus();
                 return;
             }
+            decimal parsedValue;
+            if (!decimal.TryParse(txtRATE.Text.Trim(), out parsedValue))
+            {
+                toolTip.ToolTipTitle = "Invalid";
+                toolTip.Show("Rate Should Be A Number", txtRATE);
+                txtRATE.Focus();
+                return;
+            }
+            if (txtPCost.Text.Trim().Length > 0 && !decimal.TryParse(txtPCost.Text.Trim(), out parsedValue))
+            {
+                toolTip.ToolTipTitle = "Invalid";
+                toolTip.Show("Pur. Cost Should Be A Number", txtPCost);
+                txtPCost.Focus();
+                return;
+            }
 
             // -1 means no grid row matches the entered pair.
             rowindex = -1;
