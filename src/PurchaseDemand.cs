@@ -74,8 +74,8 @@ namespace POS
         }
        
         /// <summary>
-        /// Reloads a saved demand order into the form. The header query reads the reference box
-        /// before it is overwritten. The line and remark queries then use the reference number the
+        /// Reloads a saved demand order into the form. The header query looks up the order number
+        /// passed in. The line and remark queries then use the reference number the
         /// header returned, so these three steps must stay in this order.
         /// </summary>
         public void PassValue3(String refno, string porderno)
@@ -91,7 +91,7 @@ namespace POS
                 // first row is used if several differ.
                 String cmdq = "select distinct Reference_No,Supplier_Code,Supplier_Name,Employee_Code,Employee_Name,Date from APOS_DemandOrder where Pur_OrderNo=@Pur_OrderNo and Location=@Location and Session=@Session and Firm=@Firm";
                 da = new SqlDataAdapter(cmdq, con);
-                da.SelectCommand.Parameters.AddWithValue("@Pur_OrderNo", txtRefNo.Text.Trim());
+                da.SelectCommand.Parameters.AddWithValue("@Pur_OrderNo", txtPONo.Text.Trim());
                 da.SelectCommand.Parameters.AddWithValue("@Location", cmbPOS.Text.Trim());
                 da.SelectCommand.Parameters.AddWithValue("@Session", session);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
@@ -412,7 +412,7 @@ namespace POS
                 AutoCompleteStringCollection acsc = new AutoCompleteStringCollection();
                 String cmdq1 = "select Description from APOS_Item_Master where POS_Code=@POS_Code and Active='Y' and Firm=@Firm";
                 da = new SqlDataAdapter(cmdq1, con);
-                da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode);
+                da.SelectCommand.Parameters.AddWithValue("@POS_Code", (object)poscode ?? DBNull.Value);
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 dt = new DataTable();
                 da.Fill(dt);
