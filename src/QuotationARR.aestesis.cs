@@ -1037,6 +1037,7 @@ namespace POS
             finally
             {
                 con.Close();
+                CLOSEREPORT();
             }
         }
 
@@ -1057,6 +1058,7 @@ namespace POS
                 // scrolls the list so the order being printed stays visible.
                 for (int ialreadyissueno = 0; ialreadyissueno < listBox1.Items.Count; ialreadyissueno++)
                 {
+                    CLOSEREPORT();
                     listBox1.SelectedIndex = ialreadyissueno;
                     listBox1.TopIndex = ialreadyissueno;
                     // Items are DataRowView only because the list is bound to a DataTable in the
@@ -1226,6 +1228,17 @@ namespace POS
             finally
             {
                 con.Close();
+                CLOSEREPORT();
+            }
+        }
+
+        private void CLOSEREPORT()
+        {
+            if (rd != null)
+            {
+                rd.Close();
+                rd.Dispose();
+                rd = null;
             }
         }
         private void btnWHATSAPP_Click(object sender, EventArgs e)
