@@ -221,6 +221,13 @@ namespace POS.Report
         }
         protected override void Dispose(bool disposing)
         {
+            var rpt = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
+            if (disposing && rpt != null)
+            {
+                crystalReportViewer1.ReportSource = null;
+                rpt.Close();
+                rpt.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
