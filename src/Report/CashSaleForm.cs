@@ -205,6 +205,16 @@ namespace POS.Report
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportDocument shownReport = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument;
+                if (shownReport != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    shownReport.Close();
+                    shownReport.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 
