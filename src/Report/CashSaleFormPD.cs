@@ -193,6 +193,16 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null)
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportDocument doc = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument;
+                if (doc != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    doc.Close();
+                    doc.Dispose();
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
