@@ -200,10 +200,12 @@ namespace POS.Report
 
             catch (System.Data.SqlClient.SqlException sqlEx)
             {
+                MessageBox.Show(sqlEx.Message, "CATEGORY SALE REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 sqlEx.ToString();              
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "CATEGORY SALE REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ex.ToString();
                
             }
