@@ -133,8 +133,8 @@ namespace POS.Report
                     // Cust_Identifier and only non-Cancelled bills are counted.
                     string CRF = "select APOS_Customer.Cust_Code,APOS_Customer.Cust_Name,APOS_Customer.Cust_Address,APOS_Customer.Cust_MobileNo,APOS_Customer.Cust_TINNO," +
                         "APOS_Customer.Cust_PANNo,APOS_Customer.Cust_Identifier,APOS_Customer.Cust_Gender,APOS_Customer.Value,APOS_Customer.Point,APOS_BillPrint.Point_Discount,APOS_BillPrint.Point as BPoint " +
-                        "from APOS_Customer LEFT JOIN APOS_BillPrint on APOS_Customer.Cust_Code=APOS_BillPrint.Cust_Code where NULLIF(APOS_Customer.Cust_Identifier,'') IS NOT NULL and APOS_Customer.Cust_Status<>@Cust_Status " +
-                        " and APOS_BillPrint.Bill_Status<>@Bill_Status";
+                        "from APOS_Customer LEFT JOIN APOS_BillPrint on APOS_Customer.Cust_Code=APOS_BillPrint.Cust_Code and APOS_BillPrint.Bill_Status<>@Bill_Status " +
+                        "where NULLIF(APOS_Customer.Cust_Identifier,'') IS NOT NULL and APOS_Customer.Cust_Status<>@Cust_Status";
                     
                     da = new SqlDataAdapter(CRF, con);
                     da.SelectCommand.Parameters.AddWithValue("@Cust_Status", "InActive");
