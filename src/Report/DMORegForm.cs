@@ -20,6 +20,7 @@ namespace POS.Report
         SqlConnection con = new SqlConnection();
         DataLAccess dlac = new DataLAccess();
         string header = "";
+        ReportDocument rd;
         public DMORegForm()
         {
             dlac.CreateConnection();
@@ -107,7 +108,7 @@ namespace POS.Report
                 da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                 dt = new DataTable();
                 da.Fill(dt);
-                ReportDocument rd = new ReportDocument();
+                rd = new ReportDocument();
                 rd.Load(@"C:\JALNOREX\DemandOrderRegRept.rpt");
                 rd.SetDataSource(dt);
                 // These names must match the parameters defined in the .rpt file, or the report
@@ -140,6 +141,12 @@ namespace POS.Report
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && rd != null)
+            {
+                rd.Close();
+                rd.Dispose();
+                rd = null;
             }
             base.Dispose(disposing);
         }
