@@ -246,11 +246,21 @@ namespace POS.Report
         }
 
         /// <summary>
-        /// Releases the designer components. The ReportDocument set as ReportSource is not part of
-        /// components.
+        /// Releases the designer components and the ReportDocument set as ReportSource, which is
+        /// not part of components.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && (this.crystalReportViewer1 != null))
+            {
+                ReportDocument report = this.crystalReportViewer1.ReportSource as ReportDocument;
+                if (report != null)
+                {
+                    this.crystalReportViewer1.ReportSource = null;
+                    report.Close();
+                    report.Dispose();
+                }
+            }
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
