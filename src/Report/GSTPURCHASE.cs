@@ -139,10 +139,10 @@ namespace POS.Report
                 if (type == "CDNR")
                 {
                     header = "SUMMARY FOR CDNR FROM " + frmdt + " TO " + todt;
-                    // This query compares against DateTime parameters parsed with the current
-                    // culture, while the other summaries parse the text on the server as
-                    // dd/mm/yyyy (style 103). Because of that, the same frm/to strings can select
-                    // a different period here. Returns count only for suppliers with a non-empty
+                    // This query compares against DateTime parameters parsed as day/month/year,
+                    // while the other summaries parse the text on the server as
+                    // dd/mm/yyyy (style 103). Both read the same frm/to strings as the same
+                    // period. Returns count only for suppliers with a non-empty
                     // LST_No.
                     string bb = "select APOS_Return.S_No,APOS_Return.POS_Code,APOS_Return.Reference_No,APOS_Return.Date,APOS_Return.Supplier_Code,APOS_Return.Supplier_Name,APOS_Return.Remark,APOS_Return.Item_Code,APOS_Return.Item_Description,APOS_Return.Unit,APOS_Return.Rate,APOS_Return.Quantity,APOS_Return.Amount,APOS_Return.Tax,APOS_Return.Cal_Vat,APOS_Return.Cal_Amt,APOS_Return.Pur_Cost,APOS_Return.Tax_Amt,APOS_Return.DiscPer,APOS_Return.DiscAmt,APOS_Return.NonTax_Amt,APOS_Return.Firm,APOS_Return.Session,APOS_Return.VT,APOS_Return.VT_Value,APOS_Return.ST,APOS_Return.ST_Value,APOS_Return.MRP,APOS_Return.CessPer,APOS_Return.CessAmt,APOS_Supplier_Master.Supplier_Name as Expr1,APOS_Supplier_Master.Designation,APOS_Supplier_Master.Address,APOS_Supplier_Master.CityName,APOS_Supplier_Master.StateName,APOS_Supplier_Master.CountryName,APOS_Supplier_Master.PinCode,APOS_Supplier_Master.PhoneNo,APOS_Supplier_Master.MobileNo,APOS_Supplier_Master.Fax,APOS_Supplier_Master.EmailId,APOS_Supplier_Master.LST_No,APOS_Supplier_Master.LST_Date,APOS_Supplier_Master.StateCode,APOS_Supplier_Master.SuppType,APOS_Supplier_Master.RegType,APOS_Supplier_Master.StateType,APOS_RTotal.PurInvoice,APOS_RTotal.PurInvDate,APOS_RTotal.PurInvAmt,APOS_RTotal.DNNo,APOS_RTotal.Eligible,APOS_RTotal.Amount as Expr2,APOS_RTotal.RID,APOS_RTotal.TaxableAmt,APOS_RTotal.VAT from APOS_Return INNER JOIN APOS_Supplier_Master on APOS_Return.Supplier_Code=APOS_Supplier_Master.Supplier_Code INNER JOIN APOS_RTotal on APOS_Return.Reference_No=APOS_RTotal.Reference_No where APOS_Return.POS_Code=@Location and APOS_Return.Date between @FRMDT and @TODT and APOS_Return.Session=@Session and APOS_Return.Firm=@Firm and APOS_Supplier_Master.LST_No<>''";
                     da = new SqlDataAdapter(bb, con);
@@ -151,8 +151,8 @@ namespace POS.Report
                     da.SelectCommand.Parameters.AddWithValue("@Location", pcode);
                     // Convert.ToDateTime(null) gives DateTime.MinValue, which is outside the SQL
                     // datetime range, so a missing date fails here instead of matching nothing.
-                    da.SelectCommand.Parameters.AddWithValue("@FRMDT", Convert.ToDateTime(frmdt));
-                    da.SelectCommand.Parameters.AddWithValue("@TODT", Convert.ToDateTime(todt));
+                    da.SelectCommand.Parameters.AddWithValue("@FRMDT", Convert.ToDateTime(frmdt, System.Globalization.CultureInfo.GetCultureInfo("en-GB")));
+                    da.SelectCommand.Parameters.AddWithValue("@TODT", Convert.ToDateTime(todt, System.Globalization.CultureInfo.GetCultureInfo("en-GB")));
                     da.SelectCommand.Parameters.AddWithValue("@Session", session);
                     da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                     dt = new DataTable();
