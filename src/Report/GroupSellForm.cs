@@ -20,6 +20,7 @@ namespace POS.Report
         DataSet ds;
         private System.ComponentModel.IContainer components;
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
+        private CrystalDecisions.CrystalReports.Engine.ReportDocument reportDoc;
         SqlConnection con = new SqlConnection();
         DataLAccess dlac = new DataLAccess();
         public string igrp, date, date1, type, Header, pos, session, firm;
@@ -126,7 +127,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@firm", firm ?? "");
                         dt = new DataTable();
                         da.Fill(dt);
-                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = reportDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                         // The report file is loaded from a fixed path. It must declare the
                         // parameters Header, FIRM, RPHEAD and SNO; a missing one makes
                         // SetParameterValue throw, and the catch below reports it.
@@ -150,7 +151,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@firm", firm ?? "");
                         dt = new DataTable();
                         da.Fill(dt);
-                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = reportDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                         cryRpt.Load("C:\\JALNOREX\\GroupSellReport.rpt");
                         cryRpt.SetDataSource(dt);
                         crystalReportViewer1.ReportSource = cryRpt;
@@ -178,7 +179,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@firm", firm ?? "");
                         dt = new DataTable();
                         da.Fill(dt);
-                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = reportDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                         cryRpt.Load("C:\\JALNOREX\\GroupSellReport.rpt");
                         cryRpt.SetDataSource(dt);
                         cryRpt.SetParameterValue("Header", Header);
@@ -199,7 +200,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@firm", firm ?? "");
                         dt = new DataTable();
                         da.Fill(dt);
-                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                        CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = reportDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                         cryRpt.Load("C:\\JALNOREX\\GroupSellReport.rpt");
                         cryRpt.SetDataSource(dt);
                         cryRpt.SetParameterValue("Header", Header);
@@ -238,6 +239,12 @@ namespace POS.Report
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (reportDoc != null)
+                {
+                    crystalReportViewer1.ReportSource = null;
+                    reportDoc.Close();
+                    reportDoc.Dispose();
                 }
             }
             base.Dispose(disposing);
