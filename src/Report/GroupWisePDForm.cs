@@ -124,12 +124,12 @@ namespace POS.Report
             }
             catch (SqlException myex)
             {
-                myex.ToString();
+                MessageBox.Show(myex.Message);
 
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
