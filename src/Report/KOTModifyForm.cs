@@ -259,6 +259,13 @@ namespace POS.Report
        {
            if (disposing)
            {
+               ReportDocument rpt = crystalReportViewer1 != null ? crystalReportViewer1.ReportSource as ReportDocument : null;
+               if (rpt != null)
+               {
+                   crystalReportViewer1.ReportSource = null;
+                   rpt.Close();
+                   rpt.Dispose();
+               }
                if (components != null)
                    components.Dispose();
            }
