@@ -92,6 +92,7 @@ namespace POS.Report
                         da.Fill(dt);
 
                         ReportDocument cryrpt = new ReportDocument();
+                        this.FormClosed += (s, ev) => { cryrpt.Close(); cryrpt.Dispose(); };
                         // The layout is loaded from a fixed local path. If the file is missing,
                         // the error message is shown and the viewer stays empty.
                         cryrpt.Load(@"C:\JALNOREX\NCREPORT.rpt");
@@ -116,6 +117,7 @@ namespace POS.Report
                         dt = new DataTable();
                         da.Fill(dt);
                         ReportDocument cryrpt = new ReportDocument();
+                        this.FormClosed += (s, ev) => { cryrpt.Close(); cryrpt.Dispose(); };
                         cryrpt.Load(@"C:\JALNOREX\NCREPORT.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
@@ -142,6 +144,7 @@ namespace POS.Report
                         da.Fill(dt);
 
                         ReportDocument cryrpt = new ReportDocument();
+                        this.FormClosed += (s, ev) => { cryrpt.Close(); cryrpt.Dispose(); };
                         cryrpt.Load(@"C:\JALNOREX\NCTHERMALREPORT.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
@@ -162,6 +165,7 @@ namespace POS.Report
                         dt = new DataTable();
                         da.Fill(dt);
                         ReportDocument cryrpt = new ReportDocument();
+                        this.FormClosed += (s, ev) => { cryrpt.Close(); cryrpt.Dispose(); };
                         cryrpt.Load(@"C:\JALNOREX\NCTHERMALREPORT.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
