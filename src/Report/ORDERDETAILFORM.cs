@@ -65,6 +65,7 @@ namespace POS.Report
                 dt = new DataTable();
                 da.Fill(dt);
                 ReportDocument cryrpt = new ReportDocument();
+                this.FormClosed += (s, ev) => { cryrpt.Close(); cryrpt.Dispose(); };
                 cryrpt.Load("C:\\JALNOREX\\ORDERDETAIL.rpt");
                 cryrpt.SetDataSource(dt);
                 cryrpt.SetParameterValue("FIRM", firm);
