@@ -16,6 +16,7 @@ namespace POS.Report
         DataTable dt;
         DataSet ds;
         String rbtntype, poscode, ordertype, fromdate, todate, session, firm, active, rphead, sno, header;
+        ReportDocument report;
         /// <summary>
         /// Same connection setup as the order detail form. The connection is closed in Load's
         /// finally block.
@@ -25,6 +26,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            this.FormClosed += (s, ev) => { if (report != null) { report.Close(); report.Dispose(); report = null; } };
         }
         /// <summary>
         /// Call this before the form is shown. The combo boxes' Text is copied now, so later
@@ -123,7 +125,7 @@ namespace POS.Report
                         da.Fill(dt);
                         // Each .rpt must declare FIRM, RPHEAD, HEADER and SNO. A missing parameter
                         // throws and ends in the general catch.
-                        ReportDocument cryrpt = new ReportDocument();
+                        ReportDocument cryrpt = report = new ReportDocument();
                         cryrpt.Load("C:\\JALNOREX\\ORDERTYPESALEDETAILED.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
@@ -143,7 +145,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         dt = new DataTable();
                         da.Fill(dt);
-                        ReportDocument cryrpt = new ReportDocument();
+                        ReportDocument cryrpt = report = new ReportDocument();
                         cryrpt.Load("C:\\JALNOREX\\ORDERTYPESALESUMMARY.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
@@ -170,7 +172,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         dt = new DataTable();
                         da.Fill(dt);
-                        ReportDocument cryrpt = new ReportDocument();
+                        ReportDocument cryrpt = report = new ReportDocument();
                         cryrpt.Load("C:\\JALNOREX\\ORDERTYPESALEDETAILED.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
@@ -191,7 +193,7 @@ namespace POS.Report
                         da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                         dt = new DataTable();
                         da.Fill(dt);
-                        ReportDocument cryrpt = new ReportDocument();
+                        ReportDocument cryrpt = report = new ReportDocument();
                         cryrpt.Load("C:\\JALNOREX\\ORDERTYPESALESUMMARY.rpt");
                         cryrpt.SetDataSource(dt);
                         cryrpt.SetParameterValue("FIRM", firm);
