@@ -217,14 +217,14 @@ namespace POS.Report
                                     "INNER JOIN APOS_Customer " +
                                     "on APOS_OrderBooking.Cust_Code=APOS_Customer.Cust_Code " +
                                     "where APOS_OrderBooking.Date between @FromDate and @ToDate and APOS_OrderBooking.Order_Status=@Order_Status and (APOS_OrderBooking.Order_Type='Q-Quotation' or APOS_OrderBooking.Order_Type='E-Estimate') and " +
-                                    "APOS_OrderBooking.Order_No between @FromOrderNo and @ToOrderNo and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm " +
+                                    OrderNoRange() + " and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm " +
                                     "order by LEFT(APOS_OrderBooking.Order_No,PATINDEX('%[0-9]%',REPLACE(APOS_OrderBooking.Order_No,APOS_OrderBooking.Prefix,SPACE(Len(APOS_OrderBooking.Prefix))))-1), CONVERT(INT,SUBSTRING(APOS_OrderBooking.Order_No,PATINDEX('%[0-9]%',REPLACE(APOS_OrderBooking.Order_No,APOS_OrderBooking.Prefix,SPACE(Len(APOS_OrderBooking.Prefix)))),LEN(APOS_OrderBooking.Order_No)))";
                     da = new SqlDataAdapter(f, con);
                     da.SelectCommand.Parameters.AddWithValue("@FromDate", Convert.ToDateTime(fromdate));
                     da.SelectCommand.Parameters.AddWithValue("@ToDate", Convert.ToDateTime(todate));
                     da.SelectCommand.Parameters.AddWithValue("@Order_Status", qestatus);
-                    // Order_No BETWEEN compares strings, not the numbers used for sorting. With
-                    // bounds Q1 and Q2, Q10 and Q15 fall inside the range while Q3 does not.
+                    // The order-number range compares the letter part, then the number part, as the
+                    // sorting does. With bounds Q1 and Q2, Q10 and Q15 fall outside the range.
                     da.SelectCommand.Parameters.AddWithValue("@FromOrderNo", fromorder);
                     da.SelectCommand.Parameters.AddWithValue("@ToOrderNo", toorder);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode);
@@ -253,7 +253,7 @@ namespace POS.Report
                         "INNER JOIN APOS_OrderBill_Combo_Master "+
                         "ON APOS_OrderBooking.Order_No=APOS_OrderBill_Combo_Master.TransactionNo and APOS_OrderBooking.Item_Code=APOS_OrderBill_Combo_Master.TCombo_Code and APOS_OrderBooking.POS_Code=APOS_OrderBill_Combo_Master.POS_Code and APOS_OrderBooking.Firm=APOS_OrderBill_Combo_Master.Firm and APOS_OrderBooking.Session=APOS_OrderBill_Combo_Master.Session "+    
                         "where APOS_OrderBooking.Date between @FromDate and @ToDate and APOS_OrderBooking.Order_Status=@Order_Status and " +
-                        "(APOS_OrderBooking.Order_Type='Q-Quotation' or APOS_OrderBooking.Order_Type='E-Estimate') and APOS_OrderBooking.Order_No between @FromOrderNo and @ToOrderNo and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm " +
+                        "(APOS_OrderBooking.Order_Type='Q-Quotation' or APOS_OrderBooking.Order_Type='E-Estimate') and " + OrderNoRange() + " and APOS_OrderBooking.POS_Code=@POS_Code and APOS_OrderBooking.Session=@Session and APOS_OrderBooking.Firm=@Firm " +
                         "order by LEFT(APOS_OrderBooking.Order_No,PATINDEX('%[0-9]%',REPLACE(APOS_OrderBooking.Order_No,APOS_OrderBooking.Prefix,SPACE(Len(APOS_OrderBooking.Prefix))))-1), CONVERT(INT,SUBSTRING(APOS_OrderBooking.Order_No,PATINDEX('%[0-9]%',REPLACE(APOS_OrderBooking.Order_No,APOS_OrderBooking.Prefix,SPACE(Len(APOS_OrderBooking.Prefix)))),LEN(APOS_OrderBooking.Order_No)))";
                         daCOMBO = new SqlDataAdapter(g, con);
                         daCOMBO.SelectCommand.Parameters.AddWithValue("@FromDate", Convert.ToDateTime(fromdate));
@@ -288,6 +288,19 @@ namespace POS.Report
             {
                 con.Close();
             }
+        }
+
+        private static string OrderPart(string no, bool number)
+        {
+            string pos = "PATINDEX('%[0-9]%',REPLACE(" + no + ",APOS_OrderBooking.Prefix,SPACE(Len(APOS_OrderBooking.Prefix))))";
+            return number ? "CONVERT(INT,SUBSTRING(" + no + "," + pos + ",LEN(" + no + ")))" : "LEFT(" + no + "," + pos + "-1)";
+        }
+
+        private static string OrderNoRange()
+        {
+            string l = OrderPart("APOS_OrderBooking.Order_No", false), n = OrderPart("APOS_OrderBooking.Order_No", true);
+            return "(" + l + ">" + OrderPart("@FromOrderNo", false) + " or (" + l + "=" + OrderPart("@FromOrderNo", false) + " and " + n + ">=" + OrderPart("@FromOrderNo", true) + ")) and " +
+                   "(" + l + "<" + OrderPart("@ToOrderNo", false) + " or (" + l + "=" + OrderPart("@ToOrderNo", false) + " and " + n + "<=" + OrderPart("@ToOrderNo", true) + "))";
         }
 
         /// <summary>
