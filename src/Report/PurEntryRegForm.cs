@@ -122,11 +122,11 @@ namespace POS.Report
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message);
             }
             finally
             {
