@@ -169,7 +169,7 @@ namespace POS.Report
                 // The dates go in exactly as passed, so the heading shows the caller's own format.
                 this.header = "PURCHASE RETURN REPORT FROM " + FDate + " TO " + TDate;
 
-                string greturn = "select [S_No] ,[POS_Code] ,[Reference_No] ,[Date] ,[Supplier_Code] ,[Supplier_Name] ,[Remark] ,[Item_Code] ,[Item_Description] ,[Unit] ,[Rate] ,[Quantity] ,[Amount] ,[Tax] ,[Cal_Vat] ,[Cal_Amt] ,[Pur_Cost] [Tax_Amt] ,[DiscPer] ,[DiscAmt] ,[NonTax_Amt] ,[Firm] ,[Session] ,[VT] ,[VT_Value] ,[ST] ,[ST_Value] ,[MRP] ,[CessPer] ,[CessAmt] from APOS_Return  where POS_Code=@Loc and Date between Convert(DateTime,@FDate,103) and Convert(DateTime,@TDate,103) and Session=@Session and Firm=@Firm";
+                string greturn = "select [S_No] ,[POS_Code] ,[Reference_No] ,[Date] ,[Supplier_Code] ,[Supplier_Name] ,[Remark] ,[Item_Code] ,[Item_Description] ,[Unit] ,[Rate] ,[Quantity] ,[Amount] ,[Tax] ,[Cal_Vat] ,[Cal_Amt] ,[Pur_Cost] ,[Tax_Amt] ,[DiscPer] ,[DiscAmt] ,[NonTax_Amt] ,[Firm] ,[Session] ,[VT] ,[VT_Value] ,[ST] ,[ST_Value] ,[MRP] ,[CessPer] ,[CessAmt] from APOS_Return  where POS_Code=@Loc and Date between Convert(DateTime,@FDate,103) and Convert(DateTime,@TDate,103) and Session=@Session and Firm=@Firm";
 
                 this.da = new SqlDataAdapter(greturn, this.con);
 
