@@ -125,6 +125,7 @@ namespace POS.Report
                 dt = new DataTable();
                 da.Fill(dt);
                 cr1 = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                this.FormClosed += (s, a) => { cr1.Close(); cr1.Dispose(); };
                 // The comparison is case-sensitive, so "a4" selects the thermal layout.
                 if(papersize=="A4")
                 {
