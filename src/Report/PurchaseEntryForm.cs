@@ -133,6 +133,7 @@ namespace POS.Report
                 dt = new DataTable();
                 da.Fill(dt);
                 cr1 = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                this.FormClosed += (s, a) => { cr1.Close(); cr1.Dispose(); };
                 // The column names of dt and the parameters FIRM, RPHEAD and SNO must match those
                 // defined in this report file.
                 cr1.Load(@"C:\JALNOREX\PEReport.rpt");
@@ -144,11 +145,11 @@ namespace POS.Report
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ee)
             {
-                ee.ToString();
+                MessageBox.Show(ee.Message);
             }
             finally
             {
