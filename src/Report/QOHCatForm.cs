@@ -23,6 +23,16 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            this.FormClosed += (s, e) =>
+            {
+                ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+                crystalReportViewer1.ReportSource = null;
+                if (rpt != null)
+                {
+                    rpt.Close();
+                    rpt.Dispose();
+                }
+            };
         }
         /// <summary>
         /// Must be called before the form is shown, because the Load handler reads these fields.
