@@ -276,6 +276,16 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument loadedReport = crystalReportViewer1.ReportSource as ReportDocument;
+                crystalReportViewer1.ReportSource = null;
+                if (loadedReport != null)
+                {
+                    loadedReport.Close();
+                    loadedReport.Dispose();
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
