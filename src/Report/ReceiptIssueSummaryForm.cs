@@ -194,6 +194,16 @@ namespace POS.Report
             {
                 components.Dispose();
             }
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument rptdoc = crystalReportViewer1.ReportSource as ReportDocument;
+                crystalReportViewer1.ReportSource = null;
+                if (rptdoc != null)
+                {
+                    rptdoc.Close();
+                    rptdoc.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 
