@@ -336,8 +336,17 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
-            // Only designer components are released here. The ReportDocument given to the viewer
-            // and the SqlConnection are not disposed by this method.
+            // Designer components and the ReportDocument given to the viewer are released here.
+            // The SqlConnection is not disposed by this method.
+            if (disposing && crystalReportViewer1 != null)
+            {
+                ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument;
+                if (rd != null)
+                {
+                    rd.Close();
+                    rd.Dispose();
+                }
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
