@@ -120,10 +120,12 @@ namespace POS.Report
             catch (SqlException se)
             {
                 string st = se.ToString();
+                MessageBox.Show(this, se.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (System.Exception ex)
             {
                 string s = ex.ToString();
+                MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
