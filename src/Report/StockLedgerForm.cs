@@ -121,10 +121,12 @@ namespace POS.Report
             catch (SqlException se)
             {
                 string st = se.ToString();
+                MessageBox.Show(se.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
                 string s = ex.ToString();
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
