@@ -132,11 +132,11 @@ namespace POS.Report
             }
             catch (SqlException sqlex)
             {
-                sqlex.ToString();
+                MessageBox.Show(sqlex.Message, "STOCK REGISTER REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message, "STOCK REGISTER REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
