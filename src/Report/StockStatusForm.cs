@@ -39,6 +39,7 @@ namespace POS.Report
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
 
             InitializeComponent();
+            FormClosed += StockStatusForm_FormClosed;
         }
         /// <summary>
         /// Call this before the form is shown, because Load reads these fields. If it is skipped,
@@ -411,6 +412,17 @@ namespace POS.Report
                 // Closing a connection that is already closed does nothing, so this is harmless
                 // after a successful Fill or after an exception before any Fill.
                 con.Close();
+            }
+        }
+
+        private void StockStatusForm_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument;
+            crystalReportViewer1.ReportSource = null;
+            if (rd != null)
+            {
+                rd.Close();
+                rd.Dispose();
             }
         }
 
