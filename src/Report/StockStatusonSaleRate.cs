@@ -437,11 +437,18 @@ namespace POS.Report
             }
         }
         /// <summary>
-        /// Only the designer's components container is disposed here. The viewer is disposed
-        /// through the form's Controls collection by base.Dispose.
+        /// The designer's components container and the viewer's report document are disposed
+        /// here. The viewer is disposed through the form's Controls collection by base.Dispose.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is ReportDocument)
+            {
+                ReportDocument shownRpt = (ReportDocument)crystalReportViewer1.ReportSource;
+                crystalReportViewer1.ReportSource = null;
+                shownRpt.Close();
+                shownRpt.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
