@@ -28,6 +28,7 @@ namespace POS.Report
         private string header;
         private string active;
         private string rphead;
+        private ReportDocument cryRpt;
         private IContainer components;
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer1;
         public TRANSFERISSUEDETAIL()
@@ -116,7 +117,7 @@ namespace POS.Report
                 dt = new DataTable();
                 da.Fill(dt);
                 #endregion
-                CrystalDecisions.CrystalReports.Engine.ReportDocument cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                cryRpt = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 cryRpt.Load(@"C:\JALNOREX\TIREGISTER.rpt");
                 cryRpt.SetDataSource(dt);
                 cryRpt.SetParameterValue("SNO", sno);
@@ -145,6 +146,12 @@ namespace POS.Report
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && cryRpt != null)
+            {
+                cryRpt.Close();
+                cryRpt.Dispose();
+                cryRpt = null;
+            }
         }
         private void InitializeComponent()
         {
