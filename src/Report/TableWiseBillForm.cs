@@ -132,5 +132,17 @@ namespace POS.Report
                 con.Close();
             }
         }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            ReportDocument rpt = crystalReportViewer1.ReportSource as ReportDocument;
+            if (rpt != null)
+            {
+                crystalReportViewer1.ReportSource = null;
+                rpt.Close();
+                rpt.Dispose();
+            }
+            base.OnFormClosed(e);
+        }
     }
 }
