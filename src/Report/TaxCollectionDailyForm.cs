@@ -312,8 +312,8 @@ namespace POS.Report
                     }
                 }
 
-                // These layouts use the files without the R suffix. Of the two Uttarakhand non-VS
-                // branches, only the per-counter one sets NTTAX.
+                // These layouts use the files without the R suffix. Both Uttarakhand non-VS
+                // branches set NTTAX.
                 if (state == "UK-UTTARAKHAND")
                 {
                     if (taxreport == "VS SUMMARY")
@@ -406,6 +406,7 @@ namespace POS.Report
                         rpt.Load(@"C:\JALNOREX\CrystalReport2.rpt"); rpt.SetDataSource(dt);
                         rpt.SetParameterValue("FIRM", firm);
                         rpt.SetParameterValue("Date", fdate);
+                        rpt.SetParameterValue("NTTAX", nttax);
                         rpt.SetParameterValue("RPHEAD", rphead);
                         rpt.SetParameterValue("SNO", sno);
                         crystalReportViewer1.ReportSource = rpt;
