@@ -14,6 +14,7 @@ namespace POS.Report{
 		SqlDataAdapter da;
 		DataTable dt;
 		DataSet ds;
+		private ReportDocument reportDoc;
 		SqlConnection con = new SqlConnection();
 		DataLAccess dlac = new DataLAccess();
 		public string referenceno, location, session, firm, active, rphead, sno, frmloc, sfrmloc, toloc, stoloc, papersize;
@@ -106,7 +107,7 @@ namespace POS.Report{
 			}else{
 			stoloc="";
 			}			
-			ReportDocument doc=new ReportDocument();
+			ReportDocument doc=new ReportDocument();reportDoc=doc;
 			// Only the A4 layout has a subreport; the thermal layout gets just the main data
 			// source.
 			if(papersize=="A4"){doc.Load(@"C:\JALNOREX\TransferReceiptReport.rpt");
@@ -125,6 +126,11 @@ namespace POS.Report{
 		protected override void Dispose(bool disposing){
 			if (disposing && (components != null)){
 				components.Dispose();
+			}
+			if (disposing && reportDoc != null){
+				reportDoc.Close();
+				reportDoc.Dispose();
+				reportDoc = null;
 			}
 			base.Dispose(disposing);
 		}
