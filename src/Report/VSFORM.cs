@@ -221,10 +221,10 @@ namespace POS.Report
                         // unreadable file throws, and the catch below reports it in a message box.
                         document.Load(@"C:\JALNOREX\VSREPORTR.rpt");
                         document.Subreports[0].SetDataSource(this.ds.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds1.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds2.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds3.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds4.Tables[0]);
+                        document.Subreports[1].SetDataSource(this.ds1.Tables[0]);
+                        document.Subreports[2].SetDataSource(this.ds2.Tables[0]);
+                        document.Subreports[3].SetDataSource(this.ds3.Tables[0]);
+                        document.Subreports[4].SetDataSource(this.ds4.Tables[0]);
                         document.SetDataSource(this.dt);
                         // Subreport parameters are addressed by subreport name. These names must
                         // match the subreports inside the .rpt file, or the call fails. The
@@ -299,10 +299,10 @@ namespace POS.Report
                         ReportDocument document = new ReportDocument();
                         document.Load(@"C:\JALNOREX\VSREPORTR.rpt");
                         document.Subreports[0].SetDataSource(this.ds.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds1.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds2.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds3.Tables[0]);
-                        document.Subreports[0].SetDataSource(this.ds4.Tables[0]);
+                        document.Subreports[1].SetDataSource(this.ds1.Tables[0]);
+                        document.Subreports[2].SetDataSource(this.ds2.Tables[0]);
+                        document.Subreports[3].SetDataSource(this.ds3.Tables[0]);
+                        document.Subreports[4].SetDataSource(this.ds4.Tables[0]);
                         document.SetDataSource(this.dt);
                         document.SetParameterValue("FIRM", (object)this.firm, "EXEMPT.rpt");
                         document.SetParameterValue("Date", (object)this.header, "EXEMPT.rpt");
