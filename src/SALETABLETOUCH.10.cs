@@ -544,7 +544,7 @@ namespace POS
                             {
                                 calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
                                 calVAT = (calTaxAmt * vat) / 100;
-                                cessamt = (total * cessper) / 100;
+                                cessamt = (calTaxAmt * cessper) / 100;
                             }
                         }
                         if (taxon == "On Discounted Value")
@@ -553,7 +553,7 @@ namespace POS
                             {
                                 calTaxAmt = total - caldiscount;
                                 calVAT = (calTaxAmt * vat) / 100;
-                                cessamt = (total * cessper) / 100;
+                                cessamt = (calTaxAmt * cessper) / 100;
                             }
                             if (stax == "Inclusive")
                             {
@@ -581,10 +581,10 @@ namespace POS
                                 if (stax == "Inclusive")
                                 {
                                     calTaxAmt = total /
-                                                (100 + vat) * 100;
+                                                (100 + vat + cessper) * 100;
                                     calVAT1 = (calTaxAmt * vat1) / 100;
                                     calVAT2 = (calTaxAmt * vat2) / 100;
-                                    cessamt = (total * cessper) / 100;
+                                    cessamt = (calTaxAmt * cessper) / 100;
                                     calVAT = Math.Round(calVAT1, 2, MidpointRounding.ToEven) +
                                              Math.Round(calVAT2, 2, MidpointRounding.ToEven);
                                 }
@@ -1013,7 +1013,7 @@ namespace POS
                             {
                                 calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
                                 calVAT = (calTaxAmt * vat) / 100;
-                                cessamt = (total * cessper) / 100;
+                                cessamt = (calTaxAmt * cessper) / 100;
                             }
                         }
                         if (taxon == "On Discounted Value")
@@ -1054,7 +1054,7 @@ namespace POS
                                     calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
                                     calVAT1 = (calTaxAmt * vat1) / 100;
                                     calVAT2 = (calTaxAmt * vat2) / 100;
-                                    cessamt = (total * cessper) / 100;
+                                    cessamt = (calTaxAmt * cessper) / 100;
                                     calVAT = Math.Round(calVAT1, 2, MidpointRounding.ToEven) +
                                              Math.Round(calVAT2, 2, MidpointRounding.ToEven);
                                 }
