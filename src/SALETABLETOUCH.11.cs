@@ -183,7 +183,7 @@ namespace POS
                         cmd.Parameters.AddWithValue("@NonTax_Amt", dgvITEM.Rows[f].Cells[24].Value.ToString());
                         cmd.Parameters.AddWithValue("@Round_Value", dgvITEM.Rows[f].Cells[25].Value.ToString());
                         cmd.Parameters.AddWithValue("@Item_Rate", dgvITEM.Rows[f].Cells[26].Value.ToString());
-                        cmd.Parameters.AddWithValue("@Free_With", dgvITEM.Rows[f].Cells[22].Value.ToString());
+                        cmd.Parameters.AddWithValue("@Free_With", dgvITEM.Rows[f].Cells[23].FormattedValue.ToString());
                         cmd.Parameters.AddWithValue("@STPer", dgvITEM.Rows[f].Cells[27].Value.ToString());
                         cmd.Parameters.AddWithValue("@STAmt", dgvITEM.Rows[f].Cells[28].Value.ToString());
                         cmd.Parameters.AddWithValue("@VTPer", dgvITEM.Rows[f].Cells[29].Value.ToString());
@@ -228,7 +228,7 @@ namespace POS
                         cmd.Parameters.AddWithValue("@NonTax_Amt", dgvITEM.Rows[f].Cells[24].Value.ToString());
                         cmd.Parameters.AddWithValue("@Round_Value", dgvITEM.Rows[f].Cells[25].Value.ToString());
                         cmd.Parameters.AddWithValue("@Item_Rate", dgvITEM.Rows[f].Cells[26].Value.ToString());
-                        cmd.Parameters.AddWithValue("@Free_With", dgvITEM.Rows[f].Cells[22].Value.ToString());
+                        cmd.Parameters.AddWithValue("@Free_With", dgvITEM.Rows[f].Cells[23].FormattedValue.ToString());
                         cmd.Parameters.AddWithValue("@STPer", dgvITEM.Rows[f].Cells[27].Value.ToString());
                         cmd.Parameters.AddWithValue("@STAmt", dgvITEM.Rows[f].Cells[28].Value.ToString());
                         cmd.Parameters.AddWithValue("@VTPer", dgvITEM.Rows[f].Cells[29].Value.ToString());
