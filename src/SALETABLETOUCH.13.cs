@@ -47,6 +47,13 @@ namespace POS
             {
                 MessageBox.Show(ex.Message.ToString());
             }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+            }
 
         }
 
