@@ -343,8 +343,9 @@ namespace POS
                        cmd.Parameters.AddWithValue("@Session", session);
                        cmd.Parameters.AddWithValue("@Firm", firm);
                        con.Open();
+                       SqlTransaction tran = con.BeginTransaction();
+                       cmd.Transaction = tran;
                        cmd.ExecuteNonQuery();
-                       con.Close();
                        for (int i = 0; i < dgvITEM.Rows.Count; i++)
                        {
                            cmd = new SqlCommand("ORDERRECORD", con);
@@ -402,10 +403,11 @@ namespace POS
                            cmd.Parameters.AddWithValue("@OBSelfDepreciation", Convert.ToBoolean(dgvITEM.Rows[i].Cells[51].FormattedValue.ToString()));
                            cmd.Parameters.AddWithValue("@TableNo", txtTABLE.Text.Trim());
                            cmd.Parameters.AddWithValue("@OBType", "STT-Order");
-                           con.Open();
+                           cmd.Transaction = tran;
                            cmd.ExecuteNonQuery();
-                           con.Close();
                        }
+                       tran.Commit();
+                       con.Close();
                    }
                    // The header is matched on order number, POS code, location, session and firm.
                    // TableNo, OPType, Order_Type and Order_Status are left as they were. If no
