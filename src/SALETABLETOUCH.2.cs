@@ -148,16 +148,15 @@ namespace POS
                 billstatus = "Paid";
                 settmode = gsettmode;
                 ccredit = "0.00";
-                // The loyalty-card branch differs from the others. settamount takes the caller's
-                // loyalty amount (glcard), while the loyalty field llcard takes the computed bill
-                // total.
-                settamount = glcard;
+                // In the loyalty-card branch, settamount takes the computed bill total, while the
+                // loyalty field llcard takes the caller's loyalty amount (glcard).
+                settamount = (Convert.ToDouble(txtNAmount.Text.Trim()) + Convert.ToDouble(servicechargeamt)).ToString("0.00");
                 bchand1 = "0.00";
                 cashpayment = "0.00";
                 custcredit = "0.00";
                 cheque = "0.00";
                 tranamt = "0.00";
-                llcard = (Convert.ToDouble(txtNAmount.Text.Trim()) + Convert.ToDouble(servicechargeamt)).ToString("0.00");
+                llcard = glcard;
                 membercredit = "0.00";
                 mpcredit = "0.00";
                 staffcredit = "0.00";
@@ -1143,8 +1142,8 @@ namespace POS
                 cmd.Parameters.AddWithValue("@CGST", txtCGST.Text.Trim().ToString());
                 cmd.Parameters.AddWithValue("@IGST", txtIGST.Text.Trim().ToString());
                 cmd.Parameters.AddWithValue("@Cess", txtCESS.Text.Trim().ToString());
-                // The day book records settamount as the amount. For most modes this is net plus
-                // service charge, but for Loyalty Card it is the caller's glcard value.
+                // The day book records settamount as the amount. For every mode this is net plus
+                // service charge.
                 cmd.Parameters.AddWithValue("@Amount", settamount);
                 cmd.Parameters.AddWithValue("@ServiceChargeAmt", servicechargeamt);
                 cmd.Parameters.AddWithValue("@ServiceChargePer", servicechargeper);
