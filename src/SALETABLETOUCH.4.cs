@@ -166,9 +166,9 @@ namespace POS
                         // Copies are printed one at a time, and each pass loads a new report
                         // document.
                         r.PrintToPrinter(1, true, 0, 0);
-                        // This block sits inside the copy loop, so with wasalednbill set to "Y"
-                        // the bill PDF is exported, sent and deleted once for every printed copy.
-                        if (wasalednbill == "Y")
+                        // This block sits inside the copy loop, but with wasalednbill set to "Y"
+                        // the bill PDF is exported, sent and deleted only on the first copy.
+                        if (wasalednbill == "Y" && i == 0)
                         {
                             r.ExportToDisk(ExportFormatType.PortableDocFormat, path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf");
                             POS.Class.WHATSAPPAUTOMATION.SendSaleBillSms(path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf", getcntno, defmsgtype, firm, session);
@@ -210,7 +210,7 @@ namespace POS
                         r.SetParameterValue("SNO", sno);
                         r.PrintOptions.PrinterName = printername;
                         r.PrintToPrinter(1, true, 0, 0);
-                        if (wasalednbill == "Y")
+                        if (wasalednbill == "Y" && i == 0)
                         {
                             r.ExportToDisk(ExportFormatType.PortableDocFormat, path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf");
                             POS.Class.WHATSAPPAUTOMATION.SendSaleBillSms(path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf", getcntno, defmsgtype, firm, session);
@@ -249,8 +249,8 @@ namespace POS
                         r.SetParameterValue("SNO", sno);
                         r.PrintOptions.PrinterName = printername;
                         r.PrintToPrinter(1, true, 0, 0);
-                        // As with the GT3 layouts, the PDF is sent once per printed copy.
-                        if (wasalednbill == "Y")
+                        // As with the GT3 layouts, the PDF is sent only on the first printed copy.
+                        if (wasalednbill == "Y" && i == 0)
                         {
                             r.ExportToDisk(ExportFormatType.PortableDocFormat, path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf");
                             POS.Class.WHATSAPPAUTOMATION.SendSaleBillSms(path + POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Bill-" + Convert.ToDateTime(getbilldate).ToString("dd MMMM yyyy") + ".pdf", getcntno, defmsgtype, firm, session);
@@ -304,9 +304,9 @@ namespace POS
                                 r.PrintToPrinter(1, true, 0, 0);
 
                                 // This block is inside the copy loop. With wacoupon set to "Y",
-                                // the coupon PDF and the generated coupon image are both sent once
-                                // for every printed copy.
-                                if (wacoupon == "Y")
+                                // the coupon PDF and the generated coupon image are both sent only
+                                // on the first printed copy.
+                                if (wacoupon == "Y" && f == 0)
                                 {
                                     // The coupon PDF name follows the bill PDF pattern with
                                     // "-Coupon-", but it is dated by date rather than the bill
@@ -326,8 +326,7 @@ namespace POS
                                     // must still exist when this call runs.
                                     POS.Class.WHATSAPPAUTOMATION.SendCouponSms(getcntno, getcname, "", admimage, "Image", defmsgtype, firm, session);
 
-                                    // The generated image is removed right after sending, so a new
-                                    // one is produced on each copy pass.
+                                    // The generated image is removed right after sending.
                                     File.Delete(admimage);
 
                                     File.Delete(Path.Combine(path, POS.Class.REPLACEPATTERN.GetReplaceValue(txtBillNo.Text.Trim()) + "-Coupon-" + Convert.ToDateTime(date).ToString("dd MMMM yyyy") + ".pdf"));
