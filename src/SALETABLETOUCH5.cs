@@ -23,9 +23,9 @@ namespace POS
         /// with OBType "STT-Order". When getbilltype is "B-Bill" and kotseries has any other value,
         /// lines are inserted as "K-KOT" with OBType "STT-Kot" and a Time stamp. For any other bill
         /// type, an existing order is rewritten: if TBLORDERCHECK finds rows, its lines are deleted
-        /// and reinserted, and then the totals are updated. Every command opens and closes con on
-        /// its own and there is no transaction, so a failure partway keeps every row written before
-        /// it.
+        /// and reinserted, and then the totals are updated. Apart from that delete and reinsert,
+        /// which share one transaction, every command opens and closes con on its own, so a failure
+        /// partway keeps every row written before it.
         /// </summary>
         private void KOTORDERSAVE()
         {
@@ -1110,8 +1110,8 @@ namespace POS
                             // The existing lines are removed before the grid is written back. This
                             // step must come first: inserting before the delete would leave both
                             // the old and the new lines under the same Order_No. The delete and
-                            // the inserts are separate commands, so a failure between them leaves
-                            // the order with fewer lines than the grid.
+                            // the inserts run in one transaction, so a failure between them leaves
+                            // the old lines in place.
                             cmd = new SqlCommand("ORDERRECORD", con);
                             cmd.CommandType = CommandType.StoredProcedure;
                             cmd.Parameters.AddWithValue("@Action", "TBLORDERDELETE");
@@ -1121,8 +1121,9 @@ namespace POS
                             cmd.Parameters.AddWithValue("@Session", session);
                             cmd.Parameters.AddWithValue("@Firm", firm);
                             con.Open();
+                            SqlTransaction tran = con.BeginTransaction();
+                            cmd.Transaction = tran;
                             cmd.ExecuteNonQuery();
-                            con.Close();
                             // Reinserts every current grid row as "O-Order" with OBType
                             // "STT-Order", whatever type the order was first saved as.
                             for (int i = 0; i < dgvITEM.Rows.Count; i++)
@@ -1178,15 +1179,16 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Pur_GST", dgvITEM.Rows[i].Cells[49].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@APur_Cost", dgvITEM.Rows[i].Cells[50].FormattedValue.ToString());
                                 // Cell 51 must read "True" or "False". A throw here leaves the
-                                // order with its old lines already deleted and only part of the
-                                // new lines inserted.
+                                // transaction uncommitted, and closing con rolls back the delete
+                                // and the lines inserted so far.
                                 cmd.Parameters.AddWithValue("@OBSelfDepreciation", Convert.ToBoolean(dgvITEM.Rows[i].Cells[51].FormattedValue.ToString()));
                                 cmd.Parameters.AddWithValue("@OBType", "STT-Order");
                                 cmd.Parameters.AddWithValue("@TableNo", txtTABLE.Text.Trim());
-                                con.Open();
+                                cmd.Transaction = tran;
                                 cmd.ExecuteNonQuery();
-                                con.Close();
                             }
+                            tran.Commit();
+                            con.Close();
                         }
                         // This runs whether or not lines were rewritten above. It changes only
                         // amounts, taxes and Date. TableNo, Remark, Order_Type, OPType and Time
