@@ -116,7 +116,16 @@ namespace POS
             tabletimer.Interval = 1000;
             tabletimer.Enabled = true;
             tabletimer.Start();
-            flowLayoutPanel1.Controls.Clear();
+            while (flowLayoutPanel1.Controls.Count > 0)
+            {
+                Control old = flowLayoutPanel1.Controls[0];
+                ButtonBase oldButton = old as ButtonBase;
+                if (oldButton != null && oldButton.Image != null)
+                {
+                    oldButton.Image.Dispose();
+                }
+                old.Dispose();
+            }
             ADDTABLE();
         }
 
@@ -299,11 +308,17 @@ namespace POS
             }
             catch (SqlException ex)
             {
+                bool running = tabletimer.Enabled;
+                tabletimer.Stop();
                 MessageBox.Show(ex.Message.ToString());
+                if (running) tabletimer.Start();
             }
             catch (Exception ex)
             {
+                bool running = tabletimer.Enabled;
+                tabletimer.Stop();
                 MessageBox.Show(ex.Message.ToString());
+                if (running) tabletimer.Start();
             }
             finally
             {
