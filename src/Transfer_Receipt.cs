@@ -95,9 +95,11 @@ namespace POS
                     }
                 }
 
+                con.Open();
+                SqlTransaction trans = con.BeginTransaction();
                 if (rbtnMODIFY.Checked)
                 {
-                    cmd = new SqlCommand("SP_MANAGETRMQOH", con);
+                    cmd = new SqlCommand("SP_MANAGETRMQOH", con, trans);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Action", "1");
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
@@ -107,10 +109,8 @@ namespace POS
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Session", session);
                     cmd.Parameters.AddWithValue("@Firm", firm);
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
-                    cmd = new SqlCommand("SP_MANAGETRMQOH", con);
+                    cmd = new SqlCommand("SP_MANAGETRMQOH", con, trans);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Action", "2");
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
@@ -120,28 +120,23 @@ namespace POS
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Session", session);
                     cmd.Parameters.AddWithValue("@Firm", firm);
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
                     string addquery2 = "delete from APOS_Transfer_Receipt where Reference_No=@Reference_No and Location=@Location and Session=@Session and Firm=@Firm";
-                    cmd = new SqlCommand(addquery2, con);
+                    cmd = new SqlCommand(addquery2, con, trans);
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Session", session);
                     cmd.Parameters.AddWithValue("@Firm", firm);
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
                 }
-                // Each grid row is inserted and its stock procedures called on their own
-                // connection open and close, with no transaction. A failure partway through leaves
-                // the earlier rows saved and their stock changed, and in edit mode the old rows
-                // are already deleted by then.
+                // Each grid row is inserted and its stock procedures called inside one
+                // transaction on a single open connection. A failure partway through closes the
+                // connection in finally, which rolls back every change made by this save.
                 for (int i = 0; i < dgvTR.Rows.Count; i++)
                 {
                     string addquery = "insert into APOS_Transfer_Receipt(Location,Turn_UOM,Reference_No,Date,Remark,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax_Structure,Item_Remark,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,NonTax_Amt,DiscPer,DiscAmt,Session,Firm,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE,STAX,TICODE,TIDESC,RoundValue,Transfer_IssueNo,TransferDate,DM_No,DM_Date,TRSTATUS)values(@Location,@Turn_UOM,@Reference_No,@Date,@Remark,@Item_Code,@Item_Description,@UOM,@Rate,@Quantity,@Amount,@Tax_Structure,@Item_Remark,@Cal_Vat,@Cal_Amt,@Pur_Cost,@Tax_Amt,@NonTax_Amt,@DiscPer,@DiscAmt,@Session,@Firm,@VT,@VT_Value,@ST,@ST_Value,@MRP,@CessPer,@CessAmt,@BARCODE,@STAX,@TICODE,@TIDESC,@RoundValue,@Transfer_IssueNo,@TransferDate,@DM_No,@DM_Date,@TRSTATUS)";
 
-                    cmd = new SqlCommand(addquery, con);
+                    cmd = new SqlCommand(addquery, con, trans);
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Turn_UOM", cmbTLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Reference_No", txtRefNo.Text.Trim());
@@ -191,15 +186,13 @@ namespace POS
                     cmd.Parameters.AddWithValue("@STAX", cmbExtra.Text.Trim());
                     // Every line saved here is marked "Completed".
                     cmd.Parameters.AddWithValue("@TRSTATUS", "Completed");
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
 
 
                     // Stock update for this line: action 1 then action 2 of SP_MANAGETRQOH, each
                     // given the line quantity (cell 4) for all three quantity parameters. The
                     // received location (cmbLocation) is the one passed.
-                    cmd = new SqlCommand("SP_MANAGETRQOH", con);
+                    cmd = new SqlCommand("SP_MANAGETRQOH", con, trans);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Action", "1");
                     cmd.Parameters.AddWithValue("@Item_Code", dgvTR.Rows[i].Cells[0].FormattedValue.ToString());
@@ -211,10 +204,8 @@ namespace POS
                     cmd.Parameters.AddWithValue("@SameMRP", samemrp);
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Firm", firm);
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
-                    cmd = new SqlCommand("SP_MANAGETRQOH", con);
+                    cmd = new SqlCommand("SP_MANAGETRQOH", con, trans);
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Parameters.AddWithValue("@Action", "2");
                     cmd.Parameters.AddWithValue("@Item_Code", dgvTR.Rows[i].Cells[0].FormattedValue.ToString());
@@ -226,10 +217,10 @@ namespace POS
                     cmd.Parameters.AddWithValue("@SameMRP", samemrp);
                     cmd.Parameters.AddWithValue("@Location", cmbLocation.Text.Trim());
                     cmd.Parameters.AddWithValue("@Firm", firm);
-                    con.Open();
                     cmd.ExecuteNonQuery();
-                    con.Close();
                 }
+                trans.Commit();
+                con.Close();
 
                 // After a new save, the next reference number is loaded and the demand-order
                 // import is turned back on (ipd reset to 0). After an edit, the reference is
