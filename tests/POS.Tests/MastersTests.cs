@@ -50,7 +50,7 @@ namespace POS.Tests
         }
 
         /// <summary>Landed cost = cost plus the purchase tax's percentage ("NT" or no tax: the cost), an empty cost becomes 0;
-        /// the rate is MRP less the markdown, or the MRP when left empty.</summary>
+        /// the rate is MRP less the markdown, or the MRP when left empty; a lone decimal point typed first changes neither.</summary>
         [Fact]
         public void LandedCostAndRateFollowTaxMarkdownAndMrp()
         {
@@ -72,6 +72,12 @@ namespace POS.Tests
                 Text(im, "txtMRD", "10");
                 Ui.Click(im, "txtMRD_TextChanged");
                 Assert.Equal("180.00", Ui.Get<TextBox>(im, "txtRate").Text);
+                Text(im, "txtMRD", ".");
+                Ui.Click(im, "txtMRD_TextChanged");
+                Assert.Equal("180.00", Ui.Get<TextBox>(im, "txtRate").Text);
+                Text(im, "cmbPurcTax", "GST18");
+                Text(im, "txtPCost", ".");
+                Ui.Click(im, "txtPCost_TextChanged");
                 Text(im, "txtRate", "");
                 Ui.Click(im, "txtRate_Leave");
                 Assert.Equal("200", Ui.Get<TextBox>(im, "txtRate").Text);
