@@ -214,8 +214,9 @@ namespace POS.Tests
             Assert.Equal("0", Db.Scalar("select count(*) from APOS_PurchaseMaster where Item_Code=@c", "@c", code));
         }
 
-        /// <summary>With "OT Item" on, saving an item asks for its per-platform rates first (SP_OTRATE_MASTER); the menu bulk edit
-        /// then changes one platform rate, and the online push ends in the central database's refusal.</summary>
+        /// <summary>With "OT Item" on, saving an item asks for its per-platform rates first (SP_OTRATE_MASTER), a lone decimal point
+        /// as the cost adding none; the menu bulk edit then changes one platform rate, and the online push ends in the central
+        /// database's refusal.</summary>
         [Fact]
         public void PlatformRatesAreSavedWithTheItemAndChangedInTheMenuBulkEdit()
         {
@@ -229,6 +230,14 @@ namespace POS.Tests
                 code = FillItem(Open<ItemMaster>(login, "createItemToolStripMenuItem_Click"), "VEG BIRYANI", "180");
                 var pr = Ui.Open<PLATFORMITEMRATE>();
                 Assert.True(pr != null, "no platform rate window; messages: " + string.Join(" | ", Boxes.Texts));
+                var grid = Ui.Get<DataGridView>(pr, "dgvOTRATE");
+                int before = grid.Rows.Count;
+                Ui.Get<ComboBox>(pr, "cmbORDERITEMTYPE").Text = Ui.Get<ComboBox>(pr, "cmbORDERTYPE").Text = "MJ SWIGGY";
+                Text(pr, "txtRATE", "200");
+                Text(pr, "txtPCost", ".");
+                Ui.Click(pr, "btnADD_Click");
+                Assert.Equal(before, grid.Rows.Count);
+                Text(pr, "txtPCost", "");
                 foreach (var r in new[] { "MJ SWIGGY|200", "MJ ZOMATO|210" })
                 {
                     Ui.Get<ComboBox>(pr, "cmbORDERITEMTYPE").Text = r.Split('|')[0];
