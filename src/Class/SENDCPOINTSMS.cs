@@ -77,8 +77,8 @@ namespace POS.Class
             catch (Exception ex)
             {
                 string serr = ex.ToString();
-                // Always reports "SMS SEND", even on failure; the error text is not returned.
-                return "SMS SEND";
+                // Reports "SMS NOT SEND" on failure; the error text is not returned.
+                return "SMS NOT SEND";
             }
         }
     }

@@ -13,8 +13,8 @@ namespace POS.Class
     /// <summary>
     /// Sends the SMS texts through WhatsApp Web in Chrome instead of the SMS gateway. The text is
     /// the same template as the SMS (sp CALLSMSTEXT) for the "Whats App Automation" message type;
-    /// the browser keeps its WhatsApp login in C:\JALNOREX\WhatsApp. Like the SMS senders, every
-    /// method reports "SMS SEND" even when the send fails.
+    /// the browser keeps its WhatsApp login in C:\JALNOREX\WhatsApp. Every method reports
+    /// "SMS SEND" even when the send fails.
     /// </summary>
     public class WHATSAPPAUTOMATION
     {
