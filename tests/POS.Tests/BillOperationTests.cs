@@ -215,6 +215,13 @@ namespace POS.Tests
             Assert.True(Boxes.Texts.Contains("Bill Unsettled Successfully"), string.Join(" | ", Boxes.Texts));
             Assert.Equal("50.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='C09201'"));
             Assert.Equal("0.00", Db.Scalar("select Loyality_Card from APOS_BillPrint where Bill_No='L201'"));
+
+            // a bill number with no print row gives nothing back to the card of the bill undone before
+            Boxes.Texts.Clear();
+            Ui.Get<ComboBox>(bo, "cmbUBillNo").Text = "L299";
+            Ui.Get<ComboBox>(bo, "cmbComment").Text = "no such bill";
+            Ui.Click(bo, "btnOk_Click");
+            Assert.Equal("50.00", Db.Scalar("select Value from APOS_Customer where Cust_Code='C09201'"));
         }
 
         /// <summary>Bill refund lists the day's pending bills of the POS and a chosen bill's items.</summary>
