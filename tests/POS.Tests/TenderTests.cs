@@ -151,5 +151,22 @@ namespace POS.Tests
             }
             finally { Exec("delete from APOS_Attributes where Attributes='Overall Discount'"); }
         }
+
+        /// <summary>Card tender for a customer with a loyalty card, found by phone: the bill keeps the customer's card number.</summary>
+        [Fact]
+        public void CardTenderKeepsTheLoyaltyCard()
+        {
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "TP004", "@Title", "Mr.", "@Cust_Name", "Card Guest", "@Cust_MobileNo", "9000000024",
+                "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Cust_Status", "Active");
+            Exec("update APOS_Customer set Cust_Identifier='9404' where Cust_Code='TP004'");
+            var pm = Tender(OpenTable("P4"));
+            Ui.Get<TextBox>(pm, "txtContactNo").Text = "9000000024";
+            Ui.Call(pm, "txtContactNo_Leave", pm, EventArgs.Empty);
+            Assert.Equal("9404", Text(pm, "txtLCARDNO"));
+            Ui.Get<RadioButton>(pm, "rbtnCARD").Checked = true;
+            Ui.Click(pm, "btnTENDER_Click");
+            string bill = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo='P4'");
+            Assert.Equal("Credit/Debit Card 9404", Row("select Sett_Mode,LCard_No from APOS_BillPrint where Bill_No=@b", bill));
+        }
     }
 }
