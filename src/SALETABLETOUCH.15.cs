@@ -86,9 +86,9 @@ namespace POS
                                     // Backs the tax out of a price that includes it. With total
                                     // 118 and vat 18, the taxable amount is 118 / 118 × 100 = 100
                                     // and the VAT is 18.
-                                    calTaxAmt = (total / (100 + vat)) * 100;
+                                    calTaxAmt = (total / (100 + vat + cessper)) * 100;
                                     calVAT = ((calTaxAmt * vat) / 100);
-                                    cessamt = ((total * cessper) / 100);
+                                    cessamt = ((calTaxAmt * cessper) / 100);
                                 }
                             }
                             if (taxon == "On Discounted Value")
@@ -390,9 +390,9 @@ namespace POS
                                 }
                                 if (stax == "Inclusive")
                                 {
-                                    calTaxAmt = (total / (100 + vat)) * 100;
+                                    calTaxAmt = (total / (100 + vat + cessper)) * 100;
                                     calVAT = ((calTaxAmt * vat) / 100);
-                                    cessamt = ((total * cessper) / 100);
+                                    cessamt = ((calTaxAmt * cessper) / 100);
                                 }
                             }
                             if (taxon == "On Discounted Value")
