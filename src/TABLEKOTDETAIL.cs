@@ -738,6 +738,13 @@ namespace POS
             {
                 MessageBox.Show(ex.Message.ToString());
             }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+            }
 
 
         }
@@ -770,6 +777,13 @@ namespace POS
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message.ToString());
+            }
+            finally
+            {
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
 
 
