@@ -438,5 +438,28 @@ namespace POS.Tests
             Assert.True(rows.Count == 1, rows.Count + "; " + string.Join(" | ", Boxes.Texts));
             Assert.Equal(coffee, rows[0]["Item_Code"].ToString());
         }
+
+        /// <summary>An inclusive price taxed "On Value" with a cess: the base is the price less VAT and cess (110 at 5% VAT and 5% cess gives
+        /// 100, 5 and 5), so the line, new or one unit more, comes to its price.</summary>
+        [Fact]
+        public void InclusivePriceWithCessComesToThePrice()
+        {
+            Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,STType,Tax_Serial_No,S_No,Tax_Code,Tax_Type,Description,Status,Cummulative_Type,Factor,STax,CalculatedOn,TaxOn,TaxOnDiscount) " +
+                "values('VAT5','INTRA',0,20,'VAT5','T-Taxable','VAT5','A-Active','Percentage','5','Inclusive','N','On Value','N')");
+            try
+            {
+                var stt = OpenTable("DD", out Login login);
+                string code = Item(login, "DINE CESS", "110", "GST5");
+                Exec("update APOS_Item_Master set Tax='VAT5' where Item_Code=@c", "@c", code);
+                Exec("update APOS_PurchaseMaster set CessPer='5' where Item_Code=@c", "@c", code);
+                Boxes.Texts.Clear();
+                Add(stt, code);
+                Assert.True(Text(stt, "txtNAmount") == "110.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
+                Add(stt, code);
+                Assert.Equal("220.00", Text(stt, "txtNAmount"));
+                Assert.Equal(10.0, Convert.ToDouble(Ui.Get<DataGridView>(stt, "dgvITEM")[34, 0].Value));
+            }
+            finally { Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='VAT5'"); }
+        }
     }
 }
