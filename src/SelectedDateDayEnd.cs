@@ -730,11 +730,12 @@ namespace POS
         {
             try
             {
-                string sql4 = "update APOS_Series_Master set Current_No=@Current_No,Create_Date=@Create_Date where OrderBill='O-Order' and Session=@Session";
+                string sql4 = "update APOS_Series_Master set Current_No=@Current_No,Create_Date=@Create_Date where OrderBill='O-Order' and Session=@Session and Firm=@Firm";
                 cmd = new SqlCommand(sql4, con);
                 cmd.Parameters.AddWithValue("@Current_No", "1");
                 cmd.Parameters.AddWithValue("@Create_Date", dateDayEnd.Text);
                 cmd.Parameters.AddWithValue("@Session", session);
+                cmd.Parameters.AddWithValue("@Firm", firm);
                 con.Open();
                 cmd.ExecuteNonQuery();
                 con.Close();
