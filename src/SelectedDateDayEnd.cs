@@ -1194,11 +1194,11 @@ namespace POS
 
                 if (rptfmt == "Excel")
                 {
-                    body = path + Convert.ToDateTime(dateDayEnd.Text).ToString("dd MMMM yyyy") + ".xls";
+                    body = path + (string.IsNullOrEmpty(poscode) ? "SaleReport" : Convert.ToDateTime(dateDayEnd.Text).ToString("dd MMMM yyyy")) + ".xls";
                 }
                 else
                 {
-                    body = path + Convert.ToDateTime(dateDayEnd.Text).ToString("dd MMMM yyyy") + ".pdf";
+                    body = path + (string.IsNullOrEmpty(poscode) ? "SaleReport" : Convert.ToDateTime(dateDayEnd.Text).ToString("dd MMMM yyyy")) + ".pdf";
                 }
 
                 if (!string.IsNullOrEmpty(eid) && !string.IsNullOrEmpty(seid) && CheckInternetConnection())
