@@ -89,6 +89,7 @@ namespace POS.Tests
             Text(ob, "txtCustPhoneNo", "9876500001");
             Assert.Equal("OC001", Ui.Get<TextBox>(ob, "txtCustCode").Text);
             Line(ob, tikka, 2, "10");
+            string first = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
             Line(ob, "ORDER COFFEE", 2, "");
             Assert.Equal(2, Ui.Get<DataGridView>(ob, "dgvORDER").Rows.Count);
             Assert.Equal("631.96", Ui.Get<TextBox>(ob, "txtSTotal").Text);
@@ -96,6 +97,7 @@ namespace POS.Tests
             Assert.Equal("58.04", Ui.Get<TextBox>(ob, "txtVAT").Text);
             Assert.Equal("690.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
             string order = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
+            Assert.Equal(first, order);
 
             Text(ob, "cmbTR", "T1");
             Text(ob, "txtAdvanceAmt", "100");
