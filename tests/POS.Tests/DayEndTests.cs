@@ -24,6 +24,7 @@ namespace POS.Tests
             ini.IniWriteValue("AJB", "SENDEMAIL", "Y");
             Db.Query("update AUTO_Session set Running_Date=@d where Firm=@f", "@d", D(yday), "@f", PosFixture.Firm);
             Db.Query("update APOS_Series_Master set Reset_Daily='Y',Current_No='7' where OrderBill='O-Order'");
+            Db.Query("insert into APOS_Series_Master(Current_No,Firm,OrderBill,POS_Code,Reset_Daily,Session) values('7','Other Firm','O-Order','POS2','Y',@s)", "@s", Fx.Session);
             Db.Query("insert into APOS_PurchaseMaster(Item_Code,Item_Description,UOM,Opening_Balance,QOH,FQOH,MRP,Purchase_Cost,Location,Firm) values('901','Rice','KG','10','7','0','50','40',@l,@f)", "@l", PosFixture.Location, "@f", PosFixture.Firm);
             Db.Query("insert into APOS_Attributes(Attributes,Machine_Name,Firm,Active) values('Auto Backup',@m,@f,'True')", "@m", Environment.MachineName, "@f", PosFixture.Firm);
             Db.Query("update AUTO_Drive set Drive='bk/'");
@@ -43,6 +44,7 @@ namespace POS.Tests
             Assert.Equal("10|7|OpnStock|3.000|150.000", string.Join("|", st.Rows.Cast<System.Data.DataRow>().Single().ItemArray));
             Assert.Equal("7", Db.Scalar("select Opening_Balance from APOS_PurchaseMaster where Item_Code='901'"));
             Assert.Equal("1", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order'"));
+            Assert.Equal("7", Db.Scalar("select Current_No from APOS_Series_Master where OrderBill='O-Order' and Firm='Other Firm'"));
             string report = File.ReadAllText("C:\\JALNOREX\\SaleReport.pdf");
             Assert.Contains("PARAMETER Header = SALE(ALL) ON " + D(yday), report);
             Assert.Contains("\tB901\t", report);
