@@ -736,8 +736,6 @@ namespace POS
                 }
                 if (Text == "From Code Help for Stock Status on Date")
                 {
-                    // Both stock-status-on-date captions call PassValue1, and only the focused
-                    // field differs.
                     ownerForm37.PassValue1(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm37.cmbFrmCode.Focus();
@@ -745,7 +743,7 @@ namespace POS
                 }
                 if (Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     Close();
