@@ -733,8 +733,6 @@ namespace POS
                     ownerForm36.cmbtoCode.Focus();
                     Close();
                 }
-                // The from-code and to-code captions for Stock Status on Date both call
-                // PassValue1. They differ only in which combo box gets focus.
                 if (Text == "From Code Help for Stock Status on Date")
                 {
                     ownerForm37.PassValue1(id, nm);
@@ -744,7 +742,7 @@ namespace POS
                 }
                 if (Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     Close();
