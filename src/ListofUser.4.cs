@@ -76,11 +76,10 @@ namespace POS
                             dgvHELP.Columns[1].HeaderText = "Description";
                             dgvHELP.Columns[1].DataPropertyName = "Cust_Name";
 
-                            // Indexes the column by the name "Cust_ID", so the grid must already
-                            // hold a column with that name or this throws and the catch shows the
-                            // message.
-                            dgvHELP.Columns["Cust_ID"].HeaderText = "Cust. ID.";
-                            dgvHELP.Columns["Cust_ID"].DataPropertyName = "Cust_Identifier";
+                            // The ID goes in the third column, which must already be defined on
+                            // the grid. Indexing a grid with fewer than three columns throws.
+                            dgvHELP.Columns[2].HeaderText = "Cust. ID.";
+                            dgvHELP.Columns[2].DataPropertyName = "Cust_Identifier";
 
                             dgvHELP.DataSource = dt;
                             dgvHELP.ClearSelection();
@@ -450,7 +449,7 @@ namespace POS
             }
             catch (Exception ex)
             {
-                // Any other error, such as a missing "Cust_ID" grid column, is handled the same
+                // Any other error, such as a missing third grid column, is handled the same
                 // way.
                 MessageBox.Show(ex.Message.ToString());
             }
