@@ -91,5 +91,21 @@ namespace POS.Tests
             Assert.Contains("PARAMETER HEADER = TRADING ACCOUNT FROM " + D(Day) + " TO " + D(Day), spool);
             Assert.Empty(Boxes.Texts);
         }
+
+        /// <summary>The points report (CPR) lists a card customer who has no bill yet, with the points held.</summary>
+        [Fact]
+        public void PointReportListsACardCustomerWithoutBills()
+        {
+            Bills.Proc("CUSTOMERRECORD", "@Action", "CUSTINSERT", "@Cust_Code", "C00031", "@Title", "Mr.", "@Cust_Name", "Card Guest", "@Cust_MobileNo", "9000000031",
+                "@Cust_Identifier", "CARD31", "@Cust_TINNO", "", "@POS_Code", PosFixture.Pos, "@DefCust", "N", "@Value", "0", "@Point", "40", "@Cust_Status", "Active");
+            Ui.Click(SignIn(), "customerGroupCategoryReportToolStripMenuItem1_Click");
+            var l = Ui.Open<CustomerGC>();
+            Ui.Get<ComboBox>(l, "cmbReport").Text = "CPR";
+            Ui.Get<Button>(l, "btnOK").PerformClick();
+            var report = Ui.Open<CustomerReportForm>();
+            Ui.Pump(() => false, 1);
+            Assert.Contains(Rows(PrintViewer(report)), r => r.StartsWith("C00031\tCard Guest\t"));
+            Assert.Empty(Boxes.Texts);
+        }
     }
 }
