@@ -133,5 +133,21 @@ namespace POS.Tests
             Assert.Single(rows);
             Assert.Contains("QOH RICE", rows[0]);
         }
+
+        /// <summary>The purchase return register selects Pur_Cost and Tax_Amt as two columns, each with its own value.</summary>
+        [Fact]
+        public void PurchaseReturnRegisterShowsCostAndTaxAmount()
+        {
+            Db.Query("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Item_Code,Item_Description,Quantity,Pur_Cost,Tax_Amt,Session,Firm) values('1',@p,'R1',@d,'00001','RICE','1','90.00','4.50',@s,@f)",
+                "@p", PosFixture.Pos, "@d", Day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            var f = new PurRegReturnForm();
+            f.TXTDATA(PosFixture.Pos, D(Day), D(Day), Fx.Session, PosFixture.Firm);
+            string spool = PrintViewer(Ui.Show(f));
+            string[] cols = spool.Split(new[] { Environment.NewLine }, StringSplitOptions.None).SkipWhile(l => !l.StartsWith("TABLE ")).ElementAt(1).Split('\t');
+            string[] row = Rows(spool).Single().Split('\t');
+            Assert.Equal("90.00", row[Array.IndexOf(cols, "Pur_Cost")]);
+            Assert.Equal("4.50", row[Array.IndexOf(cols, "Tax_Amt")]);
+        }
+
     }
 }
