@@ -149,5 +149,25 @@ namespace POS.Tests
             Assert.Equal("4.50", row[Array.IndexOf(cols, "Tax_Amt")]);
         }
 
+        /// <summary>Pending quotations between Q1 and Q2 are Q1 and Q2 by number, not Q10, which lies between them as text.</summary>
+        [Fact]
+        public void PendingQuotationRangeComparesOrderNumbersAsNumbers()
+        {
+            foreach (string no in new[] { "1", "2", "10" })
+            {
+                Db.Query("insert into APOS_OrderBooking(S_No,Order_No,Prefix,Item_Code,Item_Description,Quantity,Date,POS_Code,Order_Status,Order_Type,Cust_Code,Session,Firm) values('1',@o,'Q','00001','TEA','1',@d,@p,'Pending','Q-Quotation','C90001',@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+                Db.Query("insert into APOS_OrderPrint(Order_No,Prefix,Amount,Date,POS_Code,Order_Status,Order_Type,Session,Firm) values(@o,'Q','21',@d,@p,'Pending','Q-Quotation',@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+                Db.Query("insert into APOS_CustOrder(Order_No,Cust_Code,OB_Date,OD_Date,POS_Code,Session,Firm) values(@o,'C90001',@d,@d,@p,@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+            }
+            var f = new PENDINGQEFORM();
+            f.DATA(new ComboBox { Text = PosFixture.Pos }, D(Day), D(Day), new ComboBox { Text = "Pending" }, "Q1", "Q2", Fx.Session, PosFixture.Firm);
+            string[] rows = Rows(PrintViewer(Ui.Show(f)));
+            Assert.Equal(2, rows.Length);
+            Assert.StartsWith("Q1\t", rows[0]);
+            Assert.StartsWith("Q2\t", rows[1]);
+        }
     }
 }
