@@ -27,6 +27,7 @@ namespace POS.Report
             StartPosition = FormStartPosition.CenterScreen;
             Text = "GST OUTPUT REPORT";
             Load += new EventHandler(GSTB2B_Load);
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
         public void DATA(string frm, string to, string tp, string ssn, string fm, string pos, string pdef, string hfrmt)
         {
