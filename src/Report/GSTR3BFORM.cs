@@ -32,6 +32,7 @@ namespace POS.Report
             // connection.
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>
