@@ -39,6 +39,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
         /// <summary>
         /// Must be called before the form is shown, because Load reads these fields and runs once,
