@@ -55,6 +55,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         private void crystalReportViewer1_Load(object sender, EventArgs e)
