@@ -54,6 +54,8 @@ namespace POS.Report
             this.con = new SqlConnection(this.dlac.SqlCon.ConnectionString);
 
             this.InitializeComponent();
+
+            this.FormClosed += (s, ev) => { ReportDocument rd = this.crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>
