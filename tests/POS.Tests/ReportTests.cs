@@ -169,5 +169,20 @@ namespace POS.Tests
             Assert.StartsWith("Q1\t", rows[0]);
             Assert.StartsWith("Q2\t", rows[1]);
         }
+
+        /// <summary>The GST input CDNR summary reads its dd/MM/yyyy dates as day/month/year, as its other sections do, on a month-first machine too.</summary>
+        [Fact]
+        public void GstInputCdnrReadsDayFirstDatesOnAMonthFirstMachine()
+        {
+            var day = new DateTime(2025, 1, 20);
+            Db.Query("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,LST_No) values('S1','GOOD FOODS','29ABCDE1234F1Z5')");
+            Db.Query("insert into APOS_RTotal(Reference_No,Amount) values('CN1','100')");
+            Db.Query("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Supplier_Code,Item_Code,Item_Description,Quantity,Session,Firm) values('1',@p,'CN1',@d,'S1','00001','RICE','1',@s,@f)",
+                "@p", PosFixture.Pos, "@d", day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var f = new GSTPURCHASE();
+            f.DATA(D(day), D(day), "CDNR", Fx.Session, PosFixture.Firm, PosFixture.Pos, PosFixture.Location);
+            Assert.Contains("\tCN1\t", Rows(PrintViewer(Ui.Show(f))).Single());
+        }
     }
 }
