@@ -190,11 +190,11 @@ public class ReOrderForm : Form
 		}
 		catch (SqlException ex)
 		{
-			ex.ToString();
+			MessageBox.Show(ex.Message);
 		}
 		catch (Exception ex2)
 		{
-			ex2.ToString();
+			MessageBox.Show(ex2.Message);
 		}
 		finally
 		{
