@@ -205,6 +205,12 @@ public class ReOrderForm : Form
 
 	protected override void Dispose(bool disposing)
 	{
+		if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is ReportDocument)
+		{
+			ReportDocument rpt = (ReportDocument)crystalReportViewer1.ReportSource;
+			rpt.Close();
+			rpt.Dispose();
+		}
 		if (disposing && components != null)
 		{
 			components.Dispose();
