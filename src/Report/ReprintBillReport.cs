@@ -226,6 +226,12 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is ReportDocument)
+            {
+                ReportDocument rpt = (ReportDocument)crystalReportViewer1.ReportSource;
+                rpt.Close();
+                rpt.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
