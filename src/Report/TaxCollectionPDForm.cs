@@ -471,6 +471,12 @@ namespace POS.Report
 		/// </summary>
 		protected override void Dispose( bool disposing )
 		{
+			if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is ReportDocument)
+			{
+				ReportDocument rpt = (ReportDocument)crystalReportViewer1.ReportSource;
+				rpt.Close();
+				rpt.Dispose();
+			}
 			if( disposing )
 			{
 				if (components != null) 
