@@ -12,6 +12,12 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is CrystalDecisions.CrystalReports.Engine.ReportDocument)
+            {
+                CrystalDecisions.CrystalReports.Engine.ReportDocument rpt = (CrystalDecisions.CrystalReports.Engine.ReportDocument)crystalReportViewer1.ReportSource;
+                rpt.Close();
+                rpt.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
