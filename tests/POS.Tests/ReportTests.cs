@@ -184,5 +184,22 @@ namespace POS.Tests
             f.DATA(D(day), D(day), "CDNR", Fx.Session, PosFixture.Firm, PosFixture.Pos, PosFixture.Location);
             Assert.Contains("\tCN1\t", Rows(PrintViewer(Ui.Show(f))).Single());
         }
+
+        /// <summary>VSFORM for Uttar Pradesh, all tills: each of VSREPORTR's five subreports gets its table of the bills.</summary>
+        [Fact]
+        public void VatSatReportForUttarPradeshFillsEverySubreport()
+        {
+            Db.Query("insert into APOS_ChooseState(State) values(@s)", "@s", "UP-UTTAR PRADESH");
+            try
+            {
+                var f = new VSFORM();
+                f.DATA(new ComboBox { Text = " " }, D(Day), D(Day), Fx.Session, PosFixture.Firm);
+                string spool = PrintViewer(Ui.Show(f));
+                Assert.Contains("REPORT: VSREPORTR", spool);
+                Assert.Equal(6, spool.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Count(l => l.StartsWith("TABLE ") && l.EndsWith(" ROWS 2")));
+                Assert.Empty(Boxes.Texts);
+            }
+            finally { Db.Query("delete from APOS_ChooseState"); }
+        }
     }
 }
