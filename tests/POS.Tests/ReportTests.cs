@@ -201,5 +201,23 @@ namespace POS.Tests
             }
             finally { Db.Query("delete from APOS_ChooseState"); }
         }
+
+        /// <summary>Daily tax collection for Uttarakhand, all counters, non-VS tax: CrystalReport2 gets NTTAX as on one counter.</summary>
+        [Fact]
+        public void DailyTaxCollectionForUttarakhandAllCountersSetsNtTax()
+        {
+            Db.Query("insert into APOS_ChooseState(State) values(@s)", "@s", "UK-UTTARAKHAND");
+            try
+            {
+                var f = new TaxCollectionDailyForm();
+                f.TXTDATA("", D(Day), D(Day), Fx.Session, PosFixture.Firm);
+                string spool = PrintViewer(Ui.Show(f));
+                Assert.Contains("REPORT: CrystalReport2", spool);
+                Assert.Contains("PARAMETER NTTAX = 0.00", spool);
+                Assert.Equal(2, Rows(spool).Length);
+                Assert.Empty(Boxes.Texts);
+            }
+            finally { Db.Query("delete from APOS_ChooseState"); }
+        }
     }
 }
