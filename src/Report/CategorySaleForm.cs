@@ -39,6 +39,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { CrystalDecisions.CrystalReports.Engine.ReportDocument rd = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>

@@ -36,6 +36,7 @@ namespace POS.Report
             // dlac.SqlCon object, so closing one does not close the other.
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { CrystalDecisions.CrystalReports.Engine.ReportDocument rd = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
         /// <summary>
         /// Sets only what the CRF and CPR reports need. The date range, filters and radio flags

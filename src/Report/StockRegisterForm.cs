@@ -28,6 +28,7 @@ namespace POS.Report
             // dlac.SqlCon untouched.
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
         /// <summary>
         /// Call this before the form is shown, because Load reads these three fields to choose its

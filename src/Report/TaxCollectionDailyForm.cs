@@ -34,6 +34,7 @@ namespace POS.Report
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
 
             InitializeComponent();
+            FormClosed += (s, ev) => { CrystalDecisions.CrystalReports.Engine.ReportDocument rd = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>

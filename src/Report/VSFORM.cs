@@ -53,6 +53,7 @@ namespace POS.Report
             // to run first, because SqlCon is read here.
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
             this.InitializeComponent();
+            FormClosed += (s, ev) => { ReportDocument rd = crystalReportViewer1.ReportSource as ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>
