@@ -39,6 +39,7 @@ namespace POS.Report
             dlac.CreateConnection();
             con = new System.Data.SqlClient.SqlConnection(dlac.SqlCon.ConnectionString);
             InitializeComponent();
+            FormClosed += (s, ev) => { CrystalDecisions.CrystalReports.Engine.ReportDocument rd = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>
@@ -200,10 +201,12 @@ namespace POS.Report
 
             catch (System.Data.SqlClient.SqlException sqlEx)
             {
+                MessageBox.Show(sqlEx.Message, "CATEGORY SALE REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 sqlEx.ToString();              
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "CATEGORY SALE REPORT", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 ex.ToString();
                
             }

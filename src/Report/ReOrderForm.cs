@@ -190,11 +190,11 @@ public class ReOrderForm : Form
 		}
 		catch (SqlException ex)
 		{
-			ex.ToString();
+			MessageBox.Show(ex.Message);
 		}
 		catch (Exception ex2)
 		{
-			ex2.ToString();
+			MessageBox.Show(ex2.Message);
 		}
 		finally
 		{
@@ -205,6 +205,12 @@ public class ReOrderForm : Form
 
 	protected override void Dispose(bool disposing)
 	{
+		if (disposing && crystalReportViewer1 != null && crystalReportViewer1.ReportSource is ReportDocument)
+		{
+			ReportDocument rpt = (ReportDocument)crystalReportViewer1.ReportSource;
+			rpt.Close();
+			rpt.Dispose();
+		}
 		if (disposing && components != null)
 		{
 			components.Dispose();

@@ -34,6 +34,7 @@ namespace POS.Report
             con = new SqlConnection(dlac.SqlCon.ConnectionString);
 
             InitializeComponent();
+            FormClosed += (s, ev) => { CrystalDecisions.CrystalReports.Engine.ReportDocument rd = crystalReportViewer1.ReportSource as CrystalDecisions.CrystalReports.Engine.ReportDocument; if (rd != null) { rd.Close(); rd.Dispose(); } };
         }
 
         /// <summary>
@@ -312,8 +313,8 @@ namespace POS.Report
                     }
                 }
 
-                // These layouts use the files without the R suffix. Of the two Uttarakhand non-VS
-                // branches, only the per-counter one sets NTTAX.
+                // These layouts use the files without the R suffix. Both Uttarakhand non-VS
+                // branches set NTTAX.
                 if (state == "UK-UTTARAKHAND")
                 {
                     if (taxreport == "VS SUMMARY")
@@ -406,6 +407,7 @@ namespace POS.Report
                         rpt.Load(@"C:\JALNOREX\CrystalReport2.rpt"); rpt.SetDataSource(dt);
                         rpt.SetParameterValue("FIRM", firm);
                         rpt.SetParameterValue("Date", fdate);
+                        rpt.SetParameterValue("NTTAX", nttax);
                         rpt.SetParameterValue("RPHEAD", rphead);
                         rpt.SetParameterValue("SNO", sno);
                         crystalReportViewer1.ReportSource = rpt;

@@ -133,5 +133,91 @@ namespace POS.Tests
             Assert.Single(rows);
             Assert.Contains("QOH RICE", rows[0]);
         }
+
+        /// <summary>The purchase return register selects Pur_Cost and Tax_Amt as two columns, each with its own value.</summary>
+        [Fact]
+        public void PurchaseReturnRegisterShowsCostAndTaxAmount()
+        {
+            Db.Query("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Item_Code,Item_Description,Quantity,Pur_Cost,Tax_Amt,Session,Firm) values('1',@p,'R1',@d,'00001','RICE','1','90.00','4.50',@s,@f)",
+                "@p", PosFixture.Pos, "@d", Day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            var f = new PurRegReturnForm();
+            f.TXTDATA(PosFixture.Pos, D(Day), D(Day), Fx.Session, PosFixture.Firm);
+            string spool = PrintViewer(Ui.Show(f));
+            string[] cols = spool.Split(new[] { Environment.NewLine }, StringSplitOptions.None).SkipWhile(l => !l.StartsWith("TABLE ")).ElementAt(1).Split('\t');
+            string[] row = Rows(spool).Single().Split('\t');
+            Assert.Equal("90.00", row[Array.IndexOf(cols, "Pur_Cost")]);
+            Assert.Equal("4.50", row[Array.IndexOf(cols, "Tax_Amt")]);
+        }
+
+        /// <summary>Pending quotations between Q1 and Q2 are Q1 and Q2 by number, not Q10, which lies between them as text.</summary>
+        [Fact]
+        public void PendingQuotationRangeComparesOrderNumbersAsNumbers()
+        {
+            foreach (string no in new[] { "1", "2", "10" })
+            {
+                Db.Query("insert into APOS_OrderBooking(S_No,Order_No,Prefix,Item_Code,Item_Description,Quantity,Date,POS_Code,Order_Status,Order_Type,Cust_Code,Session,Firm) values('1',@o,'Q','00001','TEA','1',@d,@p,'Pending','Q-Quotation','C90001',@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+                Db.Query("insert into APOS_OrderPrint(Order_No,Prefix,Amount,Date,POS_Code,Order_Status,Order_Type,Session,Firm) values(@o,'Q','21',@d,@p,'Pending','Q-Quotation',@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+                Db.Query("insert into APOS_CustOrder(Order_No,Cust_Code,OB_Date,OD_Date,POS_Code,Session,Firm) values(@o,'C90001',@d,@d,@p,@s,@f)",
+                    "@o", "Q" + no, "@d", Day, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+            }
+            var f = new PENDINGQEFORM();
+            f.DATA(new ComboBox { Text = PosFixture.Pos }, D(Day), D(Day), new ComboBox { Text = "Pending" }, "Q1", "Q2", Fx.Session, PosFixture.Firm);
+            string[] rows = Rows(PrintViewer(Ui.Show(f)));
+            Assert.Equal(2, rows.Length);
+            Assert.StartsWith("Q1\t", rows[0]);
+            Assert.StartsWith("Q2\t", rows[1]);
+        }
+
+        /// <summary>The GST input CDNR summary reads its dd/MM/yyyy dates as day/month/year, as its other sections do, on a month-first machine too.</summary>
+        [Fact]
+        public void GstInputCdnrReadsDayFirstDatesOnAMonthFirstMachine()
+        {
+            var day = new DateTime(2025, 1, 20);
+            Db.Query("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name,LST_No) values('S1','GOOD FOODS','29ABCDE1234F1Z5')");
+            Db.Query("insert into APOS_RTotal(Reference_No,Amount) values('CN1','100')");
+            Db.Query("insert into APOS_Return(S_No,POS_Code,Reference_No,Date,Supplier_Code,Item_Code,Item_Description,Quantity,Session,Firm) values('1',@p,'CN1',@d,'S1','00001','RICE','1',@s,@f)",
+                "@p", PosFixture.Pos, "@d", day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            var f = new GSTPURCHASE();
+            f.DATA(D(day), D(day), "CDNR", Fx.Session, PosFixture.Firm, PosFixture.Pos, PosFixture.Location);
+            Assert.Contains("\tCN1\t", Rows(PrintViewer(Ui.Show(f))).Single());
+        }
+
+        /// <summary>VSFORM for Uttar Pradesh, all tills: each of VSREPORTR's five subreports gets its table of the bills.</summary>
+        [Fact]
+        public void VatSatReportForUttarPradeshFillsEverySubreport()
+        {
+            Db.Query("insert into APOS_ChooseState(State) values(@s)", "@s", "UP-UTTAR PRADESH");
+            try
+            {
+                var f = new VSFORM();
+                f.DATA(new ComboBox { Text = " " }, D(Day), D(Day), Fx.Session, PosFixture.Firm);
+                string spool = PrintViewer(Ui.Show(f));
+                Assert.Contains("REPORT: VSREPORTR", spool);
+                Assert.Equal(6, spool.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Count(l => l.StartsWith("TABLE ") && l.EndsWith(" ROWS 2")));
+                Assert.Empty(Boxes.Texts);
+            }
+            finally { Db.Query("delete from APOS_ChooseState"); }
+        }
+
+        /// <summary>Daily tax collection for Uttarakhand, all counters, non-VS tax: CrystalReport2 gets NTTAX as on one counter.</summary>
+        [Fact]
+        public void DailyTaxCollectionForUttarakhandAllCountersSetsNtTax()
+        {
+            Db.Query("insert into APOS_ChooseState(State) values(@s)", "@s", "UK-UTTARAKHAND");
+            try
+            {
+                var f = new TaxCollectionDailyForm();
+                f.TXTDATA("", D(Day), D(Day), Fx.Session, PosFixture.Firm);
+                string spool = PrintViewer(Ui.Show(f));
+                Assert.Contains("REPORT: CrystalReport2", spool);
+                Assert.Contains("PARAMETER NTTAX = 0.00", spool);
+                Assert.Equal(2, Rows(spool).Length);
+                Assert.Empty(Boxes.Texts);
+            }
+            finally { Db.Query("delete from APOS_ChooseState"); }
+        }
     }
 }
