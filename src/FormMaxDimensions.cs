@@ -1,7 +1,7 @@
 namespace POS
 {
     /// <summary>
-    /// Imported by Login.6.cs with "using static"; no member of it is used.
+    /// Imported by Login.GraphAndItemReportMenus.cs with "using static"; no member of it is used.
     /// </summary>
     public static class FormMaxDimensions
     {

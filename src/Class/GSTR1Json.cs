@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace POS.Class
 {
-    // Rows of the cleaned GSTR-1 CSV files (GSTOUTPUTREPORT.5-9.cs) and the JSON they become.
+    // Rows of the cleaned GSTR-1 CSV files (GSTOUTPUTREPORT.B2BCleaned.cs to GSTOUTPUTREPORT.HsnTypeCleanedAndJson.cs) and the JSON they become.
     public class FlatInvoiceRow
     {
         public string gstin { get; set; }

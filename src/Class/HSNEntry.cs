@@ -1,7 +1,7 @@
 namespace POS.Class
 {
     /// <summary>
-    /// A row of the cleaned HSN summary CSV (GSTOUTPUTREPORT.8.cs), read by CsvHelper.
+    /// A row of the cleaned HSN summary CSV (GSTOUTPUTREPORT.HsnJson.cs), read by CsvHelper.
     /// </summary>
     public class HSNEntry
     {

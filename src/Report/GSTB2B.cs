@@ -9,7 +9,7 @@ using CrystalDecisions.Windows.Forms;
 namespace POS.Report
 {
     // Viewer opened by GSTOUTPUTREPORT "OK": the chosen GSTR-1 section for the period, from the same
-    // queries and templates as the section's CSV export (GSTOUTPUTREPORT.2.cs).
+    // queries and templates as the section's CSV export (GSTOUTPUTREPORT.CsvExport.cs).
     public class GSTB2B : Form
     {
         SqlConnection con;

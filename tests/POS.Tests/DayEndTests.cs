@@ -181,7 +181,7 @@ namespace POS.Tests
         }
 
         /// <summary>A walk-in bill (no customer chosen, so it carries the CASH customer C00001 that CreateCompany writes, with
-        /// Sett_Type "Bill" as SALETABLETOUCH.2.cs passes) is a B2CS row of GST Output's CSV.</summary>
+        /// Sett_Type "Bill" as SALETABLETOUCH.SettleBill.cs passes) is a B2CS row of GST Output's CSV.</summary>
         [Fact]
         public void WalkInBillIsInTheB2csExport()
         {

@@ -32,7 +32,7 @@ namespace POS.Tests
 {
     /// <summary>
     /// Bills as the sale screen saves them: the program's own procedures (CUSTOMERRECORD, BILLRECORD,
-    /// BILLPRINTRECORD) with the actions and parameters SALETABLETOUCH.2.cs / CustomerProfile pass.
+    /// BILLPRINTRECORD) with the actions and parameters SALETABLETOUCH.SettleBill.cs / CustomerProfile pass.
     /// </summary>
     public static class Bills
     {

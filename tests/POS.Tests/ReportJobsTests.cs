@@ -22,7 +22,7 @@ namespace POS.Tests
             billsMade = true;
         }
 
-        /// <summary>One settled bill of one line with the values SALETABLETOUCH.2.cs passes (Sett_Type "Bill", SGST/CGST halves).</summary>
+        /// <summary>One settled bill of one line with the values SALETABLETOUCH.SettleBill.cs passes (Sett_Type "Bill", SGST/CGST halves).</summary>
         static void Bill(PosFixture fx, string no, string code, string name, double qty, double rate, double gst)
         {
             double amount = qty * rate, taxable = Math.Round(amount * 100 / (100 + gst), 2), vat = Math.Round(amount - taxable, 2), half = Math.Round(vat / 2, 2);
