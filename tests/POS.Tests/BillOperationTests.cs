@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 12: bill cancellation and undo of a settlement (BillOperation), bill refund list, transfer receipt and issue, purchase demand, min-max stock.</summary>
+    /// <summary>Bill cancellation and undo of a settlement (BillOperation), bill refund list, transfer receipt and issue, purchase demand, min-max stock.</summary>
     public class BillOperationTests : PosTest
     {
         public BillOperationTests(PosFixture fx) : base(fx) { }

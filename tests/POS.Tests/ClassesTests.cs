@@ -5,7 +5,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 8: the classes the code names but did not hold, run the way their callers open them.</summary>
+    /// <summary>The classes the code names but did not hold, run the way their callers open them.</summary>
     public class ClassesTests : PosTest
     {
         static string item;

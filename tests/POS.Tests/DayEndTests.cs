@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 13: day end and its refusals, pole display set-up, import/export of menu items, GSTR-1 JSON.</summary>
+    /// <summary>Day end and its refusals, pole display set-up, import/export of menu items, GSTR-1 JSON.</summary>
     public class DayEndTests : PosTest
     {
         public DayEndTests(PosFixture fx) : base(fx) { }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 9: dine-in billing from the POS Billing menu: floor, table, touch order, KOT, tender in PAYMENTMODE, bill.</summary>
+    /// <summary>Dine-in billing from the POS Billing menu: floor, table, touch order, KOT, tender in PAYMENTMODE, bill.</summary>
     public class DineInTests : PosTest
     {
         static string paneer, coffee;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 7: sign-in, CurrentDate and the caption every form parses.</summary>
+    /// <summary>Sign-in, CurrentDate and the caption every form parses.</summary>
     public class LoginTests : PosTest
     {
         public LoginTests(PosFixture fx) : base(fx) { }

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 11: customers, item modify/delete, platform rates, bulk edit and the ListofUser lookups, opened from the menu.</summary>
+    /// <summary>Customers, item modify/delete, platform rates, bulk edit and the ListofUser lookups, opened from the menu.</summary>
     public class MasterJobsTests : PosTest
     {
         public MasterJobsTests(PosFixture fx) : base(fx) { }
@@ -101,7 +101,7 @@ namespace POS.Tests
             Assert.Equal("RAVI K", Db.Scalar("select Cust_Name from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>Issue 18: a customer picked by its code (as ListofUser hands it over) shows its saved fields, and a modify of
+        /// <summary>A customer picked by its code (as ListofUser hands it over) shows its saved fields, and a modify of
         /// the mobile number alone leaves every other stored field as it was.</summary>
         [Fact]
         public void PickedCustomerLoadsAndAModifyKeepsItsOtherFields()
@@ -136,7 +136,7 @@ namespace POS.Tests
             Assert.Equal(before, stored());
         }
 
-        /// <summary>Issue 25: Male chosen in New mode keeps the mode, so the customer is stored 'M'; picked again it shows Male in
+        /// <summary>Male chosen in New mode keeps the mode, so the customer is stored 'M'; picked again it shows Male in
         /// Modify mode, and a modify keeps 'M'.</summary>
         [Fact]
         public void MaleCustomerSavedPickedAndModifiedStaysMale()
@@ -157,7 +157,7 @@ namespace POS.Tests
             Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>Issues 25, 29, 32: a picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
+        /// <summary>A picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
         /// its paid amount; a customer with no bill then gets an empty list and no bill lines.</summary>
         [Fact]
         public void PickedCustomersBillShowsItsLinesInBillHistory()

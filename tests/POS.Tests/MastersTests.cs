@@ -5,7 +5,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 11: item master save and look-up, and its MRP / landed-cost rules.</summary>
+    /// <summary>Item master save and look-up, and its MRP / landed-cost rules.</summary>
     public class MastersTests : PosTest
     {
         public MastersTests(PosFixture fx) : base(fx) { }

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 10: orders booked through OrderBooking (menu goodsOrder), their totals, rounding and cancel.</summary>
+    /// <summary>Orders booked through OrderBooking (menu goodsOrder), their totals, rounding and cancel.</summary>
     public class OrderTests : PosTest
     {
         public OrderTests(PosFixture fx) : base(fx) { }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 14: report forms opened from Login's menu through their launchers, on bills saved as the sale screen saves them.</summary>
+    /// <summary>Report forms opened from Login's menu through their launchers, on bills saved as the sale screen saves them.</summary>
     public class ReportJobsTests : PosTest
     {
         static bool billsMade;

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issues 3 and 14: INI files, and report forms handing their rows to the Crystal stand-in, which prints them.</summary>
+    /// <summary>INI files, and report forms handing their rows to the Crystal stand-in, which prints them.</summary>
     public class ReportTests : PosTest
     {
         static bool billsMade;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issues 5 and 6: first-run set-up, the company database, the terminal and demo licence files.</summary>
+    /// <summary>First-run set-up, the company database, the terminal and demo licence files.</summary>
     public class SetupTests : PosTest
     {
         public SetupTests(PosFixture fx) : base(fx) { }

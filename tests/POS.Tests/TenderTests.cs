@@ -5,7 +5,7 @@ using Xunit;
 
 namespace POS.Tests
 {
-    /// <summary>Issue 9: PAYMENTMODE's card and split tender with their settlement rows, and the order discount (OVERALLDISCOUNT).</summary>
+    /// <summary>PAYMENTMODE's card and split tender with their settlement rows, and the order discount (OVERALLDISCOUNT).</summary>
     public class TenderTests : PosTest
     {
         static string paneer;
