@@ -61,16 +61,16 @@ namespace POS
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            const int WM_ACTIVATE = 0x0112;
+            const int WM_SYSCOMMAND = 0x0112;
 
             switch (m.Msg)
             {
-                case WM_ACTIVATE:
+                case WM_SYSCOMMAND:
                     // The WParam value identifies what is occurring.
-                    int SC_KEYMENU = (int)(m.WParam.ToInt32() & 0xFFF0);
+                    int command = m.WParam.ToInt32() & 0xFFF0;
                     // The low four bits are masked off before the compare, so any value in them
                     // still matches.
-                    if (SC_KEYMENU == 0xF010)
+                    if (command == 0xF010)
                     {
                         return;
                     }
