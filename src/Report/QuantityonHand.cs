@@ -18,13 +18,13 @@ namespace POS
             Text = "QUANTITY ON HAND";
             cmbLoc = LocationList();
             cmbReport = Choice("Report On", "Item Code", "Item Brand", "Item Supplier", "Item Category", "Item Group");
-            cmbfrmcode = Field2("From");
-            cmbtocode = Field2("To");
+            cmbfrmcode = ItemCodeLookup("From");
+            cmbtocode = ItemCodeLookup("To");
             dateON = Date("Date");
             cmbPaper = Choice("Paper", "A4", "Thermal");
         }
 
-        ComboBox Field2(string label)
+        ComboBox ItemCodeLookup(string label)
         {
             return Lookup(label, "select Item_Code from APOS_Item_Master where Firm=@Firm");
         }
