@@ -16,7 +16,7 @@ static class Fn
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     public const string DtFormat = "yyyy-MM-dd HH:mm:ss.fff";
     static readonly string[] DateFormats = {
-        "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fff", "yyyy-MM-dd HH:mm:ss.fffffff",
+        DtFormat, "yyyy-MM-dd HH:mm:ss", "yyyy-MM-dd", "yyyy-MM-ddTHH:mm:ss", "yyyy-MM-ddTHH:mm:ss.fff", "yyyy-MM-dd HH:mm:ss.fffffff",
         "dd/MM/yyyy", "d/M/yyyy", "dd/MM/yyyy HH:mm:ss", "d/M/yyyy H:mm:ss", "dd/MM/yyyy hh:mm:ss tt", "d/M/yyyy h:mm:ss tt", "dd/MM/yyyy HH:mm", "dd-MM-yyyy", "d-M-yyyy",
         "dd-MMM-yyyy", "d-MMM-yyyy", "dd MMM yyyy", "dd MMMM yyyy", "d MMMM yyyy", "MMM d yyyy", "MMM d yyyy h:mmtt", "yyyyMMdd", "dd.MM.yyyy", "yyyy/MM/dd",
         "HH:mm:ss", "H:mm:ss", "HH:mm", "hh:mm:ss tt", "h:mm:ss tt", "hh:mm tt", "h:mm tt", "HH:mm:ss.fffffff", "dd/MM/yyyy HH:mm:ss.fff" };

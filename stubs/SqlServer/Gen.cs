@@ -239,8 +239,7 @@ sealed class Gen
                 {
                     if (c.ColumnType == ColumnType.Wildcard) return "*";
                     var ids = c.MultiPartIdentifier.Identifiers;
-                    var parts = ids.Skip(Math.Max(0, ids.Count - 2)).Select(i => Q(i.Value));
-                    return string.Join(".", parts);
+                    return string.Join(".", ids.Skip(Math.Max(0, ids.Count - 2)).Select(i => Q(i.Value)));
                 }
             case IntegerLiteral i: return i.Value;
             case NumericLiteral n: return n.Value;

@@ -324,8 +324,7 @@ sealed class TdsSession
             case 0x6A: case 0x6C:
                 {
                     var mag = new byte[16]; Buffer.BlockCopy(d2, 1, mag, 0, l - 1);
-                    var dec = new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), d2[0] == 0, p.Scale);
-                    return dec;
+                    return new decimal(BitConverter.ToInt32(mag, 0), BitConverter.ToInt32(mag, 4), BitConverter.ToInt32(mag, 8), d2[0] == 0, p.Scale);
                 }
             case 0x28: return new DateTime(1, 1, 1).AddDays(d2[0] | d2[1] << 8 | d2[2] << 16);
             case 0x29: return TimeSpan.FromTicks(TimeTicks(d2, 0, l, p.Scale));
