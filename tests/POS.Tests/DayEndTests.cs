@@ -190,6 +190,11 @@ namespace POS.Tests
                 "@Bill_Status", "Paid", "@Type", "I", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm, "@ITYPE", "Y");
             Bills.Proc("BILLPRINTRECORD", "@Action", "STTBILLPRINTINSERT", "@POS_Code", PosFixture.Pos, "@Amount", "100.00", "@Bill_No", "B961", "@Date", DateTime.Today,
                 "@Bill_Status", "Paid", "@Sett_Type", "Bill", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm);
+            Bills.Proc("BILLRECORD", "@Action", "STBILLINSERT", "@S_No", "1", "@Bill_No", "B962", "@Item_Code", "961", "@Quantity", "1", "@VAT_Percentage", "5",
+                "@VAT", "14285.71", "@Taxable_Amt", "285714.29", "@NonTax_Amt", "0", "@Tax_Code", "GST5", "@POS_Code", PosFixture.Pos, "@Sett_Type", "Bill", "@Date", DateTime.Today,
+                "@Bill_Status", "Paid", "@Type", "I", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm, "@ITYPE", "Y");
+            Bills.Proc("BILLPRINTRECORD", "@Action", "STTBILLPRINTINSERT", "@POS_Code", PosFixture.Pos, "@Amount", "300000.00", "@Bill_No", "B962", "@Date", DateTime.Today,
+                "@Bill_Status", "Paid", "@Sett_Type", "Bill", "@Cust_Code", "C00001", "@Session", Fx.Session, "@Firm", PosFixture.Firm);
             var login = SignIn();
             Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
             var f = Ui.Open<GSTOUTPUTREPORT>();
@@ -197,6 +202,18 @@ namespace POS.Tests
             Ui.Click(f, "btnGNEXCEL_Click");
             Assert.Equal("B2CS REPORT FOR GSTR1 EXPORT SUCCESSFULLY", string.Join("|", Boxes.Texts));
             Assert.Contains("\"5\",\"95.24\",\"0\",\"4.76\",\"GST5\"", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
+            // The bill above 250000 is B2CL, not B2CS, in the CSV and the JSON export alike.
+            foreach (var button in new[] { "btnGNEXCEL_Click", "btnGENERATEJSON_Click" })
+            {
+                foreach (var name in new[] { "B2CS", "B2CL" }) File.Delete("C:\\JALNOREX\\GSTR1\\" + name + ".csv");
+                Ui.Get<ComboBox>(f, "cmbRPTTYPE").Text = "B2CS";
+                Ui.Click(f, button);
+                Assert.DoesNotContain("285714.29", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CS.csv"));
+                Ui.Get<ComboBox>(f, "cmbRPTTYPE").Text = "B2CL";
+                Ui.Click(f, button);
+                Assert.Contains("\"B962\"", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CL.csv"));
+                Assert.DoesNotContain("\"B961\"", File.ReadAllText("C:\\JALNOREX\\GSTR1\\B2CL.csv"));
+            }
         }
     }
 }
