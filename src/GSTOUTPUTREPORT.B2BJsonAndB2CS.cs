@@ -61,7 +61,7 @@ namespace POS
                                              itm_det = new ItemDetails
                                              {
                                                  txval = i.txval,
-                                                 rt = (int)i.rt,
+                                                 rt = i.rt,
                                                  iamt = i.iamt,
                                                  camt = i.camt,
                                                  samt = i.samt,

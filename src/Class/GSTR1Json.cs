@@ -56,7 +56,7 @@ namespace POS.Class
     public class ItemDetails
     {
         public double txval { get; set; }
-        public int rt { get; set; }
+        public double rt { get; set; }
         public double iamt { get; set; }
         public double camt { get; set; }
         public double samt { get; set; }

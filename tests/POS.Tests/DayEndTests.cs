@@ -149,7 +149,8 @@ namespace POS.Tests
                 "GSTIN/UIN of Recipient,Receiver Name,Invoice No,Invoice Date,Invoice Value,Place of Supply,Reverse Charge,Applicable % of Tax Rate,Invoice Type,E-Commerce GSTIN,Rate,Taxable Value,CGST,SGST,IGST,Cess",
                 "29BBBBB1111B1Z5,Hotel B,B7,05-Apr-2025,223.00,29-Karnataka,N,,Regular,,5,100.00,2.50,2.50,0,0",
                 "29BBBBB1111B1Z5,Hotel B,B7,05-Apr-2025,223.00,29-Karnataka,N,,Regular,,18,100.00,9.00,9.00,0,0",
-                "33CCCCC2222C1Z5,Cafe C,B9,06-Apr-2025,105.00,33-Tamil Nadu,N,,SEZ supplies with payment,,5,100.00,0,0,5.00,0" });
+                "33CCCCC2222C1Z5,Cafe C,B9,06-Apr-2025,105.00,33-Tamil Nadu,N,,SEZ supplies with payment,,5,100.00,0,0,5.00,0",
+                "33CCCCC2222C1Z5,Cafe C,B9,06-Apr-2025,105.00,33-Tamil Nadu,N,,SEZ supplies with payment,,0.25,100.00,0,0,0.25,0" });
             Ui.Call(f, "GENERATEB2BTOCLEANEDB2B");
             var j = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText("gstr1/33AAAAA0000A1Z5_GSTR1_B2B_042025.json"));
             Assert.Equal("33AAAAA0000A1Z5", (string)j["gstin"]);
@@ -161,6 +162,7 @@ namespace POS.Tests
             Assert.Equal("1:5:2.5|2:18:9", string.Join("|", inv["itms"].Select(t => (int)t["num"] + ":" + (int)t["itm_det"]["rt"] + ":" + (double)t["itm_det"]["camt"])));
             Assert.Equal("SEWP", (string)b[1]["inv"][0]["inv_typ"]);
             Assert.Equal(5.0, (double)b[1]["inv"][0]["itms"][0]["itm_det"]["iamt"]);
+            Assert.Equal(0.25, (double)b[1]["inv"][0]["itms"][1]["itm_det"]["rt"]);
             Assert.False(File.Exists("gstr1/B2B_Cleaned.csv"));
             Assert.Empty(Boxes.Texts);
         }
