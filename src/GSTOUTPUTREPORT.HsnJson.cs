@@ -39,9 +39,8 @@ namespace POS
                     }
                 }
                 // Rows are numbered in file order before sorting, so after OrderBy the num values
-                // follow the CSV order, not the rate order. The (Int32) casts drop any fraction of
-                // qty and rt.
-                var amesList = hsnEntries.Select((x, i) => new HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = (Int32)(x.qty), rt = (Int32)(x.rt) }).OrderBy(x => x.rt).ToList();
+                // follow the CSV order, not the rate order.
+                var amesList = hsnEntries.Select((x, i) => new HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = x.qty, rt = x.rt }).OrderBy(x => x.rt).ToList();
                 var jsonData = new { supplierGstin = TIN, returnPeriod = finperiod, data = new { hsn_b2b = amesList } };
                 string json = JsonConvert.SerializeObject(jsonData, Formatting.Indented);
                 System.IO.File.WriteAllText(jsonfilepath, json);

@@ -125,7 +125,7 @@ namespace POS
                         (t.StartsWith("B2B") ? b2b : b2c).Add(csv.GetRecord<Class.HSNEntry>());
                     }
                 }
-                Func<List<Class.HSNEntry>, List<Class.HsnEntryFormatted>> fmt = l => l.Select((x, i) => new Class.HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = (Int32)(x.qty), rt = (Int32)(x.rt) }).OrderBy(x => x.rt).ToList();
+                Func<List<Class.HSNEntry>, List<Class.HsnEntryFormatted>> fmt = l => l.Select((x, i) => new Class.HsnEntryFormatted { num = i + 1, hsn_sc = x.hsn_sc, txval = x.txval, iamt = x.iamt, camt = x.camt, samt = x.samt, csamt = x.csamt, desc = x.desc, uqc = x.uqc, qty = x.qty, rt = x.rt }).OrderBy(x => x.rt).ToList();
                 var data = new Dictionary<string, object>();
                 if (b2b.Count > 0) data["hsn_b2b"] = fmt(b2b);
                 if (b2c.Count > 0) data["hsn_b2c"] = fmt(b2c);

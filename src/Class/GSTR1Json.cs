@@ -93,7 +93,7 @@ namespace POS.Class
         public double csamt { get; set; }
         public string desc { get; set; }
         public string uqc { get; set; }
-        public int qty { get; set; }
-        public int rt { get; set; }
+        public double qty { get; set; }
+        public double rt { get; set; }
     }
 }

@@ -167,6 +167,32 @@ namespace POS.Tests
             Assert.Empty(Boxes.Texts);
         }
 
+        /// <summary>The HSN CSV, plain and by type, becomes GSTR-1 HSN JSON with a fractional quantity and rate kept.</summary>
+        [Fact]
+        public void GstHsnCsvBecomesGstr1Json()
+        {
+            var login = SignIn();
+            Ui.Click(login, "gSTOutwardReportToolStripMenuItem_Click");
+            var f = Ui.Open<GSTOUTPUTREPORT>();
+            Directory.CreateDirectory("gstr1");
+            Ui.Set(f, "getpath", "gstr1/");
+            Ui.Set(f, "TIN", "33AAAAA0000A1Z5");
+            Ui.Set(f, "finperiod", "042025");
+            Ui.Set(f, "hsnfrmt", "1");
+            const string head = "HSN Code,Description,UQC,Total Qty,Total Value,Rate,Taxable Value,IGST,CGST,SGST/UT,Cess", row = "1006,Rice,KGS-KILOGRAMS,1.5,100.25,0.25,100.00,0,0.13,0.12,0";
+            File.WriteAllLines("gstr1/HSN.csv", new[] { head, row });
+            File.WriteAllLines("gstr1/HSNB2B.csv", new[] { "Type," + head, "B2B," + row });
+            Ui.Call(f, "GENERATEHSNTOCLEANEDHSN");
+            Ui.Call(f, "GENERATEHSNTYPETOCLEANEDHSN", "B2B");
+            foreach (var name in new[] { "HSN", "HSNB2B" })
+            {
+                var e = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText("gstr1/33AAAAA0000A1Z5_GSTR1_" + name + "_042025.json"))["data"]["hsn_b2b"][0];
+                Assert.Equal(1.5, (double)e["qty"]);
+                Assert.Equal(0.25, (double)e["rt"]);
+            }
+            Assert.Empty(Boxes.Texts);
+        }
+
         /// <summary>GST Output's CSV with type ALL writes its section files, each with its header row, into the folder
         /// PATHGSTR1 names in the shipped AJB.ini.</summary>
         [Fact]
