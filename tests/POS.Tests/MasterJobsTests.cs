@@ -102,7 +102,8 @@ namespace POS.Tests
         }
 
         /// <summary>A customer picked by its code (as ListofUser hands it over) shows its saved fields, and a modify of
-        /// the mobile number alone leaves every other stored field as it was.</summary>
+        /// the mobile number alone leaves every other stored field as it was; a modify of its credit rating and rate card
+        /// stores them, whether or not the card points are updated too.</summary>
         [Fact]
         public void PickedCustomerLoadsAndAModifyKeepsItsOtherFields()
         {
@@ -134,6 +135,16 @@ namespace POS.Tests
             Assert.Contains("Customer Record Updated Successfully", Boxes.Texts);
             Assert.Equal("9811100003", Db.Scalar("select Cust_MobileNo from APOS_Customer where Cust_Code=@c", "@c", code));
             Assert.Equal(before, stored());
+
+            foreach (var mode in new[] { "N", "Y" })
+            {
+                cp.PassValue(code);
+                cp.ucpnt = mode;
+                Text(cp, "cmbCCRating", "RATING " + mode);
+                Text(cp, "cmbRCard", "CARD " + mode);
+                Ui.Click(cp, "btnSave_Click");
+                Assert.Equal("RATING " + mode + " CARD " + mode, Db.Scalar("select Cust_CreditRating+' '+Cust_RateCard from APOS_Customer where Cust_Code=@c", "@c", code));
+            }
         }
 
         /// <summary>Male chosen in New mode keeps the mode, so the customer is stored 'M'; picked again it shows Male in
