@@ -772,13 +772,14 @@ namespace POS
 
                                 // New customers get a plain insert with no existence check, one
                                 // row per grid line for each list item.
-                                string ma = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status)";
+                                string ma = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
                                 cmd = new SqlCommand(ma, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Type", type);
                                 cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
+                                cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
