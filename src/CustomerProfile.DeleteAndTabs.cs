@@ -563,10 +563,7 @@ namespace POS
                                 dataGridView5.DataSource = dt;
                                 dataGridView5.ClearSelection();
                                 con.Open();
-                                // The SQL names @POS_Code but no value is added for it, so SQL
-                                // Server rejects the command. The outer catch then drops the error
-                                // and the category limits stay unloaded.
-                                string checkqc = "select Customer_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and POS_Code=@POS_Code";
+                                string checkqc = "select Customer_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code";
                                 cmd = new SqlCommand(checkqc, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 readerCredit = cmd.ExecuteReader();

@@ -168,6 +168,42 @@ namespace POS.Tests
             Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
+        /// <summary>A new customer's category credit limit is stored under the firm, shows again when the customer is picked,
+        /// and a modify updates that row in place.</summary>
+        [Fact]
+        public void CustomerCategoryCreditIsLoadedAndModifiedInPlace()
+        {
+            if (Db.Scalar("select Item_Description from APOS_Item_Category_Master where Item_Description='CREDITCAT'") == null)
+                Exec("insert into APOS_Item_Category_Master(Firm,Item_Code,Item_Description,Item_Group) values(@f,'CC1','CREDITCAT','GENERAL')", "@f", PosFixture.Firm);
+            var cp = Open<CustomerProfile>(SignIn(), "createCustomerToolStripMenuItem1_Click");
+            string code = Ui.Get<ComboBox>(cp, "cmbCustCode").Text;
+            var tabs = Ui.Get<TabControl>(cp, "tabControl1");
+            var grid = Ui.Get<DataGridView>(cp, "dataGridView5");
+            var pos = Ui.Get<CheckedListBox>(cp, "checkedListBox1");
+            Func<DataGridViewRow> row = () => grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "CREDITCAT");
+            Text(cp, "txtCName", "LATA IYER");
+            tabs.SelectedIndex = 1;
+            Ui.Get<RadioButton>(cp, "rbtnCat").Checked = true;
+            if (pos.Items.Count == 0) pos.Items.Add("P1");
+            row().Cells[1].Value = "500";
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
+            Func<string> stored = () => Db.Scalar("select count(*) from APOS_Customer_Credit where Customer_Code=@c", "@c", code)
+                + " " + Db.Scalar("select count(*) from APOS_Customer_Credit where Customer_Code=@c and Firm=@f and Description='CREDITCAT'", "@c", code, "@f", PosFixture.Firm);
+            string counts = stored();
+
+            cp.PassValue(code);
+            tabs.SelectedIndex = 0;
+            tabs.SelectedIndex = 1;
+            Assert.Equal("500", row().Cells[1].Value);
+            row().Cells[1].Value = "700";
+            Ui.Click(cp, "btnSave_Click");
+            Assert.Contains("Customer Record Updated Successfully", Boxes.Texts);
+            Assert.Equal(counts, stored());
+            Assert.NotEqual("0", counts.Split(' ')[1]);
+            Assert.Equal("700", Db.Scalar("select Credit_Limit from APOS_Customer_Credit where Customer_Code=@c and Description='CREDITCAT'", "@c", code));
+        }
+
         /// <summary>A picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
         /// its paid amount; a customer with no bill then gets an empty list and no bill lines.</summary>
         [Fact]
