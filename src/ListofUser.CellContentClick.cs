@@ -630,7 +630,7 @@ namespace POS
                 }
                 if (this.Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(this.id, this.nm);
+                    ownerForm42.PassValue5(this.id, this.nm);
                     this.Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -392,6 +393,26 @@ namespace POS.Tests
             Ui.Pump(() => false, 1);
             Assert.Equal(item, Ui.Get<TextBox>(im, "txtICode").Text);
             Assert.Equal("MASALA PAPAD", Ui.Get<TextBox>(im, "txtDescription").Text);
+            im.Close();
+
+            // the supplier-wise report's 'To' supplier help fills the 'To' field, whichever way the row is picked
+            Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name) values('S09001','PICKED SUPPLIER')");
+            var sw = Ui.Show(new SupplierWiseItems());
+            sw.PassValue1("S00000", "FROM SUPPLIER");
+            foreach (string pick in new[] { "dataGridView1_KeyDown", "btnSelect_Click", "dataGridView1_CellContentClick", "dataGridView1_RowHeaderMouseDoubleClick" })
+            {
+                sw.cmbTSupp.Text = "";
+                lu = Ui.Show(new ListofUser(sw) { set = "Help on To Supplier Wise Code" }, sw);
+                g = Ui.Get<DataGridView>(lu, "dgvHELP");
+                i = g.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "S09001").Index;
+                g.CurrentCell = g[0, i];
+                var args = new Dictionary<string, object> { { "dataGridView1_KeyDown", new KeyEventArgs(Keys.Enter) }, { "btnSelect_Click", EventArgs.Empty },
+                    { "dataGridView1_CellContentClick", new DataGridViewCellEventArgs(0, i) },
+                    { "dataGridView1_RowHeaderMouseDoubleClick", new DataGridViewCellMouseEventArgs(-1, i, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) } };
+                Ui.Call(lu, pick, g, args[pick]);
+                Ui.Pump(() => false, 1);
+                Assert.Equal(pick + " S09001 S00000", pick + " " + sw.cmbTSupp.Text + " " + sw.cmbFSupp.Text);
+            }
         }
     }
 }
