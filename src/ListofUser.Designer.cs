@@ -637,7 +637,7 @@ namespace POS
                     }
                     if (Text == "Help on To Supplier Wise Code")
                     {
-                        ownerForm42.PassValue1(id, nm);
+                        ownerForm42.PassValue5(id, nm);
                         Owner.Enabled = true;
                         ownerForm42.cmbFSupp.Focus();
                         this.Close();
