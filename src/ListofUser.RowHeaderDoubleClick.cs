@@ -699,8 +699,7 @@ namespace POS
                 }
                 if (Text== "Help on From Supplier Wise Code")
                 {
-                    // The from and to supplier-wise captions both call PassValue1 and focus
-                    // cmbFSupp.
+                    // The from and to supplier-wise captions both focus cmbFSupp.
                     ownerForm42.PassValue1(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
@@ -708,7 +707,7 @@ namespace POS
                 }
                 if (Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(id, nm);
+                    ownerForm42.PassValue5(id, nm);
                     this.Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     Close();
