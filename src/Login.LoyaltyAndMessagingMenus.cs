@@ -281,33 +281,31 @@ namespace POS
                                 }
                             }
                         }
-                    }
-                    else
-                    {
-                        // Unlike the other menu handlers, this supervisor-login branch belongs to
-                        // the row-count check, so it runs when the user has no permission row for
-                        // "AV-Add Value" at all. When a row exists but Active is not "Y", this
-                        // handler opens nothing.
-                        AdminLogin adsup = new AdminLogin();
-
-                        delPassSB delpass = new delPassSB(adsup.ULSBCode);
-                        // This handler uses the longer delPassSB/ULSBCode pair, which also passes
-                        // the date, the firm and the session selector. The other screens pass only
-                        // user id, level, password and menu name through delPassData4/ULCode.
-                        delpass(uid, userlevel, passtext, menuname, date, firm, cmbSession);
-
-                        closeAllActiveForm();
-                        KEYNONE();
-
-                        if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
-                        {
-                            adsup.Owner = this;
-                            adsup.Show();
-                        }
                         else
                         {
-                            adsup.BringToFront();
-                            adsup.Focus();
+                            // As in the other menu handlers, a permission row that is not active asks
+                            // for the supervisor login, and no row at all opens nothing.
+                            AdminLogin adsup = new AdminLogin();
+
+                            delPassSB delpass = new delPassSB(adsup.ULSBCode);
+                            // This handler uses the longer delPassSB/ULSBCode pair, which also passes
+                            // the date, the firm and the session selector. The other screens pass only
+                            // user id, level, password and menu name through delPassData4/ULCode.
+                            delpass(uid, userlevel, passtext, menuname, date, firm, cmbSession);
+
+                            closeAllActiveForm();
+                            KEYNONE();
+
+                            if (IsFormAlreadyOpen(typeof(AdminLogin)) == null)
+                            {
+                                adsup.Owner = this;
+                                adsup.Show();
+                            }
+                            else
+                            {
+                                adsup.BringToFront();
+                                adsup.Focus();
+                            }
                         }
                     }
                 }

@@ -39,5 +39,22 @@ namespace POS.Tests
             Assert.Empty(Application.OpenForms.OfType<CurrentDate>());
             Assert.False(login.MainMenuStrip.Enabled);
         }
+
+        /// <summary>Add Value for a user who is not an admin, as the other permission menus: no permission row opens nothing,
+        /// an inactive one asks for the supervisor with that menu.</summary>
+        [Fact]
+        public void AddValueWithAnInactivePermissionAsksTheSupervisor()
+        {
+            var login = SignIn();
+            Ui.Set(login, "uid", "cashier9");
+            Ui.Set(login, "userlevel", "User");
+            Ui.Click(login, "addValueToolStripMenuItem_Click");
+            Ui.Pump(() => false, 1);
+            Assert.Empty(Application.OpenForms.OfType<AdminLogin>());
+            Db.Query("insert into APOS_UserPermission(Active,Menu_Name,User_Id) values('N','AV-Add Value','cashier9')");
+            Ui.Click(login, "addValueToolStripMenuItem_Click");
+            Assert.Equal("AV-Add Value", Ui.Open<AdminLogin>()?.menuname);
+            Assert.Empty(Application.OpenForms.OfType<ADDVALUE>());
+        }
     }
 }
