@@ -207,10 +207,6 @@ namespace POS
                 cmdsessionfirmname.ExecuteNonQuery();
                 cmdrp.ExecuteNonQuery();
                 cmdfinance.ExecuteNonQuery();
-                // Applied after the earlier AUTO_STOCK, billing and day-book changes. The insert
-                // branch names Category, Combo, ComboCode, CessPer, CessAmt and TableNo on
-                // APOS_OrderBooking.
-                cmdorderrecord.ExecuteNonQuery();
                 cmdbinto.ExecuteNonQuery();
                 cmdsaveitem.ExecuteNonQuery();
                 cmdbilcombo.ExecuteNonQuery();
@@ -249,6 +245,10 @@ namespace POS
                 cmdsupp.ExecuteNonQuery();
                 cmdautoitemgst.ExecuteNonQuery();
                 cmdbinoprec.ExecuteNonQuery();
+                // This must run after cmdbinto, cmdbinrecord and cmdbinoprec, which add the
+                // Category, Combo, ComboCode, CessPer and CessAmt columns that the altered insert
+                // branch names on APOS_OrderBooking.
+                cmdorderrecord.ExecuteNonQuery();
                 cmdbilli.ExecuteNonQuery();
                 cmdpurmast.ExecuteNonQuery();
                 cmdbillcss.ExecuteNonQuery();
