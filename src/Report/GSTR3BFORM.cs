@@ -115,7 +115,7 @@ namespace POS.Report
 
                     bsgst = 0; bcgst = 0; bigst = 0;
                     bnontax = 0;
-                    String Billdata = "select VT_Value,ST_Value,Tax_Code,Taxable_Amt,CessAmt,NonTax_Amt from APOS_Billing where POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Sett_Type='Bill' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
+                    String Billdata = "select VT_Value,ST_Value,VAT,Tax_Code,Taxable_Amt,CessAmt,NonTax_Amt from APOS_Billing where POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Sett_Type='Bill' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
                     da = new SqlDataAdapter(Billdata, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", pcode);
                     da.SelectCommand.Parameters.AddWithValue("@FRMDATE", Convert.ToDateTime(frmdt));
@@ -135,7 +135,7 @@ namespace POS.Report
                         }
                         if (dr["Tax_Code"].ToString().Equals("IGST5") || dr["Tax_Code"].ToString().Equals("IGST12") || dr["Tax_Code"].ToString().Equals("IGST18") || dr["Tax_Code"].ToString().Equals("IGST28"))
                         {
-                            bigst = bigst + Convert.ToDouble(dr["Taxable_Amt"].ToString());
+                            bigst = bigst + Convert.ToDouble(dr["VAT"].ToString());
                         }
                         bcessamt = bcessamt + Convert.ToDouble(dr["CessAmt"].ToString());
                         if (dr["Tax_Code"].ToString().Equals("NT"))
