@@ -163,7 +163,7 @@ namespace POS.Report
                     }
 
                     csgst = 0; ccgst = 0; cigst = 0;
-                    String Creditdata = "select VT_Value,ST_Value,Tax_Code,Taxable_Amt,CessAmt,NonTax_Amt from APOS_Credit where POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
+                    String Creditdata = "select VT_Value,ST_Value,VAT,Tax_Code,Taxable_Amt,CessAmt,NonTax_Amt from APOS_Credit where POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
                     da = new SqlDataAdapter(Creditdata, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", pcode);
                     da.SelectCommand.Parameters.AddWithValue("@FRMDATE", Convert.ToDateTime(frmdt));
@@ -181,7 +181,7 @@ namespace POS.Report
                         }
                         if (dr["Tax_Code"].ToString().Equals("IGST5") || dr["Tax_Code"].ToString().Equals("IGST12") || dr["Tax_Code"].ToString().Equals("IGST18") || dr["Tax_Code"].ToString().Equals("IGST28"))
                         {
-                            cigst = cigst + Convert.ToDouble(dr["Taxable_Amt"].ToString());
+                            cigst = cigst + Convert.ToDouble(dr["VAT"].ToString());
                         }
                         ccessamt = ccessamt + Convert.ToDouble(dr["CessAmt"].ToString());
                         if (dr["Tax_Code"].ToString().Equals("NT"))

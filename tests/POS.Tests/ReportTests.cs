@@ -85,6 +85,22 @@ namespace POS.Tests
             Assert.Contains("\tT2\t", rows[0]);
         }
 
+        /// <summary>GSTR-3B outward supplies: TIGST is the integrated tax (VAT) of the IGST bills less that of the IGST credit notes.</summary>
+        [Fact]
+        public void Gstr3bOutwardSuppliesSumTheIntegratedTax()
+        {
+            var day = Day.AddDays(-20);
+            Db.Query("insert into APOS_Billing(Bill_No,POS_Code,Date,Tax_Code,Taxable_Amt,VAT,VT_Value,ST_Value,CessAmt,NonTax_Amt,Bill_Status,Sett_Type,Session,Firm) values('G1',@p,@d,'IGST18','100.00','18.00','0','0','0','0','Paid','Bill',@s,@f)",
+                "@p", PosFixture.Pos, "@d", day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            Db.Query("insert into APOS_Credit(Bill_No,POS_Code,Date,Tax_Code,Taxable_Amt,VAT,VT_Value,ST_Value,CessAmt,NonTax_Amt,Bill_Status,Session,Firm) values('G1',@p,@d,'IGST18','50.00','9.00','0','0','0','0','Paid',@s,@f)",
+                "@p", PosFixture.Pos, "@d", day, "@s", Fx.Session, "@f", PosFixture.Firm);
+            var f = new GSTR3BFORM();
+            f.DATA(D(day), D(day), "OS", Fx.Session, PosFixture.Firm, PosFixture.Pos);
+            string spool = PrintViewer(Ui.Show(f));
+            Assert.Contains("PARAMETER TTAXAMT = 50.00", spool);
+            Assert.Contains("PARAMETER TIGST = 9.00", spool);
+        }
+
         /// <summary>DATA(strings) pattern with no transfers in range: the register still prints, empty, with its header.</summary>
         [Fact]
         public void TransferIssueRegisterWithNoTransfersPrintsEmpty()
