@@ -90,9 +90,9 @@ namespace POS.Report
                 }
                 else
                 {
-                    // BETWEEN compares table numbers as text, so "T10" falls between "T1" and
-                    // "T2".
-                    string s = "select APOS_BillPrint.Bill_No,APOS_BillPrint.Date,APOS_BillPrint.Amount,APOS_BillPrint.BTableNo,APOS_BillPrint.BTableType,APOS_BillPrint.BFloor,APOS_Customer.Cust_Name from APOS_BillPrint INNER JOIN APOS_Customer on APOS_BillPrint.Cust_Code=APOS_Customer.Cust_Code where APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.BTableNo between @FROMTABLE and @TOTABLE and APOS_BillPrint.Bill_Status<>@Bill_Status  and APOS_BillPrint.Date between @FROMDATE and @TODATE and APOS_BillPrint.Session=@Session and APOS_Billprint.Firm=@Firm Order by LEFT(APOS_BillPrint.BTableNo,PATINDEX('%[0-9]%',APOS_BillPrint.BTableNo)-1), CONVERT(INT,SUBSTRING(APOS_BillPrint.BTableNo,PATINDEX('%[0-9]%',APOS_BillPrint.BTableNo),LEN(APOS_BillPrint.BTableNo))), LEFT(APOS_BillPrint.Bill_No,PATINDEX('%[0-9]%',REPLACE(APOS_BillPrint.Bill_No,APOS_BillPrint.Prefix,SPACE(Len(APOS_BillPrint.Prefix))))-1), CONVERT(INT,SUBSTRING(APOS_BillPrint.Bill_No,PATINDEX('%[0-9]%',REPLACE(APOS_BillPrint.Bill_No,APOS_BillPrint.Prefix,SPACE(Len(APOS_BillPrint.Prefix)))),LEN(APOS_BillPrint.Bill_No)))";
+                    // The table range compares the letter part, then the number part, as the
+                    // sorting does, so "T1" to "T10" holds "T2" but not "T100".
+                    string s = "select APOS_BillPrint.Bill_No,APOS_BillPrint.Date,APOS_BillPrint.Amount,APOS_BillPrint.BTableNo,APOS_BillPrint.BTableType,APOS_BillPrint.BFloor,APOS_Customer.Cust_Name from APOS_BillPrint INNER JOIN APOS_Customer on APOS_BillPrint.Cust_Code=APOS_Customer.Cust_Code where APOS_BillPrint.POS_Code=@POS_Code and " + TableRange() + " and APOS_BillPrint.Bill_Status<>@Bill_Status  and APOS_BillPrint.Date between @FROMDATE and @TODATE and APOS_BillPrint.Session=@Session and APOS_Billprint.Firm=@Firm Order by LEFT(APOS_BillPrint.BTableNo,PATINDEX('%[0-9]%',APOS_BillPrint.BTableNo)-1), CONVERT(INT,SUBSTRING(APOS_BillPrint.BTableNo,PATINDEX('%[0-9]%',APOS_BillPrint.BTableNo),LEN(APOS_BillPrint.BTableNo))), LEFT(APOS_BillPrint.Bill_No,PATINDEX('%[0-9]%',REPLACE(APOS_BillPrint.Bill_No,APOS_BillPrint.Prefix,SPACE(Len(APOS_BillPrint.Prefix))))-1), CONVERT(INT,SUBSTRING(APOS_BillPrint.Bill_No,PATINDEX('%[0-9]%',REPLACE(APOS_BillPrint.Bill_No,APOS_BillPrint.Prefix,SPACE(Len(APOS_BillPrint.Prefix)))),LEN(APOS_BillPrint.Bill_No)))";
                     da = new SqlDataAdapter(s, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode);
                     da.SelectCommand.Parameters.AddWithValue("@FROMTABLE", fromtable);
@@ -131,6 +131,23 @@ namespace POS.Report
                 // Fill opens and closes the connection itself when it finds it closed.
                 con.Close();
             }
+        }
+
+        /// <summary>
+        /// The letter part or the number part of a table number. The '0' appended for PATINDEX gives
+        /// a table number without a digit its whole text as the letter part and 0 as the number.
+        /// </summary>
+        private static string TablePart(string no, bool number)
+        {
+            string pos = "PATINDEX('%[0-9]%'," + no + "+'0')";
+            return number ? "CONVERT(INT,SUBSTRING(" + no + "," + pos + ",LEN(" + no + ")))" : "LEFT(" + no + "," + pos + "-1)";
+        }
+
+        private static string TableRange()
+        {
+            string l = TablePart("APOS_BillPrint.BTableNo", false), n = TablePart("APOS_BillPrint.BTableNo", true);
+            return "(" + l + ">" + TablePart("@FROMTABLE", false) + " or (" + l + "=" + TablePart("@FROMTABLE", false) + " and " + n + ">=" + TablePart("@FROMTABLE", true) + ")) and " +
+                   "(" + l + "<" + TablePart("@TOTABLE", false) + " or (" + l + "=" + TablePart("@TOTABLE", false) + " and " + n + "<=" + TablePart("@TOTABLE", true) + "))";
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -67,7 +67,7 @@ namespace POS.Tests
             Assert.Empty(Boxes.Texts);
         }
 
-        /// <summary>DATA(ComboBox...) pattern: tables sort by number (T2 before T10); a table range picks one.</summary>
+        /// <summary>DATA(ComboBox...) pattern: tables sort by number (T2 before T10); a table range picks by number (T1 to T10 holds T2).</summary>
         [Fact]
         public void TableWiseBillsSortByTableNumberAndFilterByRange()
         {
@@ -83,6 +83,9 @@ namespace POS.Tests
             rows = Rows(PrintViewer(Ui.Show(one)));
             Assert.Single(rows);
             Assert.Contains("\tT2\t", rows[0]);
+            var range = new TableWiseBillForm();
+            range.DATA(C("T1"), C("T10"), D(Day), D(Day), C(PosFixture.Pos), Fx.Session, PosFixture.Firm);
+            Assert.Equal(2, Rows(PrintViewer(Ui.Show(range))).Length);
         }
 
         /// <summary>GSTR-3B outward supplies: TIGST is the integrated tax (VAT) of the IGST bills less that of the IGST credit notes.</summary>
