@@ -20,7 +20,8 @@ namespace POS.Class
         public static string subject, path, rptfmt, body;
         /// <summary>
         /// Exports the bill report to a file and mails it as an attachment. Sender, password,
-        /// export folder and format come from AJB.ini. The result is always "MAIL SEND".
+        /// export folder and format come from AJB.ini. The result is "MAIL SEND" once the mail is
+        /// sent, and "MAIL NOT SEND" otherwise.
         /// </summary>
         public static string SendMail(string billno, string date, string firm, string pcode, string seid, string sno, string btype)
         {
@@ -82,7 +83,7 @@ namespace POS.Class
                 }
 
                 // If the connectivity check fails, the file is still exported but no mail is sent,
-                // and the method still returns "MAIL SEND".
+                // and the method returns "MAIL NOT SEND".
                 if (CheckInternetConnection())
                 {
                     using (mailMessage = new MailMessage(eid, seid))
@@ -105,13 +106,14 @@ namespace POS.Class
                         SmtpServer.EnableSsl = true;
                         SmtpServer.Send(mailMessage);
                     }
+                    return "MAIL SEND";
                 }
-                return "MAIL SEND";
+                return "MAIL NOT SEND";
             }
             catch (Exception ex)
             {
-                // Swallows the failure and reports success.
-                ex.ToString(); con.Close(); return "MAIL SEND";
+                // Reports "MAIL NOT SEND" on failure; the error text is not returned.
+                ex.ToString(); con.Close(); return "MAIL NOT SEND";
             }
         }
         /// <summary>

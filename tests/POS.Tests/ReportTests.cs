@@ -104,6 +104,13 @@ namespace POS.Tests
             Assert.Contains("PARAMETER TIGST = 9.00", spool);
         }
 
+        /// <summary>An invoice mail that cannot go out (no sender in AJB.ini) reports "MAIL NOT SEND".</summary>
+        [Fact]
+        public void InvoiceMailThatFailsReportsMailNotSend()
+        {
+            Assert.Equal("MAIL NOT SEND", POS.Class.SENDIM.SendMail("B2", D(Day), PosFixture.Firm, PosFixture.Pos, "guest@example.com", "", "BILL"));
+        }
+
         /// <summary>DATA(strings) pattern with no transfers in range: the register still prints, empty, with its header.</summary>
         [Fact]
         public void TransferIssueRegisterWithNoTransfersPrintsEmpty()
