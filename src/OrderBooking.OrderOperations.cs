@@ -335,7 +335,8 @@ namespace POS
 				if (this.type == "M")
 				{
 					// Modify mode works on a saved order. Each deleted line is first removed from
-					// APOS_OrderBooking, matched by item code, description, order number and POS.
+					// APOS_OrderBooking, matched by item code, description, item rate, order number
+					// and POS.
 					int currentRow = this.dgvORDER.CurrentCell.RowIndex;
 					DialogResult dialogResult2 = MessageBox.Show("What you want to do ?", "Modify/Delete Record", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 					if (dialogResult2 == DialogResult.Yes)
@@ -373,10 +374,11 @@ namespace POS
 								double amount = rate * qty;
 								try
 								{
-									this.query = "delete from APOS_OrderBooking where Item_Code=@Item_Code and Item_Description=@Item_Description and Order_No=@Order_No and POS_Code=@POS_Code";
+									this.query = "delete from APOS_OrderBooking where Item_Code=@Item_Code and Item_Description=@Item_Description and Item_Rate=@Item_Rate and Order_No=@Order_No and POS_Code=@POS_Code";
 									this.cmd = new SqlCommand(this.query, this.con);
 									this.cmd.Parameters.AddWithValue("@Item_Code", itemCode);
 									this.cmd.Parameters.AddWithValue("@Item_Description", itemDescription);
+									this.cmd.Parameters.AddWithValue("@Item_Rate", selectedRow.Cells[29].Value.ToString());
 									this.cmd.Parameters.AddWithValue("@Order_No", this.txtOrderNo.Text.Trim());
 									this.cmd.Parameters.AddWithValue("@POS_Code", this.cmbPOS.Text.Trim());
 									this.con.Open();

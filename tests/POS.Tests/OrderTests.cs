@@ -165,7 +165,8 @@ namespace POS.Tests
         }
 
         /// <summary>A pending order picked under M-Modify comes back with its lines and totals; a new item and more of
-        /// a booked one are added, and saving updates the booked line, adds the new one and keeps the advance.</summary>
+        /// a booked one are added, and saving updates the booked line, adds the new one and keeps the advance; deleting the
+        /// billed line of an item that also has a free line deletes that line alone.</summary>
         [Fact]
         public void PendingOrderIsModified()
         {
@@ -196,6 +197,23 @@ namespace POS.Tests
             Assert.Equal(new[] { naan, "3", "180.00", lassi, "1", "80.00" }, lines.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Select(v => v.ToString())));
             Assert.Equal("260.00", Db.Scalar("select Amount from APOS_OrderPrint where Order_No=@o", "@o", order));
             Assert.Equal("20", Db.Scalar("select Advance_Amt from APOS_OrderPrint where Order_No=@o", "@o", order));
+
+            Db.Query("insert into APOS_OrderBooking(S_No,Order_No,Item_Code,Item_Description,Rate,Quantity,SubTotal,NetAmount,Discount_Percentage,VAT_Percentage,Discount,VAT,Taxable_Amt,NonTax_Amt,Tax_Code,Type,FreeWith,Item_Rate,POS_Code,Order_Status,Order_Type,Session,Firm) " +
+                "values('3',@o,@c,'MODIFY NAAN','60','1','0','0','0','0','0','0','0','0.00','NT','Free',@c,'0.00',@p,'P','O-Order',@s,@f)",
+                "@o", order, "@c", naan, "@p", PosFixture.Pos, "@s", Fx.Session, "@f", PosFixture.Firm);
+            Operation(ob, "M-Modify");
+            orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
+            orders.SelectedIndex = orders.FindStringExact(order);
+            var grid = Ui.Get<DataGridView>(ob, "dgvORDER");
+            Assert.Equal(3, grid.Rows.Count);
+            grid.CurrentCell = grid[1, 0];
+            grid.Rows[0].Selected = true;
+            Boxes.Answer = DialogResult.No;
+            Ui.Call(ob, "dataGridView1_RowHeaderMouseClick", grid, new DataGridViewCellMouseEventArgs(-1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Boxes.Answer = DialogResult.OK;
+            Assert.Equal(2, grid.Rows.Count);
+            lines = Db.Query("select Item_Code,Type from APOS_OrderBooking where Order_No=@o order by S_No", "@o", order);
+            Assert.Equal(new[] { lassi, "Billed", naan, "Free" }, lines.Rows.Cast<System.Data.DataRow>().SelectMany(r => r.ItemArray.Select(v => v.ToString())));
         }
 
         /// <summary>With order printing on, a saved order prints the layout its outlet's order type names: A4 the order
