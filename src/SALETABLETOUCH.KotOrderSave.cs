@@ -1107,6 +1107,17 @@ namespace POS
                         // APOS_OrderPrint row already exists.
                         if (ds.Tables["APOS_OrderBooking"].Rows.Count > 0)
                         {
+                            // The lines keep the type of the header this edit updates, so a kitchen
+                            // ticket stays "K-KOT" and "STT-Kot" and anything else is written as an order.
+                            cmd = new SqlCommand("select OPType from APOS_OrderPrint where Order_No=@Order_No and POS_Code=@POS_Code and Location=@Location and Session=@Session and Firm=@Firm", con);
+                            cmd.Parameters.AddWithValue("@Order_No", txtOrderNo.Text.Trim());
+                            cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                            cmd.Parameters.AddWithValue("@Location", defloc);
+                            cmd.Parameters.AddWithValue("@Session", session);
+                            cmd.Parameters.AddWithValue("@Firm", firm);
+                            con.Open();
+                            string savedoptype = Convert.ToString(cmd.ExecuteScalar());
+                            con.Close();
                             // The existing lines are removed before the grid is written back. This
                             // step must come first: inserting before the delete would leave both
                             // the old and the new lines under the same Order_No. The delete and
@@ -1124,8 +1135,8 @@ namespace POS
                             SqlTransaction tran = con.BeginTransaction();
                             cmd.Transaction = tran;
                             cmd.ExecuteNonQuery();
-                            // Reinserts every current grid row as "O-Order" with OBType
-                            // "STT-Order", whatever type the order was first saved as.
+                            // Reinserts every current grid row with the type read from the header
+                            // above, so an edited ticket stays "K-KOT" with OBType "STT-Kot".
                             for (int i = 0; i < dgvITEM.Rows.Count; i++)
                             {
                                 cmd = new SqlCommand("ORDERRECORD", con);
@@ -1159,7 +1170,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Location", defloc);
                                 cmd.Parameters.AddWithValue("@Session", session);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
-                                cmd.Parameters.AddWithValue("@Order_Type", "O-Order");
+                                cmd.Parameters.AddWithValue("@Order_Type", savedoptype == "STT-Kot" ? "K-KOT" : "O-Order");
                                 cmd.Parameters.AddWithValue("@VT", dgvITEM.Rows[i].Cells[27].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@VT_Value", dgvITEM.Rows[i].Cells[28].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@ST", dgvITEM.Rows[i].Cells[29].FormattedValue.ToString());
@@ -1182,7 +1193,7 @@ namespace POS
                                 // transaction uncommitted, and closing con rolls back the delete
                                 // and the lines inserted so far.
                                 cmd.Parameters.AddWithValue("@OBSelfDepreciation", Convert.ToBoolean(dgvITEM.Rows[i].Cells[51].FormattedValue.ToString()));
-                                cmd.Parameters.AddWithValue("@OBType", "STT-Order");
+                                cmd.Parameters.AddWithValue("@OBType", savedoptype == "STT-Kot" ? "STT-Kot" : "STT-Order");
                                 cmd.Parameters.AddWithValue("@TableNo", txtTABLE.Text.Trim());
                                 cmd.Transaction = tran;
                                 cmd.ExecuteNonQuery();

@@ -332,6 +332,17 @@ namespace POS
                    // runs.
                    if (ds.Tables["APOS_OrderBooking"].Rows.Count > 0)
                    {
+                       // The lines keep the type of the header this edit updates, so a kitchen
+                       // ticket stays "K-KOT" and "STT-Kot" and anything else is written as an order.
+                       cmd = new SqlCommand("select OPType from APOS_OrderPrint where Order_No=@Order_No and POS_Code=@POS_Code and Location=@Location and Session=@Session and Firm=@Firm", con);
+                       cmd.Parameters.AddWithValue("@Order_No", txtOrderNo.Text.Trim());
+                       cmd.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
+                       cmd.Parameters.AddWithValue("@Location", defloc);
+                       cmd.Parameters.AddWithValue("@Session", session);
+                       cmd.Parameters.AddWithValue("@Firm", firm);
+                       con.Open();
+                       string savedoptype = Convert.ToString(cmd.ExecuteScalar());
+                       con.Close();
                        cmd = new SqlCommand("ORDERRECORD", con);
                        cmd.CommandType = CommandType.StoredProcedure;
                        // The delete must run before the insert loop. Without it, every existing
@@ -379,9 +390,9 @@ namespace POS
                            cmd.Parameters.AddWithValue("@Location", defloc);
                            cmd.Parameters.AddWithValue("@Session", session);
                            cmd.Parameters.AddWithValue("@Firm", firm);
-                           // The edit path always writes "O-Order" and "STT-Order", whatever type
-                           // the order had when it was first saved.
-                           cmd.Parameters.AddWithValue("@Order_Type", "O-Order");
+                           // The edit path writes the type read from the header above, not the one
+                           // the new-bill path would choose, so an edited ticket stays a ticket.
+                           cmd.Parameters.AddWithValue("@Order_Type", savedoptype == "STT-Kot" ? "K-KOT" : "O-Order");
                            cmd.Parameters.AddWithValue("@VT", dgvITEM.Rows[i].Cells[27].FormattedValue.ToString());
                            cmd.Parameters.AddWithValue("@VT_Value", dgvITEM.Rows[i].Cells[28].FormattedValue.ToString());
                            cmd.Parameters.AddWithValue("@ST", dgvITEM.Rows[i].Cells[29].FormattedValue.ToString());
@@ -402,7 +413,7 @@ namespace POS
                            cmd.Parameters.AddWithValue("@APur_Cost", dgvITEM.Rows[i].Cells[50].FormattedValue.ToString());
                            cmd.Parameters.AddWithValue("@OBSelfDepreciation", Convert.ToBoolean(dgvITEM.Rows[i].Cells[51].FormattedValue.ToString()));
                            cmd.Parameters.AddWithValue("@TableNo", txtTABLE.Text.Trim());
-                           cmd.Parameters.AddWithValue("@OBType", "STT-Order");
+                           cmd.Parameters.AddWithValue("@OBType", savedoptype == "STT-Kot" ? "STT-Kot" : "STT-Order");
                            cmd.Transaction = tran;
                            cmd.ExecuteNonQuery();
                        }

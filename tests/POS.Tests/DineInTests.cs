@@ -169,6 +169,36 @@ namespace POS.Tests
             Assert.Equal(1, Ui.Get<DataGridView>(again, "dgvITEM").Rows.Count);
         }
 
+        /// <summary>A ticket saved with KOT series on, opened with it off and saved again by Save Order and by KOT, keeps the
+        /// ticket type of its header in its lines.</summary>
+        [Fact]
+        public void KotEditedWithKotSeriesOffKeepsItsType()
+        {
+            Exec("insert into APOS_Attributes(Active,Attributes,Firm,Machine_Name) values('True','KOT Series',@f,@m)", "@f", PosFixture.Firm, "@m", Environment.MachineName);
+            try
+            {
+                var stt = OpenTable("DE", out _);
+                Add(stt, coffee);
+                Ui.Click(stt, "btnKORDER_Click");
+                string kot = Db.Scalar("select Order_No from APOS_OrderPrint where TableNo='DE' and Order_Status='P' and OPType='STT-Kot'");
+                Assert.True(kot != null, string.Join(" | ", Boxes.Texts));
+                Exec("update APOS_Attributes set Active='False' where Attributes='KOT Series'");
+                Ui.Click(stt, "btnCLS_Click");
+                var button = Ui.Get<FlowLayoutPanel>(floor, "flowLayoutPanel1").Controls.Cast<Control>().First(b => b.Text.StartsWith("DE"));
+                var again = Opened<SALETABLETOUCH>(() => Ui.Call(floor, "OnButtonClick", button, EventArgs.Empty));
+                Ui.Pump(() => false, 1);
+                Assert.Equal(kot, Text(again, "txtOrderNo"));
+                foreach (string save in new[] { "btnSORDER_Click", "btnKORDER_Click" })
+                {
+                    Add(again, paneer);
+                    Ui.Click(again, save);
+                    Assert.Equal(new[] { "K-KOT STT-Kot" }, Db.Query("select distinct Order_Type,OBType from APOS_OrderBooking where Order_No=@o and TableNo='DE'", "@o", kot)
+                        .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1]));
+                }
+            }
+            finally { Exec("delete from APOS_Attributes where Attributes='KOT Series'"); }
+        }
+
         /// <summary>Round-off of the bill total on its paise against RoundOffValue 50: Low only rounds down below it, Both rounds up at or
         /// above it, High leaves an amount below it as it is; the bill carries the round-off.</summary>
         [Theory]
