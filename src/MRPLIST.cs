@@ -149,10 +149,12 @@ namespace POS
             catch (System.Data.SqlClient.SqlException ex)
             {
                 ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (System.Exception ex)
             {
                 ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
         private void dgvMRP_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
