@@ -196,6 +196,10 @@ namespace POS.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
             Application.DoEvents();
             Ui.FreeFonts();
+            // what the test left for the finalizer thread (bitmaps, brushes, fonts it made and dropped) is freed now,
+            // while this thread waits, and not in a collection during the next test while this thread draws (see KeepFonts)
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
     }
 
