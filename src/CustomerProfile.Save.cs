@@ -771,8 +771,8 @@ namespace POS
                                 }
 
                                 // New customers get a plain insert with no existence check, one
-                                // row per grid line for each list item.
-                                string ma = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                // row per grid line for each POS in the list, under that POS.
+                                string ma = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm,POS_Code)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm,@POS_Code)";
                                 cmd = new SqlCommand(ma, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Type", type);
@@ -780,6 +780,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();

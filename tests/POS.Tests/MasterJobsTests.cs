@@ -169,8 +169,8 @@ namespace POS.Tests
             Assert.Equal("ARUN K DAS M", Db.Scalar("select Cust_Name+' '+Cust_Gender from APOS_Customer where Cust_Code=@c", "@c", code));
         }
 
-        /// <summary>A new customer's category credit limit is stored under the firm, shows again when the customer is picked,
-        /// and a modify updates that row in place.</summary>
+        /// <summary>A new customer's category credit limit is stored under the firm, one row for each POS in the list with
+        /// that POS's check state, shows again when the customer is picked, and a modify updates that row in place.</summary>
         [Fact]
         public void CustomerCategoryCreditIsLoadedAndModifiedInPlace()
         {
@@ -186,9 +186,16 @@ namespace POS.Tests
             tabs.SelectedIndex = 1;
             Ui.Get<RadioButton>(cp, "rbtnCat").Checked = true;
             if (pos.Items.Count == 0) pos.Items.Add("P1");
+            string p0 = (string)pos.Items[0];
+            pos.Items.Add("CREDITPOS");
+            pos.SetItemChecked(0, true);
             row().Cells[1].Value = "500";
             Ui.Click(cp, "btnSave_Click");
             Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
+            Func<string> statuses = () => string.Join(" ", Db.Query("select POS_Code,Status from APOS_Customer_Credit where Customer_Code=@c and Description='CREDITCAT' order by POS_Code", "@c", code)
+                .Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "=" + Convert.ToBoolean(r[1])));
+            Func<bool, string> expected = first => string.Join(" ", new[] { p0 + "=" + first, "CREDITPOS=" + !first }.OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Equal(expected(true), statuses());
             Func<string> stored = () => Db.Scalar("select count(*) from APOS_Customer_Credit where Customer_Code=@c", "@c", code)
                 + " " + Db.Scalar("select count(*) from APOS_Customer_Credit where Customer_Code=@c and Firm=@f and Description='CREDITCAT'", "@c", code, "@f", PosFixture.Firm);
             string counts = stored();
