@@ -404,10 +404,8 @@ namespace POS
                             con.Close();
                         }
 
-                    // The outer loop adds nothing to the credit rows' key. Every pass writes all
-                    // dataGridView5 rows with the same customer, description, type and firm. So
-                    // when the loop ends, each row's Status holds the check state of the last item
-                    // in checkedListBox1. If checkedListBox1 has no items, no credit rows are
+                    // Each POS in checkedListBox1 keys its own credit rows, and its check state
+                    // is their Status. If checkedListBox1 has no items, no credit rows are
                     // touched.
                     for (int i = 0; i < checkedListBox1.Items.Count; i++)
                     {
@@ -445,15 +443,16 @@ namespace POS
 
                             con.Open();
 
-                            // This is insert-or-update keyed on customer, description, type and
-                            // firm. A matching row is updated; otherwise one is inserted. The
-                            // reader is only used to test for rows.
-                            string vh = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                            // This is insert-or-update keyed on customer, description, type,
+                            // firm and POS. A matching row is updated; otherwise one is inserted.
+                            // The reader is only used to test for rows.
+                            string vh = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm and POS_Code=@POS_Code";
                             cmd = new SqlCommand(vh, con);
                             cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                             cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                             cmd.Parameters.AddWithValue("@Type", type);
                             cmd.Parameters.AddWithValue("@Firm", firm);
+                            cmd.Parameters.AddWithValue("@POS_Code", str);
 
                             SqlDataReader reader = cmd.ExecuteReader();
                             bool hd = (reader != null && reader.HasRows);
@@ -461,7 +460,7 @@ namespace POS
 
                             if (hd)
                             {
-                                string hq = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit, Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                                string hq = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit, Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm and POS_Code=@POS_Code";
                                 cmd = new SqlCommand(hq, con);
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
@@ -469,13 +468,14 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@Type", type);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();
                             }
                             else
                             {
-                                string hq = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                string hq = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm,POS_Code)values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm,@POS_Code)";
                                 cmd = new SqlCommand(hq, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Type", type);
@@ -483,6 +483,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
                                 con.Close();

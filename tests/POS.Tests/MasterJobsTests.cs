@@ -170,7 +170,7 @@ namespace POS.Tests
         }
 
         /// <summary>A new customer's category credit limit is stored under the firm, one row for each POS in the list with
-        /// that POS's check state, shows again when the customer is picked, and a modify updates that row in place.</summary>
+        /// that POS's check state, shows again when the customer is picked, and a modify updates those rows in place.</summary>
         [Fact]
         public void CustomerCategoryCreditIsLoadedAndModifiedInPlace()
         {
@@ -205,9 +205,12 @@ namespace POS.Tests
             tabs.SelectedIndex = 1;
             Assert.Equal("500", row().Cells[1].Value);
             row().Cells[1].Value = "700";
+            pos.Items.Add("CREDITPOS");
+            pos.SetItemChecked(pos.Items.IndexOf("CREDITPOS"), true);
             Ui.Click(cp, "btnSave_Click");
             Assert.Contains("Customer Record Updated Successfully", Boxes.Texts);
             Assert.Equal(counts, stored());
+            Assert.Equal(expected(false), statuses());
             Assert.NotEqual("0", counts.Split(' ')[1]);
             Assert.Equal("700", Db.Scalar("select Credit_Limit from APOS_Customer_Credit where Customer_Code=@c and Description='CREDITCAT'", "@c", code));
         }
