@@ -33,7 +33,23 @@ namespace POS
 
                 // An empty box stores "0.00"; otherwise the number is rounded to two places. For
                 // example, 12.5 gives "12.50" and 3.456 gives "3.46". The decimal separator
-                // follows the current culture.
+                // follows the current culture. A box holding no number gets the tooltip and the
+                // focus, and nothing is saved.
+                double num;
+                if (!String.IsNullOrEmpty(txtValue.Text.Trim()) && !double.TryParse(txtValue.Text.Trim(), out num))
+                {
+                    tooltip.ToolTipTitle = "Wrong Input";
+                    tooltip.Show("Please Enter Correct Card Value", txtValue);
+                    txtValue.Focus();
+                    return;
+                }
+                if (!String.IsNullOrEmpty(txtPoint.Text.Trim()) && !double.TryParse(txtPoint.Text.Trim(), out num))
+                {
+                    tooltip.ToolTipTitle = "Wrong Input";
+                    tooltip.Show("Please Enter Correct Card Points", txtPoint);
+                    txtPoint.Focus();
+                    return;
+                }
                 cardvalue = String.IsNullOrEmpty(txtValue.Text.Trim()) ? "0.00" : Convert.ToDouble(txtValue.Text.Trim()).ToString("0.00");
                 cardpoint = String.IsNullOrEmpty(txtPoint.Text.Trim()) ? "0.00" : Convert.ToDouble(txtPoint.Text.Trim()).ToString("0.00");
 

@@ -67,8 +67,8 @@ namespace POS.Tests
             return code;
         }
 
-        /// <summary>A wrong GSTIN keeps the customer out; a right one saves it with its card value and points under the series code;
-        /// its mobile number finds it again and the save then updates it.</summary>
+        /// <summary>A wrong GSTIN, or a card value or points that are no number, keeps the customer out; a right one saves it with its card
+        /// value and points under the series code; its mobile number finds it again and the save then updates it.</summary>
         [Fact]
         public void CustomerIsSavedAfterTheGstinCheckAndFoundByMobile()
         {
@@ -86,6 +86,15 @@ namespace POS.Tests
             Assert.Empty(Boxes.Texts);
 
             Text(cp, "txtTIN", "33ABCDE1234F1Z5");
+            foreach (var box in new[] { "txtValue", "txtPoint" })
+            {
+                string kept = Ui.Get<TextBox>(cp, box).Text;
+                Text(cp, box, ".");
+                Ui.Click(cp, "btnSave_Click");
+                Assert.Equal("0", Db.Scalar("select count(*) from APOS_Customer where Cust_MobileNo='9811100001'"));
+                Assert.Empty(Boxes.Texts);
+                Text(cp, box, kept);
+            }
             Ui.Click(cp, "btnSave_Click");
             Assert.Contains("Customer Record Saved Successfully", Boxes.Texts);
             var row = Db.Query("select Cust_Code,Cust_Name,Cust_TINNO,Cust_Identifier,Value,Point from APOS_Customer where Cust_MobileNo='9811100001'").Rows.Cast<System.Data.DataRow>().Single();
