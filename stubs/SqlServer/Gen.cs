@@ -338,6 +338,9 @@ sealed class Gen
                 return name + "(" + All() + ")";
             case "char": case "nchar": return "char(" + Arg(0) + ")";
             case "ascii": case "unicode": return "unicode(" + Arg(0) + ")";
+            // presence only: 1 where SQL Server gives the column's length or the object's id, else NULL
+            case "col_length": return "(SELECT 1 FROM pragma_table_info(" + Arg(0) + ") WHERE name = " + Arg(1) + " COLLATE NOCASE)";
+            case "object_id": return "(SELECT 1 FROM sqlite_master WHERE type = 'table' AND name = " + Arg(0) + " COLLATE NOCASE UNION SELECT 1 FROM __modules WHERE name = " + Arg(0) + ")";
             default: throw new TsqlError($"'{f.FunctionName.Value}' is not a recognized built-in function name.");
         }
     }

@@ -56,5 +56,19 @@ namespace POS.Tests
             Assert.Equal("AV-Add Value", Ui.Open<AdminLogin>()?.menuname);
             Assert.Empty(Application.OpenForms.OfType<ADDVALUE>());
         }
+
+        /// <summary>Restructure again on a database a run left part way (one column and one table still to come):
+        /// the steps already there are passed over, the pending ones applied, and order saves still reach ORDERRECORD.</summary>
+        [Fact]
+        public void RestructureAgainAppliesThePendingSteps()
+        {
+            Db.Query("alter table APOS_Customer drop column Cust_StateCode");
+            Db.Query("drop table AUTO_Chef");
+            Ui.Click(Ui.Show(new Login()), "btnReStructure_Click");
+            Assert.Empty(Boxes.Texts);
+            Assert.Equal("Cust_StateCode", Db.Query("select Cust_StateCode from APOS_Customer where 1=0").Columns[0].ColumnName);
+            Assert.Equal(0, Db.Query("select Chef from AUTO_Chef").Rows.Count);
+            Bills.Proc("ORDERRECORD", "@Action", "TBLORDERCHECK", "@Order_No", "1", "@Prefix", "O", "@POS_Code", PosFixture.Pos);
+        }
     }
 }
