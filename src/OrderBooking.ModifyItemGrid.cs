@@ -302,7 +302,7 @@ namespace POS
                         // whatever value it held before.
                         if (cumtype == "Percentage")
                         {
-                            // "On Value" taxes the full line value and ignores the discount.
+                            // "On Value" taxes an Extra line's full value and ignores the discount.
                             if (taxon == "On Value")
                             {
 
@@ -409,10 +409,9 @@ namespace POS
                                     }
                                     else
                                     {
-                                        // "On Value" backs out tax from the full gross in both
-                                        // branches, so any discount does not lower the taxable
-                                        // base here.
-                                        subvalue = Convert.ToDouble(trate * tqty) / (100 + vat + cessper) * 100;
+                                        // With a discount, tax and cess are backed out of the
+                                        // discounted gross, as under "On Discounted Value".
+                                        subvalue = Convert.ToDouble(Convert.ToDouble(trate * tqty) - totalDiscount) / (100 + vat + cessper) * 100;
                                         totalVAT = ((subvalue * vat) / 100);
                                         cessamt = subvalue * cessper / 100;
                                     }
@@ -1555,7 +1554,7 @@ namespace POS
                                     }
                                     else
                                     {
-                                        subvalue = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                        subvalue = Convert.ToDouble(Convert.ToDouble(rate * quantity) - discount) / (100 + vat + cessper) * 100;
                                         totalVAT = ((subvalue * vat) / 100);
                                         cessamt = subvalue * cessper / 100;
                                     }

@@ -479,11 +479,10 @@ namespace POS
                                             }
                                             else
                                             {
-                                                // Under "On Value" the discount is not taken off the
-                                                // inclusive base, whether or not a discount was
-                                                // entered. The discount only shows up in the
-                                                // discount column.
-                                                calculatedvalue1 = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                                // The discount comes off the inclusive gross before
+                                                // tax and cess are divided out, so the net is the
+                                                // gross less the discount shown.
+                                                calculatedvalue1 = Convert.ToDouble(Convert.ToDouble(rate * quantity) - totalDiscount) / (100 + vat + cessper) * 100;
                                                 totalVAT = calculatedvalue1 * vat / 100;
                                                 cessamt = calculatedvalue1 * cessper / 100;
                                             }
@@ -1746,7 +1745,7 @@ namespace POS
                                             }
                                             else
                                             {
-                                                calculatedvalue1 = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                                calculatedvalue1 = Convert.ToDouble(Convert.ToDouble(rate * quantity) - discount) / (100 + vat + cessper) * 100;
                                                 taxValue = calculatedvalue1 * vat / 100;
                                                 cessamt = calculatedvalue1 * cessper / 100;
                                             }

@@ -109,6 +109,32 @@ namespace POS.Tests
             Assert.Equal("100", Db.Scalar("select Advance_Amt from APOS_OrderPrint where Order_No=@o", "@o", order));
             Assert.Equal("690.00", Db.Scalar("select Amount from APOS_OrderPrint where Order_No=@o", "@o", order));
             Assert.Equal("9876500001", Db.Scalar("select Mobile_No from APOS_CustOrder where Order_No=@o", "@o", order));
+
+            // an inclusive price taxed "On Value" comes to the price less the line discount: new, merged, or added to a booked order
+            Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,STType,Tax_Serial_No,S_No,Tax_Code,Tax_Type,Description,Status,Cummulative_Type,Factor,STax,CalculatedOn,TaxOn,TaxOnDiscount) " +
+                "values('VAT5','INTRA',0,20,'VAT5','T-Taxable','VAT5','A-Active','Percentage','5','Inclusive','N','On Value','N')");
+            try
+            {
+                string paneer = Item(login, "ORDER PANEER", "210", "GST5");
+                Exec("update APOS_Item_Master set Tax='VAT5' where Item_Code='" + paneer + "'");
+                ob.Close();
+                ob = Open(login);
+                Line(ob, paneer, 2, "10");
+                Assert.Equal("378.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+                Line(ob, paneer, 3, "10");
+                Assert.Equal("567.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+                Assert.Equal("-63.00", Ui.Get<TextBox>(ob, "txtDiscount").Text);
+                string booked = Ui.Get<TextBox>(ob, "txtOrderNo").Text;
+                Text(ob, "txtCustPhoneNo", "9876500001");
+                Text(ob, "cmbTR", "T1");
+                Ui.Click(ob, "btnSaveOrder_Click");
+                Operation(ob, "M-Modify");
+                var orders = Ui.Get<ComboBox>(ob, "cmbOBooking");
+                orders.SelectedIndex = orders.FindStringExact(booked);
+                Line(ob, paneer, 1, "10");
+                Assert.Equal("756.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+            }
+            finally { Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='VAT5'"); }
         }
 
         /// <summary>The bill round-off set in APOS_RoundOff: "Both" floors paise below the limit and ceils those above,
