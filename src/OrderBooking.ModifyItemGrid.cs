@@ -660,7 +660,7 @@ namespace POS
                                         }
                                         else
                                         {
-                                            subvalue = Convert.ToDouble(trate * tqty) / (100 + vat + cessper) * 100;
+                                            subvalue = Convert.ToDouble(Convert.ToDouble(trate * tqty) - totalDiscount) / (100 + vat + cessper) * 100;
                                             totalVAT = ((subvalue * vat) / 100);
                                             calVAT1 = (subvalue * vat1) / 100;
                                             cessamt = subvalue * cessper / 100;
@@ -1784,7 +1784,7 @@ namespace POS
                                         }
                                         else
                                         {
-                                            subvalue = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                            subvalue = Convert.ToDouble(Convert.ToDouble(rate * quantity) - discount) / (100 + vat + cessper) * 100;
                                             totalVAT = ((subvalue * vat) / 100);
                                             calVAT1 = (subvalue * vat1) / 100;
                                             cessamt = subvalue * cessper / 100;

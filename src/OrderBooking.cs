@@ -716,9 +716,9 @@ namespace POS
                                                 calVAT1 = calculatedvalue1 * vat1 / 100;
                                                 cessamt = calculatedvalue1 * cessper / 100;
                                             }
-                                            // This pair of branches runs the same formula, so the
-                                            // presence of a discount makes no difference under "On
-                                            // Value" here.
+                                            // With a discount, tax and cess are backed out of the
+                                            // discounted gross, so the net is the gross less the
+                                            // discount shown.
                                             if (stax == "Inclusive")
                                             {
                                                 if (discount1 == 0 && discount3 == 0)
@@ -730,7 +730,7 @@ namespace POS
                                                 }
                                                 else
                                                 {
-                                                    calculatedvalue1 = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                                    calculatedvalue1 = Convert.ToDouble(Convert.ToDouble(rate * quantity) - totalDiscount) / (100 + vat + cessper) * 100;
                                                     totalVAT = calculatedvalue1 * vat / 100;
                                                     calVAT1 = calculatedvalue1 * vat1 / 100;
                                                     cessamt = calculatedvalue1 * cessper / 100;
@@ -1967,7 +1967,7 @@ namespace POS
                                                 }
                                                 else
                                                 {
-                                                    calculatedvalue1 = Convert.ToDouble(rate * quantity) / (100 + vat + cessper) * 100;
+                                                    calculatedvalue1 = Convert.ToDouble(Convert.ToDouble(rate * quantity) - discount) / (100 + vat + cessper) * 100;
                                                     taxValue = calculatedvalue1 * vat / 100;
                                                     calVAT1 = calculatedvalue1 * vat1 / 100;
                                                     cessamt = calculatedvalue1 * cessper / 100;

@@ -133,8 +133,20 @@ namespace POS.Tests
                 orders.SelectedIndex = orders.FindStringExact(booked);
                 Line(ob, paneer, 1, "10");
                 Assert.Equal("756.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+
+                // and so does one whose "On Tax" structure stacks on a layer taxed "On Value"
+                Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,STType,Tax_Serial_No,S_No,Tax_Code,Tax_Type,Description,Status,Cummulative_Type,Factor,STax,CalculatedOn,TaxOn,TaxOnDiscount) " +
+                    "values('VATB','INTRA',0,21,'VATB','T-Taxable','VATB','A-Active','Percentage','4','Inclusive','N','On Value','N')," +
+                    "('VATT','INTRA',21,22,'VATT','T-Taxable','VATT','A-Active','Percentage','1','Inclusive','N','On Tax','N')");
+                Exec("update APOS_Item_Master set Tax='VATT' where Item_Code='" + paneer + "'");
+                ob.Close();
+                ob = Open(login);
+                Line(ob, paneer, 2, "10");
+                Assert.Equal("378.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
+                Line(ob, paneer, 3, "10");
+                Assert.Equal("567.00", Ui.Get<TextBox>(ob, "txtNAmount").Text);
             }
-            finally { Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='VAT5'"); }
+            finally { Exec("delete from APOS_Tax_Structure where Tax_Structure_Code in ('VAT5','VATB','VATT')"); }
         }
 
         /// <summary>The bill round-off set in APOS_RoundOff: "Both" floors paise below the limit and ceils those above,
