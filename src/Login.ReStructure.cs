@@ -52,15 +52,14 @@ namespace POS
                 SqlCommand cmdautstock = new SqlCommand("if COL_LENGTH('AUTO_STOCK','NCQty') is null alter table AUTO_STOCK add NCQty nvarchar(30) NULL,NCValue nvarchar(40) NULL", con);
                 // ALTER PROCEDURE replaces the body of an existing UAUTOSTOCK procedure, so that
                 // procedure must already exist in the database. The new body writes NCQty and
-                // NCValue, which cmdautstock adds just before it runs. Keep that column step ahead
-                // of this one.
+                // NCValue (cmdautstock), CreditQty and CreditValue (cmdstockcrqty), PurchaseTax and
+                // Session (cmdstock) and TIOut to TRValue (cmdstocktio). Keep those column steps
+                // ahead of this one.
                 SqlCommand cmdproauto = new SqlCommand("ALTER  procedure [dbo].[UAUTOSTOCK] @Issued nvarchar(30) = NULL,@SaleValue nvarchar(40) = NULL,@CreditQty nvarchar(30) = NULL,@CreditValue nvarchar(40) = NULL,@PurchaseIn nvarchar(30) = NULL,@PurchaseValue nvarchar(40) = NULL,@PurchaseTax nvarchar(20) = NULL,@WOut nvarchar(30) = NULL,@WValue nvarchar(40) = NULL,@ROut nvarchar(30) = NULL,@RValue nvarchar(40) = NULL,@TIOut nvarchar(30) = NULL,@TIValue nvarchar(40) = NULL,@TROut nvarchar(30) = NULL,@TRValue nvarchar(40) = NULL,@TINOut nvarchar(30) = NULL,@TINValue nvarchar(40) = NULL,@NCQty nvarchar(30) = NULL,@NCValue nvarchar(40) = NULL,@Item_Code nvarchar(25) = NULL,@StockDate date,@Firm nvarchar(MAX) = NULL,@Location nvarchar(80) = NULL,@Session nvarchar(20) = NULL as update AUTO_STOCK set Issued = @Issued, SaleValue = @SaleValue, CreditQty = @CreditQty, CreditValue = @CreditValue, PurchaseIn = @PurchaseIn, PurchaseValue = @PurchaseValue, PurchaseTax = @PurchaseTax, WOut = @WOut, WValue = @WValue, ROut = @ROut, RValue = @RValue, TIOut = @TIOut, TIValue = @TIValue, TROut = @TROut, TRValue = @TRValue, TINOut = @TINOut, TINValue = @TINValue, NCQty = @NCQty, NCValue = @NCValue where Item_Code = @Item_Code and Location = @Location and Session = @Session and Firm = @Firm  and StockDate = @StockDate", con);
                 // These columns are added without an explicit NULL. They take the database default
                 // nullability, which also applies to the other unbracketed adds below.
                 SqlCommand cmdarsettlement = new SqlCommand("if COL_LENGTH('APOS_AR_CustSettlement','Point') is null alter table APOS_AR_CustSettlement add Point nvarchar(20),Point_Type nvarchar(15)", con);
                 SqlCommand cmddaybook = new SqlCommand("if COL_LENGTH('APOS_DayBook_Management','Paid_Coupon') is null alter table APOS_DayBook_Management add Paid_Coupon nvarchar(20) NULL", con);
-                // CreditQty and CreditValue are added to AUTO_STOCK here, at a later point in the
-                // run than the UAUTOSTOCK alter that assigns them.
                 SqlCommand cmdstockcrqty = new SqlCommand("if COL_LENGTH('AUTO_STOCK','CreditQty') is null alter table AUTO_STOCK add [CreditQty] [nvarchar](30) NULL,[CreditValue] [nvarchar](40) NULL", con);
                 SqlCommand cmdstock = new SqlCommand("if COL_LENGTH('AUTO_STOCK','StockRate') is null alter table AUTO_STOCK add [StockRate] [nvarchar](20) NULL,[StockTax] [nvarchar](20) NULL,[StockPCost] [nvarchar](20) NULL,[StockPTax] [nvarchar](20) NULL,[PurchaseTax] [nvarchar](20) NULL,[Session] [nvarchar](20) NULL", con);
                 SqlCommand cmdpeentry = new SqlCommand("if COL_LENGTH('APOS_PurchaseEntry','PESTATUS') is null alter table APOS_PurchaseEntry add [PESTATUS] [nvarchar](20) NULL", con);
@@ -171,7 +170,6 @@ namespace POS
                 // NCValue, so those columns have to be present on AUTO_STOCK when the procedure is
                 // altered.
                 cmdautstock.ExecuteNonQuery();
-                cmdproauto.ExecuteNonQuery();
                 cmdarsettlement.ExecuteNonQuery();
                 cmddaybook.ExecuteNonQuery();
                 cmdstockcrqty.ExecuteNonQuery();
@@ -179,6 +177,7 @@ namespace POS
                 cmdpeentry.ExecuteNonQuery();
                 cmdpetot.ExecuteNonQuery();
                 cmdstocktio.ExecuteNonQuery();
+                cmdproauto.ExecuteNonQuery();
                 cmddflocheader.ExecuteNonQuery();
                 cmdtransfer.ExecuteNonQuery();
                 cmdtranscheq.ExecuteNonQuery();
