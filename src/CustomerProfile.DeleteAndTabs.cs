@@ -711,10 +711,8 @@ namespace POS
                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", cmbPOS.Text.Trim());
                             ds = new DataSet();
                             da.Fill(ds, "APOS_Customer");
-                            // Rows[0] throws when the customer has no row for the selected
-                            // POS_Code; the outer catch then ends the whole tab load, and the bill
-                            // list below is left unfilled.
-                            label40.Text = ds.Tables["APOS_Customer"].Rows[0]["Cust_Credit"].ToString();
+                            // A customer with no row for the selected POS_Code shows no credit.
+                            label40.Text = ds.Tables["APOS_Customer"].Rows.Count > 0 ? ds.Tables["APOS_Customer"].Rows[0]["Cust_Credit"].ToString() : "";
 
                             // Each payment column is cast to DECIMAL(18,2), with a null counted as
                             // 0 and an empty sum as 0, so the query always returns one row of

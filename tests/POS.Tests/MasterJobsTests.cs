@@ -225,7 +225,8 @@ namespace POS.Tests
         }
 
         /// <summary>A picked customer's bill is listed in Visit Detail; Bill History totals it as Paid, and picked there it shows its lines and
-        /// its paid amount; a customer with no bill then gets an empty list and no bill lines.</summary>
+        /// its paid amount; a customer with no bill then gets an empty list and no bill lines; a customer made at another POS still gets
+        /// its totals and bill list.</summary>
         [Fact]
         public void PickedCustomersBillShowsItsLinesInBillHistory()
         {
@@ -246,6 +247,13 @@ namespace POS.Tests
             tabs.SelectedIndex = 3;
             Assert.Equal(0, Ui.Get<ListBox>(cp, "listBill").Items.Count);
             Assert.Null(Ui.Get<DataGridView>(cp, "dataGridView1").DataSource);
+            Db.Query("update APOS_Customer set POS_Code='OTHERPOS' where Cust_Code='C90001'");
+            cp.PassValue("C90001");
+            tabs.SelectedIndex = 2;
+            tabs.SelectedIndex = 3;
+            Db.Query("update APOS_Customer set POS_Code=@p where Cust_Code='C90001'", "@p", PosFixture.Pos);
+            Assert.Equal("42.00", Ui.Get<Label>(cp, "label6").Text);
+            Assert.Single(Ui.Get<ListBox>(cp, "listBill").Items);
         }
 
         /// <summary>An item typed in by code loads with its rate and tax, saves as an update with the sale rate typed over the loaded one,
