@@ -428,9 +428,10 @@ namespace POS
                             if (stax == "Inclusive")
                             {
                                 // Inclusive prices carry both tax and cess, so the taxable base
-                                // backs both out together. Example: total 118, vat 12, cess 6
-                                // gives 118 / 118 * 100 = 100 taxable, 12 tax, 6 cess.
-                                calTaxAmt = (total / (100 + vat + cessper)) * 100;
+                                // backs both out of the discounted total together. Example: total
+                                // 118, no discount, vat 12, cess 6 gives 118 / 118 * 100 = 100
+                                // taxable, 12 tax, 6 cess.
+                                calTaxAmt = ((total - caldiscount) / (100 + vat + cessper)) * 100;
                                 calVAT = calTaxAmt * vat / 100;
                                 cessamt = calTaxAmt * cessper / 100;
                             }
@@ -470,7 +471,7 @@ namespace POS
                                 {
                                     // The base still divides by vat (not vat1 + vat2), so it
                                     // assumes vat equals the two component rates together.
-                                    calTaxAmt = (total / (100 + vat + cessper)) * 100;
+                                    calTaxAmt = ((total - caldiscount) / (100 + vat + cessper)) * 100;
                                     calVAT1 = calTaxAmt * vat1 / 100;
                                     calVAT2 = calTaxAmt * vat2 / 100;
                                     cessamt = calTaxAmt * cessper / 100;
@@ -506,7 +507,8 @@ namespace POS
                     }
 
                     // Inclusive lines take their net from the split parts so it matches the
-                    // entered price; extra lines add tax and cess on top of the discounted total.
+                    // entered price less the discount; extra lines add tax and cess on top of the
+                    // discounted total.
                     if (stax == "Inclusive")
                     {
                         value = (calTaxAmt) + (calVAT) + (cessamt);

@@ -83,10 +83,10 @@ namespace POS
                                 }
                                 if (stax == "Inclusive")
                                 {
-                                    // Backs the tax out of a price that includes it. With total
-                                    // 118 and vat 18, the taxable amount is 118 / 118 × 100 = 100
-                                    // and the VAT is 18.
-                                    calTaxAmt = (total / (100 + vat + cessper)) * 100;
+                                    // Backs the tax out of a price that includes it, less the
+                                    // discounts. With total 118, no discount and vat 18, the
+                                    // taxable amount is 118 / 118 × 100 = 100 and the VAT is 18.
+                                    calTaxAmt = ((total - finalonlyDISC) / (100 + vat + cessper)) * 100;
                                     calVAT = ((calTaxAmt * vat) / 100);
                                     cessamt = ((calTaxAmt * cessper) / 100);
                                 }
@@ -129,7 +129,7 @@ namespace POS
                                     }
                                     if (stax == "Inclusive")
                                     {
-                                        calTaxAmt = ((total / (100 + vat + cessper)) * 100);
+                                        calTaxAmt = (((total - finalonlyDISC) / (100 + vat + cessper)) * 100);
                                         calVAT1 = ((calTaxAmt * vat1) / 100);
                                         calVAT2 = ((calTaxAmt * vat2) / 100);
                                         cessamt = ((calTaxAmt * cessper) / 100);
@@ -390,7 +390,7 @@ namespace POS
                                 }
                                 if (stax == "Inclusive")
                                 {
-                                    calTaxAmt = (total / (100 + vat + cessper)) * 100;
+                                    calTaxAmt = ((total - pcDISC) / (100 + vat + cessper)) * 100;
                                     calVAT = ((calTaxAmt * vat) / 100);
                                     cessamt = ((calTaxAmt * cessper) / 100);
                                 }
@@ -425,7 +425,7 @@ namespace POS
                                     }
                                     if (stax == "Inclusive")
                                     {
-                                        calTaxAmt = ((total / (100 + vat + cessper)) * 100);
+                                        calTaxAmt = (((total - pcDISC) / (100 + vat + cessper)) * 100);
                                         calVAT1 = ((calTaxAmt * vat1) / 100);
                                         calVAT2 = ((calTaxAmt * vat2) / 100);
                                         cessamt = ((calTaxAmt * cessper) / 100);

@@ -75,10 +75,10 @@ namespace POS
                             if (stax == "Inclusive")
                             {
                                 // For an inclusive price, the taxable base is backed out of the
-                                // gross by dividing by 100 plus vat plus cess. For example, a
-                                // total of 105 with vat 5 and cess 0 gives a base of 100 and VAT
-                                // of 5.
-                                calTaxAmt = ((total / (100 + vat + cessper)) * 100);
+                                // gross less the discount by dividing by 100 plus vat plus cess.
+                                // For example, a total of 105 with no discount, vat 5 and cess 0
+                                // gives a base of 100 and VAT of 5.
+                                calTaxAmt = (((total - caldiscount) / (100 + vat + cessper)) * 100);
                                 calVAT = (calTaxAmt * vat) / 100;
                                 cessamt = (calTaxAmt * cessper) / 100;
                             }
@@ -101,8 +101,9 @@ namespace POS
                             }
                         }
                         // "On Tax" splits the VAT into two components, vat1 and vat2. taxon1 then
-                        // picks whether they apply to the full or the discounted value. The
-                        // inclusive back-out divides by the combined vat, while each component
+                        // picks whether they apply to the full or the discounted value of an extra
+                        // price; an inclusive price is always backed out of its discounted value.
+                        // The inclusive back-out divides by the combined vat, while each component
                         // uses its own rate.
                         if (taxon == "On Tax")
                         {
@@ -123,7 +124,7 @@ namespace POS
                                 if (stax ==
                                     "Inclusive")
                                 {
-                                    calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
+                                    calTaxAmt = (((total - caldiscount) / ((100 + vat) + (cessper))) * 100);
                                     calVAT1 = (calTaxAmt * vat1) / 100;
                                     calVAT2 = (calTaxAmt * vat2) / 100;
                                     cessamt = (calTaxAmt * cessper) / 100;
@@ -542,7 +543,7 @@ namespace POS
                             }
                             if (stax == "Inclusive")
                             {
-                                calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
+                                calTaxAmt = (((total - caldiscount) / ((100 + vat) + (cessper))) * 100);
                                 calVAT = (calTaxAmt * vat) / 100;
                                 cessamt = (calTaxAmt * cessper) / 100;
                             }
@@ -580,7 +581,7 @@ namespace POS
                                 }
                                 if (stax == "Inclusive")
                                 {
-                                    calTaxAmt = total /
+                                    calTaxAmt = (total - caldiscount) /
                                                 (100 + vat + cessper) * 100;
                                     calVAT1 = (calTaxAmt * vat1) / 100;
                                     calVAT2 = (calTaxAmt * vat2) / 100;
@@ -1011,7 +1012,7 @@ namespace POS
                             }
                             if (stax == "Inclusive" && stax == "Inclusive")
                             {
-                                calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
+                                calTaxAmt = (((total - caldiscount) / ((100 + vat) + (cessper))) * 100);
                                 calVAT = (calTaxAmt * vat) / 100;
                                 cessamt = (calTaxAmt * cessper) / 100;
                             }
@@ -1051,7 +1052,7 @@ namespace POS
                                 if (stax ==
                                     "Inclusive")
                                 {
-                                    calTaxAmt = ((total / ((100 + vat) + (cessper))) * 100);
+                                    calTaxAmt = (((total - caldiscount) / ((100 + vat) + (cessper))) * 100);
                                     calVAT1 = (calTaxAmt * vat1) / 100;
                                     calVAT2 = (calTaxAmt * vat2) / 100;
                                     cessamt = (calTaxAmt * cessper) / 100;

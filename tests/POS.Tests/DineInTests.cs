@@ -470,26 +470,54 @@ namespace POS.Tests
         }
 
         /// <summary>An inclusive price taxed "On Value" with a cess: the base is the price less VAT and cess (110 at 5% VAT and 5% cess gives
-        /// 100, 5 and 5), so the line, new or one unit more, comes to its price.</summary>
+        /// 100, 5 and 5), so the line, new or one unit more, comes to its price; with an item discount (an active automatic discount) and
+        /// then an order discount, to its price less the discounts.</summary>
         [Fact]
         public void InclusivePriceWithCessComesToThePrice()
         {
             Exec("insert into APOS_Tax_Structure(Tax_Structure_Code,STType,Tax_Serial_No,S_No,Tax_Code,Tax_Type,Description,Status,Cummulative_Type,Factor,STax,CalculatedOn,TaxOn,TaxOnDiscount) " +
                 "values('VAT5','INTRA',0,20,'VAT5','T-Taxable','VAT5','A-Active','Percentage','5','Inclusive','N','On Value','N')");
+            Exec("insert into AUTO_CHECKDISC(Active,DiscCode,Discday,DiscType,Firm,FrmDate,FrmTime,POS_Code,ToDate,ToTime) values('Active','DD10'," +
+                "'sunday,monday,tuesday,wednesday,thursday,friday,saturday','Item',@f,'2000-01-01','00:00:00',@p,'2099-12-31','23:59:59')", "@f", PosFixture.Firm, "@p", PosFixture.Pos);
+            Exec("insert into APOS_Attributes(Active,Attributes,Firm,Machine_Name) values('True','Overall Discount',@f,@m)", "@f", PosFixture.Firm, "@m", Environment.MachineName);
             try
             {
                 var stt = OpenTable("DD", out Login login);
-                string code = Item(login, "DINE CESS", "110", "GST5");
-                Exec("update APOS_Item_Master set Tax='VAT5' where Item_Code=@c", "@c", code);
-                Exec("update APOS_PurchaseMaster set CessPer='5' where Item_Code=@c", "@c", code);
+                string code = Item(login, "DINE CESS", "110", "GST5"), off = Item(login, "DINE CESS OFF", "110", "GST5");
+                Exec("update APOS_Item_Master set Tax='VAT5' where Item_Code in (@c,@o)", "@c", code, "@o", off);
+                Exec("update APOS_PurchaseMaster set CessPer='5' where Item_Code in (@c,@o)", "@c", code, "@o", off);
+                Exec("insert into APOS_Discount_Master(Code,Discount,Discount_Code,Firm,POS_Code) values(@o,'10','DD10',@f,@p)", "@o", off, "@f", PosFixture.Firm, "@p", PosFixture.Pos);
                 Boxes.Texts.Clear();
                 Add(stt, code);
                 Assert.True(Text(stt, "txtNAmount") == "110.00", Text(stt, "txtNAmount") + "; messages: " + string.Join(" | ", Boxes.Texts));
                 Add(stt, code);
                 Assert.Equal("220.00", Text(stt, "txtNAmount"));
                 Assert.Equal(10.0, Convert.ToDouble(Ui.Get<DataGridView>(stt, "dgvITEM")[34, 0].Value));
+
+                Add(stt, off);
+                Assert.Equal("319.00", Text(stt, "txtNAmount"));
+                Assert.Equal("-11.00", Text(stt, "txtDiscount"));
+                Add(stt, off);
+                Assert.Equal("418.00", Text(stt, "txtNAmount"));
+                Assert.Equal(9.0, Convert.ToDouble(Ui.Get<DataGridView>(stt, "dgvITEM")[34, 1].Value));
+                var od = Opened<OVERALLDISCOUNT>(() => Ui.Click(stt, "btnODISCOUNT_Click"));
+                Ui.Get<TextBox>(od, "txtDISCPER").Text = "10";
+                Ui.Click(od, "btnOK_Click");
+                Assert.Equal("376.20", Text(stt, "txtNAmount"));   // 220 - 22, and 220 - 22 - 19.80
+                var pm = Tender(stt);
+                Ui.Click(pm, "btnTENDER_Click");
+                string bill = Db.Scalar("select Bill_No from APOS_BillPrint where BTableNo='DD'");
+                Assert.True(bill != null, string.Join(" | ", Boxes.Texts));
+                var lines = Db.Query("select NetAmount,Discount,TRDDISCAMT from APOS_Billing where Bill_No=@b order by S_No", "@b", bill);
+                Assert.Equal(new[] { "198.00 0.00 22.00", "178.20 22.00 19.80" }, lines.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(" ", r.ItemArray)));
             }
-            finally { Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='VAT5'"); }
+            finally
+            {
+                Exec("delete from APOS_Tax_Structure where Tax_Structure_Code='VAT5'");
+                Exec("delete from AUTO_CHECKDISC where DiscCode='DD10'");
+                Exec("delete from APOS_Discount_Master where Discount_Code='DD10'");
+                Exec("delete from APOS_Attributes where Attributes='Overall Discount'");
+            }
         }
     }
 }
